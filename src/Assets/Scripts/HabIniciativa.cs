@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HabIniciativa : Habilidad {
+
+	private int PROBABILIDAD;
+
+
+	public HabIniciativa() : base(TextManager.GetText("IniciativaNombre"),E_HABILIDAD.Iniciativa) {
+		this.PROBABILIDAD = 30;
+		this.descripcion = TextManager.GetText("IniciativaDesc");
+	}
+
+	public override bool Iniciativa(Personaje pers, Personaje rival) {
+		int num = Random.Range(1,100);
+		if(!rival.anulaHabilidadesClase) {	
+			if(num <= PROBABILIDAD) {
+				this.CrearDestelloHabilidad(pers,this.nombre);
+				return true;
+			}
+		}
+		return false;
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HabSinDolor : Habilidad {
+
+	private int PROBABILIDAD;
+
+	public HabSinDolor():base(TextManager.GetText("SinDolorNombre"),E_HABILIDAD.SinDolor) {
+		this.PROBABILIDAD = 10;
+		this.descripcion = TextManager.GetText("SinDolorDesc");
+	}
+
+	public override int DannoDefendiendo(Personaje atacante, int danno, Personaje defensor) {
+		int num = Random.Range(1,100);
+		if(!atacante.anulaHabilidadesClase && num <= PROBABILIDAD) {
+			this.CrearDestelloHabilidad(defensor,this.nombre);
+			return 0;
+		} else {
+			return danno;
+		}	
+	}
+}

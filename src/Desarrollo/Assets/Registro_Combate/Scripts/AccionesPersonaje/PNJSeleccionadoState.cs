@@ -1,0 +1,70 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PNJSeleccionadoState : GameplayState
+{
+	private InputCasillasSuelo _inputCasillasSuelo;
+
+	public override void OnEnable()
+	{		
+		base.OnEnable();
+		GameObject escenario = GameObject.Find("Escenario");
+		_inputCasillasSuelo = (InputCasillasSuelo)escenario.GetComponent(typeof(InputCasillasSuelo));
+
+		_escenario.ResaltarCasillas(_escenario.casillaSelInicio);
+		_escenario.DibujarBarraEstadisticas();
+		_escenario.CambiarBordePersonaje((Personaje)_escenario.casillas[_escenario.casillaSelInicio], ETipoCasilla.PNJ);
+		Managers.Notification().PostNotification(this, "MostrarHUD");
+	}
+
+	public override void OnDisable()
+	{
+		_inputCasillasSuelo = null;
+		base.OnDisable();
+	}
+	
+	//PROTECTED
+	/// <summary>
+	/// Comprobars the posicion del clic.
+	/// </summary>
+	/// <param name='x'>
+	/// X.
+	/// </param>
+	/// <param name='y'>
+	/// Y.
+	/// </param>
+	protected override void ComprobarPosicionDelClic(int x, int y)
+	{
+		bool casillaOcupada = true;
+
+		Vector2 coordenadaCasilla = _inputCasillasSuelo.GetCasillaSeleccionada(x,y);
+
+		if(coordenadaCasilla.x == -1)
+			Managers.Game().SetState(typeof(NadaSeleccionadoState));
+			
+		else
+		{		
+			_escenario.casillaSelInicio = _escenario.Coord2Num((int)coordenadaCasilla.x,(int)coordenadaCasilla.y);
+			if(_escenario.casillaSelInicio >=0 && _escenario.casillas[_escenario.casillaSelInicio].ocupada == casillaOcupada)
+			{
+				ETipoCasilla eTipoCasilla = _escenario.casillas[_escenario.casillaSelInicio].tipoCasilla;
+
+				if(eTipoCasilla == ETipoCasilla.PNJ)
+                {
+                    Managers.Game().SetState(typeof(PNJSeleccionadoState));
+                    Managers.Audio().PlaySound("hojaDesplegada");
+                }
+				else if(eTipoCasilla == ETipoCasilla.PJ)
+                {
+                    Managers.Game().SetState(typeof(PJSeleccionadoState));
+                    Managers.Audio().PlaySound("hojaDesplegada");
+                }
+				else if(eTipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE || eTipoCasilla == ETipoCasilla.CASILLA_INTRANSITABLE_ATACAR)
+					Managers.Game().SetState(typeof(NadaSeleccionadoState));
+			}
+			else
+				Managers.Game().SetState(typeof(NadaSeleccionadoState));
+		}
+	}
+
+}

@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class HabPiedad : Habilidad
+{
+	private int PROBABILIDAD;
+	private int PORCENTAJE_DANNO;
+	
+	//CONSTRUCTOR SIMPLE
+	public HabPiedad() : base(TextManager.GetText("PiedadNombre"), E_HABILIDAD.Piedad)
+	{
+		float PORCENTAJE_DANNO_FLOAT = 1.5f;
+		PROBABILIDAD = 100;
+		PORCENTAJE_DANNO = (int) PORCENTAJE_DANNO_FLOAT;
+		descripcion = TextManager.GetText("PiedadDesc");
+	}
+	
+	//ATRIBUTOS ESPECIALES
+	public override int DannoAtacando(Personaje atacante, int danno, Personaje defensor){
+		
+		int porcentaje = UnityEngine.Random.Range(1, 100);
+		int dannoFinal;
+		
+		if(porcentaje <= PROBABILIDAD) {
+			
+			CrearDestelloHabilidad(atacante, nombre);
+			
+			danno = danno * PORCENTAJE_DANNO;
+			dannoFinal = (danno < defensor.vitalidadActual) ? danno : defensor.vitalidadActual - 1;
+			
+		} else {
+			dannoFinal = danno;
+		}
+		
+		return dannoFinal;
+	}
+}

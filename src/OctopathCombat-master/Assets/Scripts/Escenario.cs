@@ -1,0 +1,1418 @@
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using System;
+using System.Collections;
+using System.Xml;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Escenario : MonoBehaviour
+{
+	public int tamFila;
+
+	public int tamColumna;
+
+	public int numeroMapa;
+
+	public GUISkin guiMenuAcciones;
+
+	public GameObject graficoEscenario;
+
+	public Type estadoEscenarioUltimo;
+
+	public Hashtable personajes;
+
+	private HUD hud;
+
+	public UnityScript.Lang.Array PJs;
+
+	public UnityScript.Lang.Array PNJs;
+
+	public Casilla[] casillas;
+
+	private PoolCasillas poolCasillasAmarillas;
+
+	private PoolCasillas poolCasillasNaranjas;
+
+	private PoolCasillas poolCasillasParpadeoAtaque;
+
+	private PoolCasillas poolCasillasParpadeoSanar;
+
+	private PoolCasillas poolCasillasRojas;
+
+	private UnityScript.Lang.Array barrasDeVida;
+
+	public int casillaSelInicio;
+
+	public int casillaSelDestino;
+
+	public int casillaSelAtaque;
+
+	public Personaje personajeAtacante;
+
+	public Personaje personajeDefensor;
+
+	public Vector2 coordenadasMenuAccion;
+
+	public EAccionesCurso accionEnCurso;
+
+	public EEstadoCombate estadoCombate;
+
+	public EEstadoMoviendo estadoMoviendo;
+
+	public EPasandoTurno estadoPasandoTurno;
+
+	public UnityScript.Lang.Array arrayAEEnemigos;
+
+	public UnityScript.Lang.Array arrayAEAliados;
+
+	public UnityScript.Lang.Array arrayAEPersonaje;
+
+	public Mapa mapa;
+
+	public Turnos turnos;
+
+	public Combate combate;
+
+	private GestorGameObjects gestorGameObjects;
+
+	public int pjSel;
+
+	private GameObject barraEstadisticas;
+
+	private GameObject pasoTurno;
+
+	private Material materialBordeSeleccionado;
+
+	public Escenario()
+	{
+		personajes = new Hashtable();
+	}
+
+	public virtual void OnDestroy()
+	{
+		if ((bool)Managers.Camera())
+		{
+			Managers.Camera().enabled = false;
+		}
+		else
+		{
+			Debug.Log("Camara estaba destruida");
+		}
+		if ((bool)Managers.Muertos())
+		{
+			Managers.Muertos().enabled = false;
+		}
+		else
+		{
+			Debug.Log("Muertos estaba destruida");
+		}
+		if ((bool)Managers.IA())
+		{
+			Managers.IA().enabled = false;
+		}
+		else
+		{
+			Debug.Log("IA estaba destruida");
+		}
+	}
+
+	public virtual void Start()
+	{
+		Managers.Camera().enabled = true;
+		Managers.Muertos().enabled = true;
+		Managers.IA().enabled = true;
+		if (tamFila <= 0 || tamColumna <= 0)
+		{
+			Debug.Log("Tamanno de fila o columna menor o igual a 0.");
+		}
+		PJs = new UnityScript.Lang.Array();
+		PNJs = new UnityScript.Lang.Array();
+		switch (numeroMapa)
+		{
+			case 0:
+				mapa = (Mapa0)ScriptableObject.CreateInstance(typeof(Mapa0));
+				break;
+			case 1:
+				mapa = (Mapa1)ScriptableObject.CreateInstance(typeof(Mapa1));
+				break;
+			case 2:
+				mapa = (Mapa2)ScriptableObject.CreateInstance(typeof(Mapa2));
+				break;
+			case 3:
+				mapa = (Mapa3)ScriptableObject.CreateInstance(typeof(Mapa3));
+				break;
+			case 4:
+				mapa = (Mapa4)ScriptableObject.CreateInstance(typeof(Mapa4));
+				break;
+			case 5:
+				mapa = (Mapa5)ScriptableObject.CreateInstance(typeof(Mapa5));
+				break;
+			case 6:
+				mapa = (Mapa6)ScriptableObject.CreateInstance(typeof(Mapa6));
+				break;
+			case 7:
+				mapa = (Mapa7)ScriptableObject.CreateInstance(typeof(Mapa7));
+				break;
+			case 8:
+				mapa = (Mapa8)ScriptableObject.CreateInstance(typeof(Mapa8));
+				break;
+			case 9:
+				mapa = (Mapa9)ScriptableObject.CreateInstance(typeof(Mapa9));
+				break;
+			case 10:
+				mapa = (Mapa10)ScriptableObject.CreateInstance(typeof(Mapa10));
+				break;
+			case 11:
+				mapa = (Mapa11)ScriptableObject.CreateInstance(typeof(Mapa11));
+				break;
+			case 12:
+				mapa = (Mapa12)ScriptableObject.CreateInstance(typeof(Mapa12));
+				break;
+			case 13:
+				mapa = (Mapa13)ScriptableObject.CreateInstance(typeof(Mapa13));
+				break;
+			case 14:
+				mapa = (Mapa14)ScriptableObject.CreateInstance(typeof(Mapa14));
+				break;
+			case 15:
+				mapa = (Mapa15)ScriptableObject.CreateInstance(typeof(Mapa15));
+				break;
+			case 69:
+				mapa = (Mapa69)ScriptableObject.CreateInstance(typeof(Mapa69));
+				break;
+			case 98:
+				mapa = (MapaPruebas2)ScriptableObject.CreateInstance(typeof(MapaPruebas2));
+				break;
+			case 97:
+				mapa = (MapaPruebas3)ScriptableObject.CreateInstance(typeof(MapaPruebas3));
+				break;
+			case 101:
+				mapa = (Mapa101)ScriptableObject.CreateInstance(typeof(Mapa101));
+				break;
+			case 102:
+				mapa = (Mapa102)ScriptableObject.CreateInstance(typeof(Mapa102));
+				break;
+			case 103:
+				mapa = (Mapa103)ScriptableObject.CreateInstance(typeof(Mapa103));
+				break;
+			case 104:
+				mapa = (Mapa104)ScriptableObject.CreateInstance(typeof(Mapa104));
+				break;
+		}
+		mapa.Init(this);
+		casillas = mapa.GetCasillas();
+		GameObject gameObject2 = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/HUD"));
+		hud = (HUD)gameObject2.GetComponent("HUD");
+		CargarCasillasResaltadas();
+		turnos = (Turnos)ScriptableObject.CreateInstance(typeof(Turnos));
+		combate = (Combate)ScriptableObject.CreateInstance(typeof(Combate));
+		combate.Init(this);
+		gestorGameObjects = (GestorGameObjects)ScriptableObject.CreateInstance(typeof(GestorGameObjects));
+		gestorGameObjects.Init(this);
+		int num = 0;
+		while (num < PJs.length)
+		{
+			Managers.Efectos().IniciarEscenario((Personaje)PJs[num]);
+			num++;
+		}
+		num = 0;
+		while (num < PNJs.length)
+		{
+			Managers.Efectos().IniciarEscenario((Personaje)PNJs[num]);
+			num++;
+		}
+		Personaje personaje = null;
+		num = 0;
+		while (num < PJs.length)
+		{
+			personaje = (Personaje)PJs[num];
+			if (personaje.tipoDefensa != ETipoDefensa.CONTRAATAQUE)
+			{
+				SetPosicionDefensa((Personaje)PJs[num]);
+			}
+			num++;
+		}
+		Managers.Camera().SetPosicionCamaraInstantea((personajes[(PJs[0] as Personaje).identificador] as GameObject).transform.position);
+		barraEstadisticas = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/BarraEstadisticas"));
+		pasoTurno = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/PasoTurno"));
+		GameObject x = GameObject.Find("GuardadoTemp") ?? GameObject.Find("GuardadoTemp(Clone)");
+		if (x!=null)
+		{
+			GuardadoTemp gt = (GuardadoTemp)x.GetComponent("GuardadoTemp");
+			turnos.turnoActual = gt.turnoActual;
+			mapa.CargarDatosExtras(gt);
+			DestroyImmediate(x);
+		}
+		mapa.InitAfterLoad();
+		if (Managers.Game().State() == null)
+		{
+			Managers.Game().SetState(typeof(MostrandoObjetivoState));
+		}
+		Resources.UnloadUnusedAssets();
+	}
+
+	public virtual void ColocarEnCasilla(GameObject obj, int x, int y)
+	{
+		ColocarEnCasilla(obj, x, y, 0f);
+	}
+
+	public virtual void ColocarEnCasilla(GameObject obj, int x, int y, float height)
+	{
+		Vector3 position = new Vector3(x * Constantes.tamannoCasilla + Constantes.tamannoCasilla / 2, height, y * Constantes.tamannoCasilla + Constantes.tamannoCasilla / 2);
+		obj.transform.position = position;
+	}
+
+	public virtual void AgregarCondicionVisual(Personaje personaje, E_CONDICION condicion)
+	{
+		GameObject gameObject = (GameObject)personajes[personaje.identificador];
+		BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+		barraDeVida.AgregarCondicionVisual(condicion);
+	}
+
+	public virtual void RemoverCondicionVisual(Personaje personaje, E_CONDICION condicion)
+	{
+		GameObject gameObject = (GameObject)personajes[personaje.identificador];
+		BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+		barraDeVida.RemoverCondicionVisual(condicion);
+	}
+
+	public virtual bool NuevoPJ(int x, int y, PJ pj, string nombreRecurso, int orientacion)
+	{
+		bool @do = true;
+		GameObject gameObject = (GameObject)Instantiate(Resources.Load(nombreRecurso));
+		personajes.Add(pj.identificador, gameObject);
+		BarraDeVida barraDeVida = default(BarraDeVida);
+		int num = orientacion;
+		Vector3 eulerAngles = gameObject.transform.eulerAngles;
+		eulerAngles.y = num;
+		gameObject.transform.eulerAngles = eulerAngles;
+		barraDeVida = (BarraDeVida)gameObject.AddComponent(typeof(BarraDeVida));
+		barraDeVida.establecerPersonaje(pj);
+		ColocarEnCasilla(gameObject, x, y);
+		PJs.push(pj);
+		if (pj.aMovido == @do)
+		{
+			MarcarPersonajeMovido(pj);
+		}
+		else
+		{
+			Managers.Notification().PostNotification(this, "ActivarNextUnit");
+		}
+		return true;
+	}
+
+	public virtual bool NuevoPNJ(int x, int y, PNJ pnj, string nombreRecurso, int orientacion)
+	{
+		GameObject gameObject = (GameObject)Instantiate(Resources.Load(nombreRecurso));
+		personajes.Add(pnj.identificador, gameObject);
+		BarraDeVida barraDeVida = default(BarraDeVida);
+		int num = orientacion;
+		Vector3 eulerAngles = gameObject.transform.eulerAngles;
+		eulerAngles.y = num;
+		gameObject.transform.eulerAngles = eulerAngles;
+		barraDeVida = (BarraDeVida)gameObject.AddComponent(typeof(BarraDeVida));
+		barraDeVida.establecerPersonaje(pnj);
+		ColocarEnCasilla(gameObject, x, y);
+		PNJs.push(pnj);
+		return true;
+	}
+
+	public virtual void CargarCasillasResaltadas()
+	{
+		poolCasillasAmarillas = (PoolCasillas)ScriptableObject.CreateInstance(typeof(PoolCasillas));
+		poolCasillasAmarillas.Init(Resources.Load("GameObjects/GOEscenario/GOGraficos/CasillaAmarilla"), 60);
+		poolCasillasNaranjas = (PoolCasillas)ScriptableObject.CreateInstance(typeof(PoolCasillas));
+		poolCasillasNaranjas.Init(Resources.Load("GameObjects/GOEscenario/GOGraficos/CasillaNaranja"), 60);
+		poolCasillasParpadeoAtaque = (PoolCasillas)ScriptableObject.CreateInstance(typeof(PoolCasillas));
+		poolCasillasParpadeoAtaque.Init(Resources.Load("GameObjects/GOEscenario/GOGraficos/CasillaNaranjaParpadeo"), 5);
+		poolCasillasParpadeoSanar = (PoolCasillas)ScriptableObject.CreateInstance(typeof(PoolCasillas));
+		poolCasillasParpadeoSanar.Init(Resources.Load("GameObjects/GOEscenario/GOGraficos/CasillaVerdeParpadeo"), 5);
+		poolCasillasRojas = (PoolCasillas)ScriptableObject.CreateInstance(typeof(PoolCasillas));
+		poolCasillasRojas.Init(Resources.Load("GameObjects/GOEscenario/GOGraficos/CasillaRoja"), 1);
+	}
+
+	public virtual void LimpiarCasillasResaltadas()
+	{
+		if ((bool)poolCasillasAmarillas || (bool)poolCasillasNaranjas || (bool)poolCasillasParpadeoAtaque || (bool)poolCasillasParpadeoSanar || (bool)poolCasillasRojas)
+		{
+			poolCasillasAmarillas.UnspawnAll();
+			poolCasillasNaranjas.UnspawnAll();
+			poolCasillasParpadeoAtaque.UnspawnAll();
+			poolCasillasParpadeoSanar.UnspawnAll();
+			poolCasillasRojas.UnspawnAll();
+		}
+	}
+
+	public virtual void LimpiarCasillasAlcance()
+	{
+		if ((bool)poolCasillasRojas)
+		{
+			poolCasillasRojas.UnspawnAll();
+		}
+	}
+
+	public virtual void ResaltarCasillas(int casillaPers)
+	{
+		LimpiarCasillasResaltadas();
+		Personaje personaje = (Personaje)casillas[casillaPers];
+		AEstrella aEstrella = new AEstrella();
+		aEstrella.setColumnas(tamColumna);
+		aEstrella.setFilas(tamFila);
+		aEstrella.setTurno(turnos.quienJuega);
+		aEstrella.setCasillas(casillas);
+		aEstrella.setTipoCasillaSeleccionada(personaje.tipoCasilla);
+		arrayAEPersonaje = ((personaje.tipoCasilla == ETipoCasilla.PNJ) ? aEstrella.BuscarCasillasDeCosteX(personaje.x, personaje.y, personaje.movimiento, true) : aEstrella.BuscarCasillasDeCosteX(personaje.x, personaje.y, personaje.movimiento));
+		Vector2 vector;
+		for (int num = 0; num < arrayAEPersonaje.Count; num++)
+		{
+			vector = (Vector2)arrayAEPersonaje[num];
+			vector = CuadriculaToWorldSpace(vector);
+			if (personaje.tipoCasilla == ETipoCasilla.PJ)
+			{
+				poolCasillasAmarillas.MostrarCasilla(vector);
+			}
+			else if (personaje.tipoCasilla == ETipoCasilla.PNJ)
+			{
+				poolCasillasNaranjas.MostrarCasilla(vector);
+			}
+		}
+		int num2 = personaje.rangoDesde;
+		int num3 = personaje.rangoHasta;
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array array2 = null;
+		IEnumerator enumerator;
+		for (int i = 0; i < arrayAEPersonaje.Count; i++)
+		{
+			Vector2 vector2 = (Vector2)arrayAEPersonaje[i];
+			array2 = casillasRangoAtaque(vector2, num2, num3);
+			enumerator = UnityRuntimeServices.GetEnumerator(array2);
+			while (enumerator.MoveNext())
+			{
+				Vector2 value = (Vector2)enumerator.Current;
+				array.Add(value);
+				UnityRuntimeServices.Update(enumerator, value);
+			}
+		}
+		UnityScript.Lang.Array array3 = new UnityScript.Lang.Array();
+		enumerator = UnityRuntimeServices.GetEnumerator(array);
+		while (enumerator.MoveNext())
+		{
+			Vector2 vector3 = (Vector2)enumerator.Current;
+			bool flag = false;
+			IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(array3);
+			while (enumerator2.MoveNext())
+			{
+				vector = (Vector2)enumerator2.Current;
+				if (vector == vector3)
+				{
+					flag = true;
+					break;
+				}
+			}
+			if (!flag)
+			{
+				array3.Add(vector3);
+				UnityRuntimeServices.Update(enumerator, vector3);
+			}
+		}
+		UnityScript.Lang.Array array4 = new UnityScript.Lang.Array();
+		IEnumerator enumerator3;
+		enumerator = UnityRuntimeServices.GetEnumerator(array3);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			bool flag = false;
+			enumerator3 = UnityRuntimeServices.GetEnumerator(arrayAEPersonaje);
+			while (enumerator3.MoveNext())
+			{
+				vector = (Vector2)enumerator3.Current;
+				if (RuntimeServices.EqualityOperator(vector, obj))
+				{
+					flag = true;
+					break;
+				}
+			}
+			if (!flag)
+			{
+				array4.Add(obj);
+				UnityRuntimeServices.Update(enumerator, obj);
+			}
+		}
+		enumerator3 = UnityRuntimeServices.GetEnumerator(array4);
+		while (enumerator3.MoveNext())
+		{
+			Vector2 vector4 = (Vector2)enumerator3.Current;
+			if (personaje.tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num((int)vector4.x, (int)vector4.y)].tipoCasilla == ETipoCasilla.PJ)
+			{
+				continue;
+			}
+			Vector2 vec = vector4 = CuadriculaToWorldSpace(vector4);
+			UnityRuntimeServices.Update(enumerator3, vector4);
+			poolCasillasRojas.MostrarCasilla(vec);
+			UnityRuntimeServices.Update(enumerator3, vector4);
+		}
+	}
+
+	public virtual UnityScript.Lang.Array casillasRangoAtaque(Vector2 origen, int rangoDesde, int rangoHasta)
+	{
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array array2 = null;
+		AEstrella aEstrella = new AEstrella();
+		aEstrella.setColumnas(tamColumna);
+		aEstrella.setFilas(tamFila);
+		aEstrella.setTurno(ETurno.PNJ);
+		aEstrella.setCasillas(casillas);
+		array2 = aEstrella.BuscarCasillasDeCosteX2((int)origen.x, (int)origen.y, rangoHasta);
+		for (int i = 0; i < array2.Count; i++)
+		{
+			Vector2 vector = (Vector2)array2[i];
+			if (PuedeAtacarACasilla(origen, vector) && rangoDesde <= Utils.Distancia(origen, vector) && casillas[Coord2Num((int)vector.x, (int)vector.y)].tipoCasilla != ETipoCasilla.CASILLA_INTRANSITABLE_ATACAR)
+			{
+				array.push(array2[i]);
+			}
+		}
+		return array;
+	}
+
+	public virtual void resaltarEnemigos()
+	{
+		LimpiarCasillasAlcance();
+		for (int i = 0; i < arrayAEEnemigos.Count; i++)
+		{
+			Vector2 vector = (Vector2)arrayAEEnemigos[i];
+			vector = CuadriculaToWorldSpace(vector);
+			poolCasillasParpadeoAtaque.MostrarCasilla(vector);
+		}
+	}
+
+	public virtual void resaltarAliados()
+	{
+		for (int i = 0; i < arrayAEAliados.Count; i++)
+		{
+			Vector2 vector = (Vector2)arrayAEAliados[i];
+			vector = CuadriculaToWorldSpace(vector);
+			poolCasillasParpadeoSanar.MostrarCasilla(vector);
+		}
+	}
+
+	public virtual void DibujarFlechaRecorrido(Casilla casillaOrigen, int x, int y)
+	{
+		DestruirFlechasResaltadas();
+		AEstrella aEstrella = new AEstrella();
+		aEstrella.setColumnas(tamColumna);
+		aEstrella.setFilas(tamFila);
+		aEstrella.setTurno(turnos.quienJuega);
+		aEstrella.setCasillas(casillas);
+		aEstrella.generarCamino(casillaOrigen.x, casillaOrigen.y, x, y);
+		UnityScript.Lang.Array array = aEstrella.DevolverCamino();
+		for (int i = 1; i < array.Count; i++)
+		{
+			Vector2 vector = Num2Coord(RuntimeServices.UnboxInt32(array[i - 1]));
+			Vector2 vector2 = Num2Coord(RuntimeServices.UnboxInt32(array[i]));
+			if (i == array.Count - 1)
+			{
+				if (vector2.x > vector.x)
+				{
+					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 270f);
+				}
+				else if (vector2.x < vector.x)
+				{
+					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 90f);
+				}
+				else if (vector2.y > vector.y)
+				{
+					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 180f);
+				}
+				else if (vector2.y < vector.y)
+				{
+					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 0f);
+				}
+				break;
+			}
+			Vector2 vector3 = Num2Coord(RuntimeServices.UnboxInt32(array[i + 1]));
+			if (vector.x == vector3.x)
+			{
+				CrearFlechaLinea((int)vector2.x, (int)vector2.y, 0f);
+			}
+			else if (vector.y == vector3.y)
+			{
+				CrearFlechaLinea((int)vector2.x, (int)vector2.y, 90f);
+			}
+			else if (vector.x < vector2.x)
+			{
+				if (vector.y < vector3.y)
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 90f);
+				}
+				else
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 0f);
+				}
+			}
+			else if (vector.x > vector2.x)
+			{
+				if (vector.y < vector3.y)
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 180f);
+				}
+				else
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 270f);
+				}
+			}
+			else if (vector.y < vector2.y)
+			{
+				if (vector.x < vector3.x)
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 270f);
+				}
+				else
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 0f);
+				}
+			}
+			else if (vector.y > vector2.y)
+			{
+				if (vector.x < vector3.x)
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 180f);
+				}
+				else
+				{
+					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 90f);
+				}
+			}
+		}
+	}
+
+	public virtual void CrearFlechaPunta(int x, int y, float rotacion)
+	{
+		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaPunta"));
+		ColocarEnCasilla(gameObject, x, y);
+		float num = gameObject.transform.position.y + 0.02f;
+		Vector3 position = gameObject.transform.position;
+		position.y = num;
+		gameObject.transform.position = position;
+		Vector3 eulerAngles = gameObject.transform.eulerAngles;
+		eulerAngles.y = rotacion;
+		gameObject.transform.eulerAngles = eulerAngles;
+	}
+
+	public virtual void CrearFlechaLinea(int x, int y, float rotacion)
+	{
+		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaLinea"));
+		ColocarEnCasilla(gameObject, x, y);
+		float num = gameObject.transform.position.y + 0.02f;
+		Vector3 position = gameObject.transform.position;
+		position.y = num;
+		gameObject.transform.position = position;
+		Vector3 eulerAngles = gameObject.transform.eulerAngles;
+		eulerAngles.y = rotacion;
+		gameObject.transform.eulerAngles = eulerAngles;
+	}
+
+	public virtual void CrearFlechaEsquina(int x, int y, float rotacion)
+	{
+		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaEsquina"));
+		ColocarEnCasilla(gameObject, x, y);
+		float num = gameObject.transform.position.y + 0.02f;
+		Vector3 position = gameObject.transform.position;
+		position.y = num;
+		gameObject.transform.position = position;
+		Vector3 eulerAngles = gameObject.transform.eulerAngles;
+		eulerAngles.y = rotacion;
+		gameObject.transform.eulerAngles = eulerAngles;
+	}
+
+	public virtual void DestruirFlechasResaltadas()
+	{
+		GameObject gameObject = GameObject.Find("FlechaPunta(Clone)");
+		while (gameObject != null)
+		{
+			DestroyImmediate(gameObject);
+			gameObject = GameObject.Find("FlechaPunta(Clone)");
+		}
+		gameObject = GameObject.Find("FlechaLinea(Clone)");
+		while (gameObject != null)
+		{
+			DestroyImmediate(gameObject);
+			gameObject = GameObject.Find("FlechaLinea(Clone)");
+		}
+		gameObject = GameObject.Find("FlechaEsquina(Clone)");
+		while (gameObject != null)
+		{
+			DestroyImmediate(gameObject);
+			gameObject = GameObject.Find("FlechaEsquina(Clone)");
+		}
+	}
+
+	public virtual void CambiarBordePersonaje(Personaje pers, ETipoCasilla tipoCasilla)
+	{
+		ResetearBordePersonaje();
+		GameObject gameObject = (GameObject)personajes[pers.identificador];
+		SkinnedMeshRenderer skinnedMeshRenderer = (SkinnedMeshRenderer)gameObject.GetComponentInChildren(typeof(SkinnedMeshRenderer));
+		materialBordeSeleccionado = skinnedMeshRenderer.material;
+		Color value = default(Color);
+		if (tipoCasilla == ETipoCasilla.PJ)
+		{
+			value = Constantes.colorVerde;
+		}
+		else if (tipoCasilla == ETipoCasilla.PNJ)
+		{
+			value = Constantes.colorRojo;
+		}
+		materialBordeSeleccionado.SetColor("_OutlineColor", value);
+	}
+
+	public virtual void ResetearBordePersonaje()
+	{
+		if ((bool)materialBordeSeleccionado)
+		{
+			materialBordeSeleccionado.SetColor("_OutlineColor", Color.black);
+			materialBordeSeleccionado = null;
+		}
+	}
+
+	public virtual void MarcarPersonajeMovido(Personaje pers)
+	{
+		pers.aMovido = true;
+		if (pers.tipoCasilla == ETipoCasilla.PJ)
+		{
+			GameObject gameObject = (GameObject)personajes[pers.identificador];
+			if (gameObject != null)
+			{
+				SkinnedMeshRenderer skinnedMeshRenderer = (SkinnedMeshRenderer)gameObject.GetComponentInChildren(typeof(SkinnedMeshRenderer));
+				Material material = skinnedMeshRenderer.material;
+				material.shader = Shader.Find("Bordeado/BordeadoES2Gray");
+			}
+			bool flag = false;
+			for (int i = 0; i < PJs.Count; i++)
+			{
+				if (!(PJs[i] as Personaje).aMovido)
+				{
+					flag = true;
+					break;
+				}
+			}
+			if (!flag)
+			{
+				Managers.Notification().PostNotification(this, "DesactivarNextUnit");
+			}
+		}
+	}
+
+	public virtual bool TodasUnidadesMovidas()
+	{
+		for (int i = 0; i < PJs.Count; i++)
+		{
+			if (!(PJs[i] as Personaje).aMovido)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public virtual void DesmarcarPersonajeMovido(Personaje pers)
+	{
+		GameObject gameObject = (GameObject)personajes[pers.identificador];
+		SkinnedMeshRenderer skinnedMeshRenderer = (SkinnedMeshRenderer)gameObject.GetComponentInChildren(typeof(SkinnedMeshRenderer));
+		Material material = skinnedMeshRenderer.material;
+		material.shader = Shader.Find("Bordeado/BordeadoES2");
+		pers.aMovido = false;
+		Managers.Notification().PostNotification(this, "ActivarNextUnit");
+	}
+
+	public virtual void SetPosicionDefensa(Personaje personaje)
+	{
+		personaje.SetPosicionDefensa();
+		GameObject gameObject = (GameObject)personajes[personaje.identificador];
+		BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+		barraDeVida.SetPosicionDefensa();
+	}
+
+	public virtual void ResetPosicionDefensa(Personaje personaje)
+	{
+		personaje.ResetPosicionDefensa();
+		GameObject gameObject = (GameObject)personajes[personaje.identificador];
+		BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+		barraDeVida.ResetPosicionDefensa();
+	}
+
+	public virtual void DesbloquearAnima(Personaje personaje)
+	{
+		DesbloquearAnima(personaje, false);
+	}
+
+	public virtual void DesbloquearAnima(Personaje personaje, bool vieneDeCargado)
+	{
+		ProgresoHabilidades.DesbloquearAnima((PJ)personaje, vieneDeCargado);
+		GameObject gameObject = (GameObject)personajes[personaje.identificador];
+		BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+		barraDeVida.SetDonAnima();
+	}
+
+	public virtual void DibujarBarraEstadisticas()
+	{
+		BorrarBarraEstadisticas();
+		BarraEstadisticas barraEstadisticas = (BarraEstadisticas)this.barraEstadisticas.GetComponent("BarraEstadisticas");
+		barraEstadisticas.enabled = true;
+		Personaje personaje = casillas[casillaSelInicio] as Personaje;
+		barraEstadisticas.SetPersonaje(personaje);
+		barraEstadisticas.retrato = ImageManager.LoadImage("TexEscenario/RetratosCombate/" + personaje.retratoCombate);
+	}
+
+	public virtual void BorrarBarraEstadisticas()
+	{
+		if ((bool)barraEstadisticas)
+		{
+			BarraEstadisticas barraEstadisticas = (BarraEstadisticas)this.barraEstadisticas.GetComponent("BarraEstadisticas");
+			barraEstadisticas.enabled = false;
+		}
+	}
+
+	public virtual void MostrarBarrasVida()
+	{
+		foreach (DictionaryEntry item in personajes)
+		{
+			GameObject gameObject = (GameObject)item.Value;
+			BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+			barraDeVida.enabled = true;
+		}
+	}
+
+	public virtual void OcultarBarrasVida()
+	{
+		foreach (DictionaryEntry item in personajes)
+		{
+			GameObject gameObject = (GameObject)item.Value;
+			BarraDeVida barraDeVida = (BarraDeVida)gameObject.GetComponent("BarraDeVida");
+			barraDeVida.enabled = false;
+		}
+	}
+
+	public virtual IEnumerator MostrarTurnoJugador()
+	{
+		PasoTurno scriptPasoTurno = (PasoTurno)pasoTurno.GetComponent("PasoTurno");
+		scriptPasoTurno.enabled = true;
+		scriptPasoTurno.esTurnoJugador = true;
+		scriptPasoTurno.numTurno = turnos.turnoActual;
+		StartCoroutine_Auto(scriptPasoTurno.StartFade());
+		while (!scriptPasoTurno.haTerminado)
+		{
+			yield return null;
+		}
+		scriptPasoTurno.enabled = false;
+	}
+
+	public virtual IEnumerator MostrarTurnoEnemigo()
+	{
+		PasoTurno scriptPasoTurno = (PasoTurno)pasoTurno.GetComponent("PasoTurno");
+		scriptPasoTurno.enabled = true;
+		scriptPasoTurno.esTurnoEnemigo = true;
+		scriptPasoTurno.numTurno = turnos.turnoActual;
+		StartCoroutine_Auto(scriptPasoTurno.StartFade());
+		while (!scriptPasoTurno.haTerminado)
+		{
+			yield return null;
+		}
+		scriptPasoTurno.enabled = false;
+	}
+
+	public virtual int NumeroEnemigosAlcanzables()
+	{
+		UnityScript.Lang.Array array = null;
+		arrayAEEnemigos = new UnityScript.Lang.Array();
+		int num = 0;
+		Casilla casilla = casillas[casillaSelDestino];
+		Personaje personaje = (Personaje)casillas[casillaSelInicio];
+		AEstrella aEstrella = new AEstrella();
+		aEstrella.setColumnas(tamColumna);
+		aEstrella.setFilas(tamFila);
+		aEstrella.setTurno(turnos.quienJuega);
+		aEstrella.setCasillas(casillas);
+		array = aEstrella.BuscarCasillasDeCosteX2(casilla.x, casilla.y, personaje.rangoHasta);
+		for (int i = 0; i < array.Count; i++)
+		{
+			Vector2 vector = (Vector2)array[i];
+			Vector2 origen = new Vector2(casilla.x, casilla.y);
+			if (casillas[Coord2Num((int)vector.x, (int)vector.y)].tipoCasilla == ETipoCasilla.PNJ && casillas[Coord2Num((int)vector.x, (int)vector.y)].ocupada && PuedeAtacarACasilla(origen, vector) && personaje.rangoDesde <= Utils.Distancia(origen, vector))
+			{
+				num++;
+				arrayAEEnemigos.push(vector);
+			}
+		}
+		return num;
+	}
+
+	public virtual int NumeroAliadosAlcanzables()
+	{
+		int num = 0;
+		Casilla casilla = casillas[casillaSelDestino];
+		arrayAEAliados = new UnityScript.Lang.Array();
+		if (casilla.x - 1 >= 0 && casillas[Coord2Num(casilla.x - 1, casilla.y)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x - 1, casilla.y)].ocupada && Coord2Num(casilla.x - 1, casilla.y) != casillaSelInicio)
+		{
+			num++;
+			arrayAEAliados.push(new Vector2(casilla.x - 1, casilla.y));
+		}
+		if (casilla.x + 1 < tamColumna && casillas[Coord2Num(casilla.x + 1, casilla.y)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x + 1, casilla.y)].ocupada && Coord2Num(casilla.x + 1, casilla.y) != casillaSelInicio)
+		{
+			num++;
+			arrayAEAliados.push(new Vector2(casilla.x + 1, casilla.y));
+		}
+		if (casilla.y - 1 >= 0 && casillas[Coord2Num(casilla.x, casilla.y - 1)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x, casilla.y - 1)].ocupada && Coord2Num(casilla.x, casilla.y - 1) != casillaSelInicio)
+		{
+			num++;
+			arrayAEAliados.push(new Vector2(casilla.x, casilla.y - 1));
+		}
+		if (casilla.y + 1 < tamFila && casillas[Coord2Num(casilla.x, casilla.y + 1)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x, casilla.y + 1)].ocupada && Coord2Num(casilla.x, casilla.y + 1) != casillaSelInicio)
+		{
+			num++;
+			arrayAEAliados.push(new Vector2(casilla.x, casilla.y + 1));
+		}
+		return num;
+	}
+
+	public virtual bool ExistePJ(int i)
+	{
+		return i < PJs.length && i >= 0;
+	}
+
+	public virtual void ActualizarEstadoPartida(PJ pj)
+	{
+		GameObject gameObject = GameObject.Find("EstadoPartida");
+		if (gameObject == null)
+		{
+			gameObject = GameObject.Find("EstadoPartida(Clone)");
+		}
+		if (gameObject == null)
+		{
+			gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
+		}
+		EstadoPartida estadoPartida = (EstadoPartida)gameObject.GetComponent("EstadoPartida");
+		Managers.Efectos().RemoverEfectos(pj);
+		estadoPartida.AddPersonajeMuerto(pj);
+	}
+
+	public virtual void ActualizarEstadoPartida()
+	{
+		GameObject gameObject = GameObject.Find("EstadoPartida");
+		if (gameObject == null)
+		{
+			gameObject = GameObject.Find("EstadoPartida(Clone)");
+		}
+		if (gameObject == null)
+		{
+			gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
+		}
+		EstadoPartida estadoPartida = (EstadoPartida)gameObject.GetComponent("EstadoPartida");
+		estadoPartida.ActualizarConPersonajesMuertos();
+		for (int i = 0; i < PJs.length; i++)
+		{
+			PJ pj = (PJ)PJs[i];
+			Managers.Efectos().RemoverEfectos(pj);
+			estadoPartida.AddPersonaje(pj);
+		}
+		ActualizarConVictoria(estadoPartida);
+	}
+
+	private void ActualizarConVictoria(EstadoPartida estadoPartida)
+	{
+		if (mapa.desafioCompletado)
+		{
+			estadoPartida.puntosForja += DataForja.GetPuntosForjaDesafioCompletado(numeroMapa);
+		}
+		estadoPartida.puntosForja += DataForja.GetPuntosForjaMapaSuperado(numeroMapa);
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array(estadoPartida.personajesDisponibles.Keys);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			string text = (string)obj;
+			PJ pJ = PersonajesBuilder.BuildPJ(text);
+			UnityRuntimeServices.Update(enumerator, text);
+			if (mapa.desafioCompletado)
+			{
+				ProgresoExperiencia.GanarExperiencia(pJ, ETipoExperiencia.DESAFIO_CUMPLIDO, 0);
+			}
+			ProgresoExperiencia.GanarExperiencia(pJ, ETipoExperiencia.MAPA_COMPLETADO, 0);
+			estadoPartida.AddPersonaje(pJ);
+		}
+	}
+
+	public virtual bool PuedeAtacarACasilla(Vector2 origen, Vector2 destino)
+	{
+		float num = Mathf.Abs(destino.x - origen.x);
+		float num2 = Mathf.Abs(destino.y - origen.y);
+		float num3 = num - num2;
+		int num4 = (int)origen.x;
+		int num5 = (int)origen.y;
+		int num6 = ((origen.x < destino.x) ? 1 : (-1));
+		int num7 = ((origen.y < destino.y) ? 1 : (-1));
+		float num8;
+		while (num4 != destino.x || num5 != destino.y)
+		{
+			num8 = 2f * num3;
+			if (num8 > 0f - num2)
+			{
+				num3 -= num2;
+				num4 += num6;
+				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				{
+					return false;
+				}
+			}
+			if (num8 < num)
+			{
+				num3 += num;
+				num5 += num7;
+				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				{
+					return false;
+				}
+			}
+		}
+		num3 = num - num2;
+		num4 = (int)destino.x;
+		num5 = (int)destino.y;
+		num6 = ((destino.x < origen.x) ? 1 : (-1));
+		num7 = ((destino.y < origen.y) ? 1 : (-1));
+		while (num4 != origen.x || num5 != origen.y)
+		{
+			num8 = 2f * num3;
+			if (num8 > 0f - num2)
+			{
+				num3 -= num2;
+				num4 += num6;
+				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				{
+					return false;
+				}
+			}
+			if (num8 < num)
+			{
+				num3 += num;
+				num5 += num7;
+				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				{
+					return false;
+				}
+			}
+		}
+		return true;
+	}
+
+	public virtual void ComprobarEfectosPJ()
+	{
+		for (int i = 0; i < PNJs.length; i++)
+		{
+			Managers.Efectos().FinTurno((Personaje)PNJs[i]);
+		}
+		for (int j = 0; j < PJs.length; j++)
+		{
+			Managers.Efectos().NuevoTurno((Personaje)PJs[j]);
+		}
+	}
+
+	public virtual void ComprobarEfectosPNJ()
+	{
+		for (int i = 0; i < PJs.length; i++)
+		{
+			Managers.Efectos().FinTurno((Personaje)PJs[i]);
+		}
+		for (int j = 0; j < PNJs.length; j++)
+		{
+			Managers.Efectos().NuevoTurno((Personaje)PNJs[j]);
+		}
+	}
+
+	public virtual void FinalizarEscenario()
+	{
+		for (int i = 0; i < PJs.length; i++)
+		{
+			Managers.Efectos().RemoverEfectos((Personaje)PJs[i]);
+		}
+		for (int j = 0; j < PNJs.length; j++)
+		{
+			Managers.Efectos().RemoverEfectos((Personaje)PNJs[j]);
+		}
+	}
+
+	public virtual void SiguienteUnidad()
+	{
+		Managers.Audio().PlaySound("hojaDesplegada");
+		for (int i = 0; i < PJs.Count; i++)
+		{
+			pjSel++;
+			if (pjSel >= PJs.Count)
+			{
+				pjSel = 0;
+			}
+			if (!(PJs[pjSel] as Personaje).aMovido)
+			{
+				casillaSelInicio = Coord2Num((PJs[pjSel] as Personaje).x, (PJs[pjSel] as Personaje).y);
+				Managers.Camera().SetPosicionCamara((personajes[(PJs[pjSel] as Personaje).identificador] as GameObject).transform.position);
+				Managers.Game().SetState(typeof(PJSeleccionadoState));
+				break;
+			}
+		}
+	}
+
+	public virtual PJ GetPJ(int i)
+	{
+		return (PJ)PJs[i];
+	}
+
+	public virtual int GetPJUltimo()
+	{
+		return PJs.length - 1;
+	}
+
+	public virtual int GetNumeroPJs()
+	{
+		return PJs.Count;
+	}
+
+	public virtual int GetNumeroPNJs()
+	{
+		return PNJs.Count;
+	}
+
+	public virtual int GetNumTurnoActual()
+	{
+		return turnos.turnoActual;
+	}
+
+	public virtual Personaje GetPersonaje(int x, int y)
+	{
+		return casillas[Coord2Num(x, y)] as Personaje;
+	}
+
+	public virtual Casilla GetCasilla(int x, int y)
+	{
+		return casillas[Coord2Num(x, y)];
+	}
+
+	public virtual Combate GetCombate()
+	{
+		return combate;
+	}
+
+	public virtual UnityScript.Lang.Array GetPJs()
+	{
+		return PJs;
+	}
+
+	public virtual UnityScript.Lang.Array GetPNJs()
+	{
+		return PNJs;
+	}
+
+	public virtual Casilla[] GetCasillas()
+	{
+		return casillas;
+	}
+
+	public virtual Hashtable GetPersonajes()
+	{
+		return personajes;
+	}
+
+	public virtual GestorGameObjects GetGestorGameObjects()
+	{
+		return gestorGameObjects;
+	}
+
+	public virtual void OcultarEscenario()
+	{
+	}
+
+	public virtual int Coord2Num(int x, int y)
+	{
+		return x + y * tamColumna;
+	}
+
+	public virtual Vector2 Num2Coord(int x)
+	{
+		int num = x % tamColumna;
+		int num2 = x / tamColumna;
+		return new Vector2(num, num2);
+	}
+
+	public virtual Vector2 CuadriculaToWorldSpace(Vector2 vec)
+	{
+		return new Vector2(vec.x * Constantes.tamannoCasilla + Constantes.tamannoCasilla / 2, vec.y * Constantes.tamannoCasilla + Constantes.tamannoCasilla / 2);
+	}
+
+	public virtual void Guardar(int slot)
+	{
+		XmlDocument xmlDocument = new XmlDocument();
+		XmlDeclaration xmlDeclaration = xmlDocument.CreateXmlDeclaration("1.0", "utf-8", null);
+		xmlDocument.InsertBefore(xmlDeclaration, xmlDocument.DocumentElement);
+		XmlElement xmlElement = xmlDocument.CreateElement("Mapa");
+		xmlDocument.AppendChild(xmlElement);
+		XmlElement xmlElement2 = xmlDocument.CreateElement("Mision");
+		xmlElement2.InnerText = numeroMapa.ToString();
+		xmlElement.AppendChild(xmlElement2);
+		GameObject gameObject = GameObject.Find("EstadoPartida");
+		if (gameObject == null)
+		{
+			gameObject = GameObject.Find("EstadoPartida(Clone)");
+		}
+		if (gameObject == null)
+		{
+			gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
+		}
+		EstadoPartida estadoPartida = (EstadoPartida)gameObject.GetComponent("EstadoPartida");
+		XmlElement xmlElement3 = xmlDocument.CreateElement("Difficulty");
+		xmlElement3.InnerText = Managers.Loader().IsHardDifficult().ToString();
+		xmlElement.AppendChild(xmlElement3);
+		XmlElement xmlElement4 = xmlDocument.CreateElement("Tiempo");
+		xmlElement4.InnerText = Managers.Game().GetTiempoJuego().ToString();
+		xmlElement.AppendChild(xmlElement4);
+		XmlElement xmlElement5 = xmlDocument.CreateElement("Forja");
+		xmlElement5.InnerText = estadoPartida.puntosForja.ToString();
+		xmlElement.AppendChild(xmlElement5);
+		XmlElement xmlElement6 = xmlDocument.CreateElement("RahalRec");
+		xmlElement6.InnerText = estadoPartida.rahalReclutado.ToString();
+		xmlElement.AppendChild(xmlElement6);
+		XmlElement xmlElement7 = xmlDocument.CreateElement("SchneiderRec");
+		xmlElement7.InnerText = estadoPartida.schneiderReclutado.ToString();
+		xmlElement.AppendChild(xmlElement7);
+		XmlElement xmlElement8 = xmlDocument.CreateElement("EndingSec");
+		xmlElement8.InnerText = estadoPartida.endingSecretoDesbloqueado.ToString();
+		xmlElement.AppendChild(xmlElement8);
+		XmlElement xmlElement9 = xmlDocument.CreateElement("TrueAlex");
+		xmlElement9.InnerText = estadoPartida.desbloqueadoTrueAlexander.ToString();
+		xmlElement.AppendChild(xmlElement9);
+		XmlElement xmlElement10 = xmlDocument.CreateElement("SubioRahal");
+		xmlElement10.InnerText = estadoPartida.rahalAumentoNivel.ToString();
+		xmlElement.AppendChild(xmlElement10);
+		XmlElement xmlElement11 = xmlDocument.CreateElement("Personajes");
+		xmlElement.AppendChild(xmlElement11);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(estadoPartida.personajesDisponibles.Keys);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			string key = (string)obj;
+			object obj2 = estadoPartida.personajesDisponibles[key];
+			EstadoPJ estadoPJ = (EstadoPJ)obj2;
+			UnityRuntimeServices.Update(enumerator, key);
+			XmlElement xmlElement12 = xmlDocument.CreateElement("Personaje");
+			xmlElement12.SetAttribute("Nombre", key);
+			UnityRuntimeServices.Update(enumerator, key);
+			xmlElement12.SetAttribute("Nivel", estadoPJ.nivel.ToString());
+			xmlElement12.SetAttribute("Experiencia", estadoPJ.experiencia.ToString());
+			xmlElement12.SetAttribute("NivelArma", estadoPJ.nivelArma.ToString());
+			xmlElement12.SetAttribute("NivelArmadura", estadoPJ.nivelArmadura.ToString());
+			xmlElement12.SetAttribute("VitalidadB", estadoPJ.vitalidadBase.ToString());
+			xmlElement12.SetAttribute("MaestriaB", estadoPJ.maestriaCombateBase.ToString());
+			xmlElement12.SetAttribute("DestrezaB", estadoPJ.destrezaBase.ToString());
+			xmlElement12.SetAttribute("ResistenciaB", estadoPJ.resistenciaBase.ToString());
+			xmlElement12.SetAttribute("VelocidadB", estadoPJ.velocidadBase.ToString());
+			xmlElement12.SetAttribute("ParangonB", estadoPJ.parangonBase.ToString());
+			xmlElement12.SetAttribute("VitalidadM", estadoPJ.vitalidadMejora.ToString());
+			xmlElement12.SetAttribute("MaestriaM", estadoPJ.maestriaCombateMejora.ToString());
+			xmlElement12.SetAttribute("DestrezaM", estadoPJ.destrezaMejora.ToString());
+			xmlElement12.SetAttribute("ResistenciaM", estadoPJ.resistenciaMejora.ToString());
+			xmlElement12.SetAttribute("VelocidadM", estadoPJ.velocidadMejora.ToString());
+			xmlElement12.SetAttribute("ParangonM", estadoPJ.parangonMejora.ToString());
+			xmlElement11.PrependChild(xmlElement12);
+		}
+		XmlElement xmlElement13 = xmlDocument.CreateElement("PersonajesMuertos");
+		xmlElement.AppendChild(xmlElement13);
+		enumerator = UnityRuntimeServices.GetEnumerator(estadoPartida.personajesMuertos.Keys);
+		while (enumerator.MoveNext())
+		{
+			object item = enumerator.Current;
+			object obj3 = estadoPartida.personajesMuertos[item];
+			EstadoPJ estadoPJ = (EstadoPJ)obj3;
+			UnityRuntimeServices.Update(enumerator, item);
+			XmlElement xmlElement12 = xmlDocument.CreateElement("PersonajeM");
+			xmlElement12.SetAttribute("Nombre", (string)item);
+			UnityRuntimeServices.Update(enumerator, item);
+			xmlElement12.SetAttribute("Nivel", estadoPJ.nivel.ToString());
+			xmlElement12.SetAttribute("Experiencia", estadoPJ.experiencia.ToString());
+			xmlElement12.SetAttribute("NivelArma", estadoPJ.nivelArma.ToString());
+			xmlElement12.SetAttribute("NivelArmadura", estadoPJ.nivelArmadura.ToString());
+			xmlElement12.SetAttribute("VitalidadB", estadoPJ.vitalidadBase.ToString());
+			xmlElement12.SetAttribute("MaestriaB", estadoPJ.maestriaCombateBase.ToString());
+			xmlElement12.SetAttribute("DestrezaB", estadoPJ.destrezaBase.ToString());
+			xmlElement12.SetAttribute("ResistenciaB", estadoPJ.resistenciaBase.ToString());
+			xmlElement12.SetAttribute("VelocidadB", estadoPJ.velocidadBase.ToString());
+			xmlElement12.SetAttribute("ParangonB", estadoPJ.parangonBase.ToString());
+			xmlElement12.SetAttribute("VitalidadM", estadoPJ.vitalidadMejora.ToString());
+			xmlElement12.SetAttribute("MaestriaM", estadoPJ.maestriaCombateMejora.ToString());
+			xmlElement12.SetAttribute("DestrezaM", estadoPJ.destrezaMejora.ToString());
+			xmlElement12.SetAttribute("ResistenciaM", estadoPJ.resistenciaMejora.ToString());
+			xmlElement12.SetAttribute("VelocidadM", estadoPJ.velocidadMejora.ToString());
+			xmlElement12.SetAttribute("ParangonM", estadoPJ.parangonMejora.ToString());
+			xmlElement13.PrependChild(xmlElement12);
+		}
+		XmlElement xmlElement14 = xmlDocument.CreateElement("PersonajesSel");
+		xmlElement.AppendChild(xmlElement14);
+		for (int i = 0; i < estadoPartida.personajesSeleccionados.Count; i++)
+		{
+			object obj4 = estadoPartida.personajesSeleccionados[i];
+			string value = (string)obj4;
+			XmlElement xmlElement12 = xmlDocument.CreateElement("PersonajeSel");
+			xmlElement12.SetAttribute("Nombre", value);
+			xmlElement14.AppendChild(xmlElement12);
+		}
+		XmlElement xmlElement15 = xmlDocument.CreateElement("Desafio");
+		xmlElement15.InnerText = mapa.desafioCompletado.ToString();
+		xmlElement.AppendChild(xmlElement15);
+		XmlElement xmlElement16 = xmlDocument.CreateElement("Turno");
+		xmlElement16.InnerText = turnos.turnoActual.ToString();
+		xmlElement.AppendChild(xmlElement16);
+		XmlElement xmlElement17 = xmlDocument.CreateElement("PJs");
+		xmlElement.AppendChild(xmlElement17);
+		for (int j = 0; j < PJs.Count; j++)
+		{
+			PJ pJ = (PJ)PJs[j];
+			XmlElement xmlElement12 = xmlDocument.CreateElement("PJ");
+			xmlElement12.SetAttribute("NombrePrefab", pJ.nombrePrefab);
+			xmlElement12.SetAttribute("Nivel", pJ.nivel.ToString());
+			xmlElement12.SetAttribute("Experiencia", pJ.experiencia.ToString());
+			xmlElement12.SetAttribute("VitalidadActual", pJ.vitalidadActual.ToString());
+			xmlElement12.SetAttribute("VitalidadBase", pJ.vitalidadBase.ToString());
+			xmlElement12.SetAttribute("MaestriaBase", pJ.maestriaCombateBase.ToString());
+			xmlElement12.SetAttribute("DestrezaBase", pJ.destrezaBase.ToString());
+			xmlElement12.SetAttribute("ResistenciaBase", pJ.resistenciaBase.ToString());
+			xmlElement12.SetAttribute("VelocidadBase", pJ.velocidadBase.ToString());
+			xmlElement12.SetAttribute("ParangonBase", pJ.parangonBase.ToString());
+			xmlElement12.SetAttribute("VitalidadMejora", pJ.vitalidadMejora.ToString());
+			xmlElement12.SetAttribute("MaestriaMejora", pJ.maestriaCombateMejora.ToString());
+			xmlElement12.SetAttribute("DestrezaMejora", pJ.destrezaMejora.ToString());
+			xmlElement12.SetAttribute("ResistenciaMejora", pJ.resistenciaMejora.ToString());
+			xmlElement12.SetAttribute("VelocidadMejora", pJ.velocidadMejora.ToString());
+			xmlElement12.SetAttribute("ParangonMejora", pJ.parangonMejora.ToString());
+			xmlElement12.SetAttribute("NArma", pJ.nivelArma.ToString());
+			xmlElement12.SetAttribute("NArmadura", pJ.nivelArmadura.ToString());
+			xmlElement12.SetAttribute("PosicionX", pJ.x.ToString());
+			xmlElement12.SetAttribute("PosicionY", pJ.y.ToString());
+			xmlElement12.SetAttribute("TipoDefensa", pJ.tipoDefensa.ToString());
+			xmlElement12.SetAttribute("AMovido", pJ.aMovido.ToString());
+			GameObject gameObject2 = (GameObject)personajes[pJ.identificador];
+			xmlElement12.SetAttribute("Orientacion", Mathf.Round(gameObject2.transform.eulerAngles.y).ToString());
+			xmlElement12.SetAttribute("PremonicionActivo", pJ.premonicionActivo.ToString());
+			xmlElement12.SetAttribute("CasillaOriX", pJ.casillaOrigen.x.ToString());
+			xmlElement12.SetAttribute("CasillaOriY", pJ.casillaOrigen.y.ToString());
+			xmlElement12.SetAttribute("AnimaDisponible", pJ.donAnimaDisponible.ToString());
+			xmlElement12.SetAttribute("NumCondiciones", pJ.GetCondicionesNoAuras().ToString());
+			int num = 0;
+			for (int k = 0; k < pJ.condicionesEstado.Count; k++)
+			{
+				object obj5 = pJ.condicionesEstado[k];
+				Condicion condicion = (Condicion)obj5;
+				XmlAttribute xmlAttribute;
+				if (!condicion.isAura)
+				{
+					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + num);
+					xmlAttribute.Value = condicion.condicionEstado.ToString();
+					xmlElement12.SetAttributeNode(xmlAttribute);
+					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + num);
+					xmlAttribute.Value = condicion.duracion.ToString();
+					xmlElement12.SetAttributeNode(xmlAttribute);
+					num++;
+				}
+			}
+			xmlElement17.PrependChild(xmlElement12);
+		}
+		XmlElement xmlElement18 = xmlDocument.CreateElement("PNJs");
+		xmlElement.AppendChild(xmlElement18);
+		for (int l = 0; l < PNJs.Count; l++)
+		{
+			PNJ pNJ = (PNJ)PNJs[l];
+			XmlElement xmlElement12 = xmlDocument.CreateElement("PNJ");
+			xmlElement12.SetAttribute("NombrePrefab", pNJ.nombrePrefab);
+			xmlElement12.SetAttribute("Nivel", pNJ.nivel.ToString());
+			xmlElement12.SetAttribute("Experiencia", pNJ.experiencia.ToString());
+			xmlElement12.SetAttribute("VitalidadActual", pNJ.vitalidadActual.ToString());
+			xmlElement12.SetAttribute("VitalidadBase", pNJ.vitalidadBase.ToString());
+			xmlElement12.SetAttribute("MaestriaBase", pNJ.maestriaCombateBase.ToString());
+			xmlElement12.SetAttribute("DestrezaBase", pNJ.destrezaBase.ToString());
+			xmlElement12.SetAttribute("ResistenciaBase", pNJ.resistenciaBase.ToString());
+			xmlElement12.SetAttribute("VelocidadBase", pNJ.velocidadBase.ToString());
+			xmlElement12.SetAttribute("ParangonBase", pNJ.parangonBase.ToString());
+			xmlElement12.SetAttribute("VitalidadMejora", pNJ.vitalidadMejora.ToString());
+			xmlElement12.SetAttribute("MaestriaMejora", pNJ.maestriaCombateMejora.ToString());
+			xmlElement12.SetAttribute("DestrezaMejora", pNJ.destrezaMejora.ToString());
+			xmlElement12.SetAttribute("ResistenciaMejora", pNJ.resistenciaMejora.ToString());
+			xmlElement12.SetAttribute("VelocidadMejora", pNJ.velocidadMejora.ToString());
+			xmlElement12.SetAttribute("ParangonMejora", pNJ.parangonMejora.ToString());
+			xmlElement12.SetAttribute("NArma", pNJ.nivelArma.ToString());
+			xmlElement12.SetAttribute("NArmadura", pNJ.nivelArmadura.ToString());
+			xmlElement12.SetAttribute("PosicionX", pNJ.x.ToString());
+			xmlElement12.SetAttribute("PosicionY", pNJ.y.ToString());
+			xmlElement12.SetAttribute("TipoDefensa", pNJ.tipoDefensa.ToString());
+			xmlElement12.SetAttribute("AMovido", pNJ.aMovido.ToString());
+			GameObject gameObject2 = (GameObject)personajes[pNJ.identificador];
+			xmlElement12.SetAttribute("Orientacion", Mathf.Round(gameObject2.transform.eulerAngles.y).ToString());
+			xmlElement12.SetAttribute("PremonicionActivo", pNJ.premonicionActivo.ToString());
+			xmlElement12.SetAttribute("CasillaOriX", pNJ.casillaOrigen.x.ToString());
+			xmlElement12.SetAttribute("CasillaOriY", pNJ.casillaOrigen.y.ToString());
+			xmlElement12.SetAttribute("IABase", pNJ.iaBase.ToString());
+			xmlElement12.SetAttribute("IASubtipo", pNJ.iaSubtipo.ToString());
+			xmlElement12.SetAttribute("IACantidad1", pNJ.iaCantidad1.ToString());
+			xmlElement12.SetAttribute("IACantidad2", pNJ.iaCantidad2.ToString());
+			xmlElement12.SetAttribute("IAPJEnArea", pNJ.iaPJEnArea.ToString());
+			xmlElement12.SetAttribute("NumCondiciones", pNJ.GetCondicionesNoAuras().ToString());
+			int num = 0;
+			for (int m = 0; m < pNJ.condicionesEstado.Count; m++)
+			{
+				object obj6 = pNJ.condicionesEstado[m];
+				Condicion condicion = (Condicion)obj6;
+				XmlAttribute xmlAttribute;
+				if (!condicion.isAura)
+				{
+					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + num);
+					xmlAttribute.Value = condicion.condicionEstado.ToString();
+					xmlElement12.SetAttributeNode(xmlAttribute);
+					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + num);
+					xmlAttribute.Value = condicion.duracion.ToString();
+					xmlElement12.SetAttributeNode(xmlAttribute);
+					num++;
+				}
+			}
+			xmlElement18.PrependChild(xmlElement12);
+		}
+		XmlElement xmlElement19 = xmlDocument.CreateElement("Mapa" + numeroMapa);
+		mapa.Guardar(xmlElement19, xmlDocument);
+		xmlElement.AppendChild(xmlElement19);
+		string str = Application.persistentDataPath + "/saved" + slot + ".xml";
+		xmlDocument.Save(str);
+		Debug.Log("Guardado! " + str);
+	}
+
+	public virtual void ReiniciarMapa()
+	{
+		GameObject gameObject = GameObject.Find("EstadoPartida");
+		if (gameObject == null)
+		{
+			gameObject = GameObject.Find("EstadoPartida(Clone)");
+		}
+		if (gameObject != null)
+		{
+			EstadoPartida estadoPartida = (EstadoPartida)gameObject.GetComponent("EstadoPartida");
+			estadoPartida.ResetearPersonajesMuertos();
+			GameObject gameObject2 = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/PersonajesSeleccionados"));
+			PersonajesSeleccionados personajesSeleccionados = (PersonajesSeleccionados)gameObject2.GetComponent("PersonajesSeleccionados");
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(estadoPartida.GetPersonajesSeleccionados());
+			while (enumerator.MoveNext())
+			{
+				object obj = enumerator.Current;
+				string text = (string)obj;
+				Debug.Log(text);
+				UnityRuntimeServices.Update(enumerator, text);
+				personajesSeleccionados.AgregarPersonajeDisponible(text);
+				UnityRuntimeServices.Update(enumerator, text);
+			}
+			estadoPartida.ResetearPersonajesSeleccionados();
+		}
+		Debug.Log("Mapa reiniciado!");
+		Managers.Loader().LoadMap(numeroMapa);
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public enum ETipoClase {
+	OFENSIVA = 0,
+	DEFENSIVA
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum ETipoDefensa
+{
+	CONTRAATAQUE = 0,
+	PROTEGERSE,
+	ESQUIVAR
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum ETurno {
+	
+	PJ = 0,
+	PNJ,
+	Otros
+}

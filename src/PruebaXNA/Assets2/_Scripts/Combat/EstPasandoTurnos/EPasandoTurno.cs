@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum EPasandoTurno
+{
+	Inicio = 0,
+	PasandoTurno,
+	Terminado	
+}

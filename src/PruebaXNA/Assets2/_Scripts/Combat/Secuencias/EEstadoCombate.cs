@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum EEstadoCombate
+{
+	SinEmpezar = 1,
+	Atacando,
+	ComprobandoMuertos,
+	Terminado			
+}

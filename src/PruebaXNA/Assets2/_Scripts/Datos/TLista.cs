@@ -1,0 +1,11 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public enum TLista
+{
+	NINGUNA = 0,
+	ABIERTOS,
+	CERRADOS
+}

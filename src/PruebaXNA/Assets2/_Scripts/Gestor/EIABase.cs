@@ -1,0 +1,13 @@
+using System;
+
+[Serializable]
+public enum EIABase
+{
+	NO_MOVER = 0,
+	PERSEGUIR,
+	ESPERAR_CERCA_PERSEGUIR,
+	ESPERAR_CERCA_RANGO,
+	ESPERAR_TURNOS,
+	MOVER_CASILLA,
+	PERSEGUIR_PJ
+}

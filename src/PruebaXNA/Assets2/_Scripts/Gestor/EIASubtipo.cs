@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum EIASubtipo
+{
+	RANDOM = 0,
+	LAOCORN,
+	ZANAAH,
+	LUNAMARIA
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+internal enum EEstadoCreditos
+{
+	ShowingCreditos = 0,
+	ShowingFinished = 1
+
+}

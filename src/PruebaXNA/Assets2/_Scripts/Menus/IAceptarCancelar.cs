@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IAceptarCancelar
+{
+	void Aceptar();
+	void Cancelar();
+}

@@ -1,0 +1,5 @@
+public interface IGuardar
+{
+	void Guardar(int slot);
+	void CargarGuardarCancelar();
+}

@@ -1,0 +1,8 @@
+public interface IMenuAcciones
+{
+	void AccionMover();
+	void AccionAtacar();
+	void AccionSanar();
+	void AccionDefensa();
+	void AccionCancelar();
+}

@@ -1,0 +1,4 @@
+public interface IMenuAyuda
+{
+	void AyudaCancelar();
+}

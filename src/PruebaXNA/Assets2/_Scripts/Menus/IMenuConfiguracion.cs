@@ -1,0 +1,4 @@
+public interface IMenuConfiguracion
+{
+	void ConfiguracionCancelar();
+}

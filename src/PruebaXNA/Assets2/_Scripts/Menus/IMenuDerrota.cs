@@ -1,0 +1,6 @@
+public interface IMenuDerrota
+{
+	void OpcionesReiniciarMapa();
+	void OpcionesCargar();
+	void OpcionesSalir();
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+internal enum EEstadoMenuVotacion
+{
+	Mostrando1,
+	Mostrando2
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum EEstadoMoviendo
+{
+	SinEmpezar = 1,
+	Moviendo,
+	Terminado			
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IPantallaAtributosDelegate {
+
+	Personaje GetPersonaje();
+	bool IsMenuEstadisticas();
+	void Habilidades();
+}

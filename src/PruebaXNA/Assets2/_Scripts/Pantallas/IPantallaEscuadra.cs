@@ -1,0 +1,9 @@
+using System.Collections;
+
+public interface IPantallaEscuadra {
+
+    int GetTotalPersonajesDisponibles();
+    Hashtable GetEstadosEleccion();
+    void SetPersonaje(string nombrePrefab);
+
+}

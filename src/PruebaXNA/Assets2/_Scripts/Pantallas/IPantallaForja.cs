@@ -1,0 +1,6 @@
+public interface IPantallaForja {
+    Personaje GetPersonaje();
+    int GetPuntosForja();
+    void SetPuntosForja(int puntosForja);
+
+}

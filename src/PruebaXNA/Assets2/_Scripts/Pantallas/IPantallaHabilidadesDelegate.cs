@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IPantallaHabilidadesDelegate {	
+	Personaje GetPersonaje();
+	bool IsMenuEstadisticas();
+	void Atributos();
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IPantallaRetratosDelegate {
+	
+	Personaje GetPersonaje();
+	void SetPersonajeAnterior();
+	void SetPersonajeSiguiente();
+}

@@ -1,0 +1,13 @@
+using System;
+
+[Serializable]
+public enum ETipoExperiencia { 
+
+	MAPA_COMPLETADO = 0,
+	DESAFIO_CUMPLIDO,
+	VICTORIA_ENEMIGO,
+	COMBATE_ENEMIGO,
+	VICTORIA_JEFE,
+	COMBATE_JEFE,
+	SANAR
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public enum EZonaCargado {
+	
+	INTERMISION = 0,
+	MAPA,
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+internal enum EZoom
+{
+	Minimo = 0,
+	Maximo
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum E_BOTON_ACCION
+{
+	BOTON_ACCION_MOVER = 1,
+	BOTON_ACCION_ATACAR,
+	BOTON_ACCION_SANAR,
+	BOTON_ACCION_DEFENSA
+}

@@ -1,0 +1,13 @@
+using System;
+
+[Serializable]
+public enum ETipoCasillaMapa
+{
+	LLANO,
+	TERRENO_ROCOSO,
+	BOSQUE,
+	RUINAS,
+	JARDINES,
+	AGUA,
+	ARENA,
+}

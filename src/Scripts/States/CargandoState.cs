@@ -1,0 +1,12 @@
+using UnityEngine;
+using GameNotifiers;
+
+[System.Serializable]
+public class CargandoState : GameState
+{	
+	public override void OnEnable () {
+	}
+
+	public override void OnDisable () {
+	}
+}

@@ -1,0 +1,145 @@
+using UnityEngine;
+
+[System.Serializable]
+
+// provides the values for the gui data
+public class ARIntermision3x2 : ARIntermisionBase 
+{
+
+	public ARIntermision3x2()
+	{		
+		screenRect = new Rect(0,0,960,640);
+		screenSize = new Vector2(960,640);
+		baseBackgroundRect = new Rect (0, 0, 960, 640);
+		baseCancelPosition = new Vector2 (900, 8);
+		baseCancelSize = new Vector2 (50, 50);
+		baseCancelMargin = 40;
+		baseTextButtonsMargin = 20;
+		baseTextButtonsSize = new Vector2(160,40);
+		baseMapInitialPosition = new Vector2(40,20);
+		baseMapPositionsSeparation = 220;
+		baseForgeInitialPosition = new Vector2(40,20);
+		baseForgePositionsSeparation = 200;
+		
+		
+		
+		// Group extremes
+		portraitsGroupRect = new Rect(0,84,460,510);
+		portraitsLeftArrowPosition = new Vector2(30,100);
+		portraitsLeftArrowSize = new Vector2(40,38);
+		portraitsLeftArrowMargin = new Rect(40,20,40,40);
+		portraitsRightArrowPosition = new Vector2(376,100);
+		portraitsRightArrowSize = new Vector2(40,38);
+		portraitsRightArrowMargin = new Rect(40,20,40,40);
+		portraitsNivel_separacion = 56;
+		portraitsPersActualTex = new Rect (0, 76, 440, 440);
+		portraitsNombrePantalla = new Rect(100,20,200,60);
+		portraitsPantallaRetratoNivel = new Rect(270,20,200,60);
+		
+
+		statsGroupRect = new Rect(460,80,500,560);
+		atributosTamannoBarra = new Vector2 (400, 20);
+		atributosSeparacionAltoAtr = 32;
+		atributosSeparacionAnchoAtr = 80;
+		atributosSeparacion3First = 160;
+		atributosSeparacionMejoraAtr = 40;
+		atributosTamannoCuadrado = new Vector2 (24, 24);
+		atributosSeparacionCuadrados = 30;
+		pantallaAtributosClaseRect = new Rect (0, 20, 200, 60);
+		atributosNombreClase = new Rect (0, 20, 200, 60);
+		atributosNombreArma = new Rect (0, 20, 400, 60);
+		atributosNombreArmadura = new Rect (0, 20, 400, 60);
+		atributosStartGroupLifeBar = 24;
+		atributosLifeOrigin = new Vector2 (10, -2);
+		atributosLifeWidth = 200;
+		atributosBase = new Rect (0, 20, 200, 60);
+		atributosDescripcion = new Rect (0, 30, 440, 200);
+		atributosBotonSiguiente = new Rect (400, 210, 64, 60);
+		atributosBotonSiguienteMargin = 40;
+		atributosRangoY = 22;
+		atributosMovimientoY = 22;
+
+		effectsGroupRect = new Rect(460,80,500,560);
+		effectsSeparacionAlto = 60;
+		effectsSeparacionAncho = 220;
+		effectsSeparacionTitulo = 44;
+		pantallaEstadosEstados = new Rect (0, 20, 200, 60);
+		pantallaEstadosDescripcion = new Rect (0, 320, 200, 60);
+		effectsDescripcion = new Rect (0, 320, 400, 200);
+		effectsGroupDrawEstado = new Rect (0, 20, 440, 400);
+		texturasCondicionesSize = new Vector2 (26, 26);
+		effectsNombreX = 40;
+		effectsNombreXSize = new Vector2 (220, 60);
+		pantallaEstadosSinDescripcion = new Rect(0, 0, 200, 60);
+
+		skillsGroupRect = new Rect(460,80,500,560);
+		skillsSeparacion = 60;
+		skillsSeparacionTitulo = 44;
+		pantallaHabilidadesHabilidades = new Rect (0, 20, 200, 60);
+		pantallaHabilidadesDescripcion = new Rect (0, 320, 200, 60);
+		skillsDescripcion = new Rect (0, 320, 450, 300);
+		skillsbotonSiguienteTex = new Rect (400, 210, 64, 60);
+		skillsbotonSiguienteTexMargin = 40;
+		skillsDrawHabilidades = new Rect (0, 20, 400, 400);
+		skillsBotonDescripcionWidth = 400;
+		skillsBotonDescripcionHeight = 60;
+
+		forgeGroupRect = new Rect(440,80,500,560);
+		
+		forgeAtriforja_separacion = 60;
+		
+		forgeSeparacion_arma_armadura = 200;
+		
+		pantallaForjaPuntosForja = new Rect(0,20,300,60);
+		pantallaForjaPuntosForjaData =  new Rect(320,20,200,60);
+		yunqueTexRect =  new Rect(360,20,146,64);
+		pantallaForjaArma = new Rect(0,92,200,60);
+		pantallaForjaMaestria = new Rect (20, 174, 200, 60);
+		pantallaForjaDestreza =new Rect (20, 174, 200, 60);
+		forgeNombreArma=new Rect (160, 92, 400, 60);
+		pantallaForjaNivelReducido = new Rect (0, 128, 480, 60);
+		botonMenosTex = new Rect (104, 180, 26, 14);
+		botonMasTex = new Rect (460, 172, 38, 40);
+		botonMenosMarginWidth = 40;
+		botonMenosMarginHeight = 30;
+		botonMasMarginWidth = 40;
+		botonMasMarginHeight = 20;
+		mejoraTemporalMaestria = new Rect (170, 172, 400, 60);
+		pantallaForjaArmadura = new Rect (0, 92, 200, 60);
+		pantallaForjaResistencia = new Rect (20, 174, 200, 60);
+		forgeNombreArmadura = new Rect (160, 92, 400, 60);
+		forgeBarraVacia = new Rect (0, 0, 258, 36);
+		
+		squadGroupRect = new Rect (460, 80, 500, 560);
+		squadSeparacion = 50;
+		squadSeparacionXPer = 200;
+		squadSeparacionYPer = 90;
+		
+		pantallaEscuadraSaviorRex = new Rect (0, 20, 320, 60);
+		pantallaEscuadraDisponibles = new Rect (0, 420, 320, 60);
+		persDisponiblesRect = new Rect (0, 420, 400, 200);
+		squadPersonajesRect = new Rect (0, 20, 400, 400);
+		squadNombrePersonajeSize = new Vector2(200,60);
+
+		missionTitlePosition = new Vector2(40,100);
+		missionTitleSize = new Vector2(240,60);
+		missionHeightSeparation = 40;
+		missionStorySize = new Vector2(400,900);
+		missionVictoryPosition = new Vector2(460,100);
+		missionConditionsSize = new Vector2(440,120);
+
+		
+		cintillo_tuto_Rect=new Rect(80,120,800,440);
+		titulo_tuto_Rect=new Rect(80,120,800,120);
+		
+		sec_x=60;
+		sec_y=160;
+		sec_largo=800;
+		sec_alto=80;
+		sec_sep=66;
+		
+		
+		
+		
+	}
+}

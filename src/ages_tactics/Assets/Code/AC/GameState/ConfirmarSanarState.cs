@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class ConfirmarSanarState : GameplayState, IAceptarCancelar {
+
+    private GameObject _menuAceptarCancelar;
+    private GameObject _resumenSanar;
+
+	public override void Start(){
+		_allowMoveCamera = false;
+	}
+
+	public override void OnEnable(){
+		base.OnEnable();
+
+        _menuAceptarCancelar = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/BotonAceptarCancelar"));
+        BotonAceptarCancelar _botonAceptarCancelar = (BotonAceptarCancelar)_menuAceptarCancelar.GetComponent("BotonAceptarCancelar");
+        _botonAceptarCancelar.@delegate = this;
+
+        Managers.Notification().PostNotification(this, "OcultarHUD"); 
+
+            DibujarAtributosSanar();
+    }
+
+    public override void OnDisable(){
+        Destroy(_menuAceptarCancelar);
+        _menuAceptarCancelar = null;
+
+        Destroy(_resumenSanar);
+        _resumenSanar = null;
+
+        base.OnDisable();
+    }
+
+    private void DibujarAtributosSanar(){
+
+        _resumenSanar = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/ResumenSanar"));
+        ResumenSanar _dibujarSanacion = (ResumenSanar)_resumenSanar.GetComponent("ResumenSanar");
+
+        Personaje atacante = _escenario.casillas[_escenario.casillaSelInicio] as Personaje;
+        Personaje aliado = _escenario.casillas[_escenario.casillaSelAtaque] as Personaje;
+
+        int vidaActualAliado = aliado.vitalidadActual;
+        int vidaACurar = aliado.vitalidad*30/100;
+        if (vidaACurar + vidaActualAliado > aliado.vitalidad){
+            vidaACurar = aliado.vitalidad - vidaActualAliado;
+        }
+        
+
+        _dibujarSanacion.nombre = aliado.nombrePantalla;
+        _dibujarSanacion.vidaTotal = aliado.vitalidad;
+        _dibujarSanacion.vidaActual = vidaActualAliado;
+        _dibujarSanacion.vidaACurar = vidaACurar;
+        _dibujarSanacion.retratoIzq = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+atacante.retratoCombate);
+        _dibujarSanacion.retratoDer = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+aliado.retratoCombate);
+
+        _dibujarSanacion.enabled = true;
+
+        
+    }
+
+
+
+
+
+
+
+
+
+
+
+
+
+    protected override void ComprobarPosicionDelClic(int x, int y)
+    {   
+        Cancelar();
+    }
+
+    ////// IAceptarCancelar methods
+    public override void Aceptar(){
+        _escenario.accionEnCurso = EAccionesCurso.MoverYSanar;
+        ((FSM)Managers.Game()).SetState(typeof(MoviendoState));
+    }
+
+    public override void Cancelar()
+    {
+        ((FSM)Managers.Game()).SetState(typeof(SeleccionarAliadoState));
+    }
+
+    ///////////////////////
+
+}
