@@ -338,7 +338,7 @@ public class ARMenusBase : MonoBehaviour {
 	public Rect voteCancelRect;
 	public Rect voteMiniDolianRect;
 	
-	public override void Main() {
+	public virtual void Main() {
 	
 	}
 }

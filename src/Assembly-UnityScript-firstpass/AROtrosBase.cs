@@ -17,7 +17,7 @@ public class AROtrosBase : MonoBehaviour {
 	
 	public Rect betaRect;
 
-	public override void Main() {
+	public virtual void Main() {
 		
 	}
 }

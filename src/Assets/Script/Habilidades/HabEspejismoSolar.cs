@@ -37,7 +37,7 @@ public class HabEspejismoSolar : Habilidad
 		return probabilidad + PORCENTAJE_IMPACTO;
 	}
 
-	public override int ProbabilidadAtacandoResumen(Personaje atacante, int probabilidad, Personaje defensor, bool esContraAtaque)
+	public override int ProbabilidadAtacandoResumen(Personaje atacante, int probabilidad, Personaje defensor)
 	{
 		return probabilidad + PORCENTAJE_IMPACTO;
 	}

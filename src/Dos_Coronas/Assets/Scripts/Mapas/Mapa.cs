@@ -97,7 +97,7 @@ public class Mapa : ScriptableObject
 	}
 	
 	protected virtual
-	PJ CargarPJ(int x, int y, string nombrePrefab, int nivel, int orientacion)
+	PJ CargarPJ(int x, int y, string nombrePrefab, int nivel, int orientacion = 0)
 	{
 		Debug.Log("CargarPJ: " + nombrePrefab);
 		
@@ -121,8 +121,8 @@ public class Mapa : ScriptableObject
 	}
 	
 	protected virtual	
-	PNJ CargarPNJ(int x, int y, string nombrePrefab, int nivel, int orientacion, string iaBaseString, string iaSubtipoString,
-	              int iaCantidad1, int iaCantidad2)
+	PNJ CargarPNJ(int x, int y, string nombrePrefab, int nivel, int orientacion, string iaBaseString, string iaSubtipoString = "",
+	              int iaCantidad1 = 0, int iaCantidad2 = 0)
 	{
 		Debug.Log("CargarPNJ: " + nombrePrefab);
 		

@@ -108,14 +108,14 @@ public class Mapa15 : Mapa
     }
 	
     
-	override public void Curacion(Personaje pers)
+	public void Curacion(Personaje pers)
 	{
         int cura = pers.vitalidad - pers.vitalidadActual;
         pers.vitalidadActual = pers.vitalidad;
 		escenario.StartCoroutine(escenario.GetGestorGameObjects().CrearSanar(cura,pers));
 	}
 	
-	override public void Limite1(Personaje pers)
+	public void Limite1(Personaje pers)
 	{
         escenario.StartCoroutine(escenario.GetGestorGameObjects().CrearRelampagoInicial(pers));
 		var personajeCrear = escenario.GetPersonajes()[pers.identificador];

@@ -80,7 +80,7 @@ public class PJSeleccionadoState : GameplayState
 
 				for(int i=0; i<_escenario.arrayAEPersonaje.Count;i++)
 				{
-					if(_escenario.arrayAEPersonaje[i] == _escenario.Num2Coord(_escenario.casillaSelDestino))
+					if((Vector2)_escenario.arrayAEPersonaje[i] == _escenario.Num2Coord(_escenario.casillaSelDestino))
 					{
 						_escenario.coordenadasMenuAccion = new Vector2(x,y);
 						casillaResaltada = true;

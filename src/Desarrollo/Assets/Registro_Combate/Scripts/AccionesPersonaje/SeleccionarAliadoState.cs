@@ -50,7 +50,7 @@ public class SeleccionarAliadoState : GameplayState
 				
 				for(int i=0; i<_escenario.arrayAEAliados.Count;i++)
 				{
-					if(_escenario.arrayAEAliados[i] == _escenario.Num2Coord(_escenario.casillaSelAtaque))
+					if((Vector2)_escenario.arrayAEAliados[i] == _escenario.Num2Coord(_escenario.casillaSelAtaque))
 					{
 						casillaResaltada = true;
                         Managers.Audio().PlaySound("hojaDesplegada");

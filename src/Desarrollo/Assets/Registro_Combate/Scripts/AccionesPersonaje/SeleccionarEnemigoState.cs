@@ -49,7 +49,7 @@ public class SeleccionarEnemigoState : GameplayState
 				
 				for(int i=0; i<_escenario.arrayAEEnemigos.Count;i++)
 				{
-					if(_escenario.arrayAEEnemigos[i] == _escenario.Num2Coord(_escenario.casillaSelAtaque))
+					if((Vector2)_escenario.arrayAEEnemigos[i] == _escenario.Num2Coord(_escenario.casillaSelAtaque))
 					{
 						casillaResaltada = true;
                         Managers.Audio().PlaySound("hojaDesplegada");
