@@ -10,8 +10,8 @@ public class TextosTests
 	[Fact]
 	public void ElMenuPrincipalSaleEnElIdiomaCargado()
 	{
-		var player = new Player("--lang", "eng", "--data", Path.Combine(Path.GetTempPath(), "textos-tests"));
-		player.Run("wait 6");
+		var player = new Player("--lang", "eng", "--scene", "MenuPpal", "--data", Path.Combine(Path.GetTempPath(), "textos-tests"));
+		player.Run("wait 3");
 		Assert.Contains("\"Click to start\"", player.Screen());
 		player.Run("click 512 384");
 		player.Run("wait 2");

@@ -34,7 +34,7 @@ public class ConFuriaAsesina : Condicion {
 		return probabilidad-this.PORCENTAJE_PRECISION;
 	}
 
-	public virtual int ProbabilidadAtacandoResumen(Personaje atacante, int probabilidad, Personaje defensor, bool esContraAtaque) {
+	public override int ProbabilidadAtacandoResumen(Personaje atacante, int probabilidad, Personaje defensor) {
 		return probabilidad-this.PORCENTAJE_PRECISION;
 	}
 	

@@ -14,12 +14,12 @@ public class HabPrecavido : Habilidad
 	
 	public override int ProbabilidadDefendiendo(Personaje atacante, int probabilidad, Personaje defensor)
 	{
-		return (int)(probabilidad + PORCENTAJE_EVASION);
+		return (int)(probabilidad - PORCENTAJE_EVASION);
 	}
 	
 	public override int ProbabilidadDefendiendoResumen(Personaje atacante, int probabilidad, Personaje defensor)
 	{
-		return (int)(probabilidad + PORCENTAJE_EVASION);
+		return (int)(probabilidad - PORCENTAJE_EVASION);
 	}
 
 	public override int ProbabilidadCriticoDefendiendo(Personaje atacante, int probabilidad, Personaje defensor)
