@@ -246,7 +246,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly || !Serializable(f.FieldType)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || !Serializable(f.FieldType)) continue;
 					object value = f.GetValue(from);
 					if (value is Object o && map.TryGetValue(o, out object inside)) value = inside;
 					else if (value is Array a) value = a.Clone();
