@@ -4,7 +4,7 @@ using Xunit;
 
 public class MapasExtraTests
 {
-	private static void Esperar<T>(Player player)
+	internal static void Esperar<T>(Player player)
 	{
 		for (int i = 0; i < 60 && !(Managers.Game().State() is T); i++)
 			player.Run("wait 1");

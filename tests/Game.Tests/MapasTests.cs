@@ -4,7 +4,7 @@ using Xunit;
 
 public class MapasTests
 {
-	private static void TerminarConversacion(Player player)
+	internal static void TerminarConversacion(Player player)
 	{
 		for (int i = 0; i < 20 && !(Managers.Game().State() is ConversacionState); i++)
 			player.Run("wait 1");
