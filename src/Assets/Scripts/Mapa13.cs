@@ -25,7 +25,7 @@ public class Mapa13 : Mapa
 	{
 		mapaNode.SetAttribute("espectro", espectro.ToString());
 		mapaNode.SetAttribute("duelo", duelo.ToString());
-		mapaNode.SetAttribute("santuario", duelo.ToString());
+		mapaNode.SetAttribute("santuario", santuario.ToString());
 		mapaNode.SetAttribute("habloSham", habloSham.ToString());
 	}
 
@@ -33,7 +33,7 @@ public class Mapa13 : Mapa
 	{
 		guardadoTemp.mapa13_espectro = Boolean.Parse(mapaNode.GetAttribute("espectro"));
 		guardadoTemp.mapa13_duelo = Boolean.Parse(mapaNode.GetAttribute("duelo"));
-		guardadoTemp.mapa13_duelo = Boolean.Parse(mapaNode.GetAttribute("santuario"));
+		guardadoTemp.mapa13_santuario = Boolean.Parse(mapaNode.GetAttribute("santuario"));
 		guardadoTemp.mapa13_habloSham = Boolean.Parse(mapaNode.GetAttribute("habloSham"));
 	}
 
@@ -41,7 +41,7 @@ public class Mapa13 : Mapa
 	{
 		espectro = guardadoTemp.mapa13_espectro;
 		duelo = guardadoTemp.mapa13_duelo;
-		santuario = guardadoTemp.mapa13_duelo;
+		santuario = guardadoTemp.mapa13_santuario;
 		habloSham = guardadoTemp.mapa13_habloSham;
 	}
 
@@ -75,6 +75,8 @@ public class Mapa13 : Mapa
 				santuario = true;
 				this.CargarConversacion("Santuario_sagrado");
 			}
+			else
+				Managers.Notification().PostNotification(this, "ContinueDidDie");
 		}
 		else
 			Managers.Notification().PostNotification(this, "ContinueDidDie");
