@@ -1,5 +1,5 @@
 // The start: plays the Unity player's part. Builds the first scene (or the scene of --scene), runs frames and
-// answers the commands wait, click, press, cell, rclick, dclick, screen and quit. Tests use the same class in-process.
+// answers the commands wait, click, press, cell, rclick, dclick, drag, screen and quit. Tests use the same class in-process.
 using System;
 using System.Globalization;
 using System.IO;
@@ -44,7 +44,10 @@ public sealed class Player
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.SceneNames = Scenes.Names;
 		Scenes.withManagers = true;
-		Scenes.flag = scene == "Mapa69" ? "probandoTutorial" : scene.StartsWith("Mapa") ? "probandoMapa" : scene.StartsWith("Intermision") ? "probandoIntermision"
+		// The tutorial and the extra episodes choose their first state in Escenario.Start (as when loaded from Extras): the flag
+		// whose branch in GameManager.Start sets none.
+		Scenes.flag = new[] { "Mapa69", "Mapa101", "Mapa102", "Mapa103", "Mapa104" }.Contains(scene) ? "probandoTutorial"
+			: scene.StartsWith("Mapa") ? "probandoMapa" : scene.StartsWith("Intermision") ? "probandoIntermision"
 			: scene == "Creditos" ? "probandoCreditos" : scene == "MenuPpal" ? "probandoMenuPpal" : null;
 		Engine.WriteLine("[scene] " + scene);
 		Engine.BuildScene(scene);
@@ -86,6 +89,7 @@ public sealed class Player
 			case "click": Click(0, Float(rest, 0), Float(rest, 1), 1); break;
 			case "dclick": Click(0, Float(rest, 0), Float(rest, 1), 2); break;
 			case "rclick": Click(1, Float(rest, 0), Float(rest, 1), 1); break;
+			case "drag": Drag(Float(rest, 0), Float(rest, 1), Float(rest, 2), Float(rest, 3)); break;
 			case "press": Press(rest); break;
 			case "cell": Cell(int.Parse(rest.Split(' ')[0]), int.Parse(rest.Split(' ')[1])); break;
 			case "screen": Engine.WriteLine(Screen()); break;
@@ -112,16 +116,32 @@ public sealed class Player
 		for (int i = 0; i < n; i++) Engine.Frame();
 	}
 
-	// Press and release at a screen pixel (from the top-left); then a short pause so the next click is not a double click.
+	// Press and release at a screen pixel (from the top-left), with a frame up between the clicks of a double click as a
+	// real mouse gives; then a short pause so the next click is not a double click.
 	private static void Click(int button, float x, float y, int times)
 	{
 		for (int i = 0; i < times; i++)
 		{
+			if (i > 0) Engine.Frame();
 			Input.SetMouse(button, true, x, y);
 			Engine.Frame();
 			Input.SetMouse(button, false, x, y);
 			Engine.Frame();
 		}
+		Frames(8);
+	}
+
+	// Press at the first point, move to the second over some frames with the button held, release there.
+	private static void Drag(float x1, float y1, float x2, float y2)
+	{
+		const int steps = 10;
+		for (int i = 0; i <= steps; i++)
+		{
+			Input.SetMouse(0, true, x1 + (x2 - x1) * i / steps, y1 + (y2 - y1) * i / steps);
+			Engine.Frame();
+		}
+		Input.SetMouse(0, false, x2, y2);
+		Engine.Frame();
 		Frames(8);
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for Unity's immediate-mode GUI (IMGUI). Nothing is rendered: each frame's Label, Box, Button and DrawTexture
-// is recorded as a line (kind, text or texture name, rect in screen pixels). Mouse events are handed to the OnGUI of
+// is recorded as a line (kind, text or texture name, rect in screen pixels cut to the open groups, GUI.color when it is not
+// white); a control a group hides wholly is not recorded. Mouse events are handed to the OnGUI of
 // each script before Update, top-most script (lowest GUI.depth) first; a Button is true in the frame of the mouse-up
 // when the mouse went down on the same button, and one click reaches one control only.
 using System;
@@ -13,13 +14,15 @@ namespace UnityEngine
 		public string Kind, Text, Texture;
 		public float X, Y, Width, Height;
 		public int Depth;
+		public Color Color;
 
 		public string Label { get { return Text ?? Texture; } }
 
 		public override string ToString()
 		{
 			string content = Text != null ? "\"" + Text.Replace("\n", "\\n") + "\"" : Texture ?? "-";
-			return string.Format(CultureInfo.InvariantCulture, "{0} {1} [{2:0},{3:0} {4:0}x{5:0}]", Kind, content, X, Y, Width, Height);
+			string tint = Color.r == 1 && Color.g == 1 && Color.b == 1 && Color.a == 1 ? "" : " " + Color;
+			return string.Format(CultureInfo.InvariantCulture, "{0} {1} [{2:0},{3:0} {4:0}x{5:0}]{6}", Kind, content, X, Y, Width, Height, tint);
 		}
 	}
 
@@ -28,6 +31,7 @@ namespace UnityEngine
 		private static GUISkin defaultSkin;
 		private static GUISkin _skin;
 		private static readonly Stack<Vector2> groups = new Stack<Vector2>();
+		private static readonly Stack<Rect> clips = new Stack<Rect>();
 		private static MonoBehaviour current;
 		private static readonly Dictionary<MonoBehaviour, int> depths = new Dictionary<MonoBehaviour, int>();
 		private static bool eventPass, eventUsed;
@@ -95,6 +99,7 @@ namespace UnityEngine
 				backgroundColor = Color.white;
 				_skin = null;
 				groups.Clear();
+				clips.Clear();
 				controlIndex = 0;
 				Engine.Call(b, "OnGUI");
 			}
@@ -116,14 +121,26 @@ namespace UnityEngine
 			return new Rect(minX, minY, maxX - minX, maxY - minY);
 		}
 
+		// The part of a screen rect that every open group lets through.
+		private static Rect Clip(Rect s)
+		{
+			foreach (Rect c in clips)
+			{
+				float x = Math.Max(s.x, c.x), y = Math.Max(s.y, c.y);
+				s = new Rect(x, y, Math.Max(0, Math.Min(s.x + s.width, c.x + c.width) - x), Math.Max(0, Math.Min(s.y + s.height, c.y + c.height) - y));
+			}
+			return s;
+		}
+
 		private static void Record(string kind, Rect r, string text, Texture image)
 		{
 			if (eventPass) return;
-			Rect s = ToScreen(r);
+			Rect s = Clip(ToScreen(r));
+			if (clips.Count > 0 && (s.width == 0 || s.height == 0)) return;
 			recording.Add(new GuiControl
 			{
 				Kind = kind, Text = text, Texture = image == null ? null : image.name,
-				X = s.x, Y = s.y, Width = s.width, Height = s.height, Depth = depth
+				X = s.x, Y = s.y, Width = s.width, Height = s.height, Depth = depth, Color = color
 			});
 		}
 
@@ -147,9 +164,18 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static void BeginGroup(Rect position) { groups.Push(new Vector2(position.x, position.y)); }
+		public static void BeginGroup(Rect position)
+		{
+			clips.Push(ToScreen(position));
+			groups.Push(new Vector2(position.x, position.y));
+		}
 
-		public static void EndGroup() { if (groups.Count > 0) groups.Pop(); }
+		public static void EndGroup()
+		{
+			if (groups.Count == 0) return;
+			groups.Pop();
+			clips.Pop();
+		}
 
 		public static void Label(Rect position, string text) { Record("Label", position, text ?? "", null); }
 

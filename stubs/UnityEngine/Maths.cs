@@ -186,6 +186,8 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
+
+		public override string ToString() { return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")"; }
 	}
 
 	public static class Mathf

@@ -45,7 +45,7 @@ public class CameraManager : MonoBehaviour
 		rotacionASeguir = cameraObject.transform.eulerAngles;
 
 		userRotation = ERotacion.Rotacion0;
-		userZoom = EZoom.Maximo;
+		userZoom = EZoom.Minimo;
 		posicionASeguir.y = MIN_ZOOM;
 		Vector3 nuevaPos = cameraObject.transform.position;
 		nuevaPos.y = MIN_ZOOM;
