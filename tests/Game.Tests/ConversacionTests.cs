@@ -5,10 +5,7 @@ using Xunit;
 
 public class ConversacionTests
 {
-	// New game: inicio_narrador, read from Xml/historia1 into Gestor_Conversacion, shows one line per click and its end
-	// loads the tutorial map.
-	[Fact]
-	public void NuevaPartidaLeeInicioNarradorHastaElTutorial()
+	private static Player NuevaPartida()
 	{
 		string datos = Path.Combine(Path.GetTempPath(), "conversacion-tests");
 		if (Directory.Exists(datos)) Directory.Delete(datos, true);
@@ -20,6 +17,15 @@ public class ConversacionTests
 		player.Run("wait 1");
 		player.Run("press " + TextManager.GetText("MenuPrincipalNormal"));
 		player.Run("wait 4");
+		return player;
+	}
+
+	// New game: inicio_narrador, read from Xml/historia1 into Gestor_Conversacion, shows one line per click and its end
+	// loads the tutorial map.
+	[Fact]
+	public void NuevaPartidaLeeInicioNarradorHastaElTutorial()
+	{
+		var player = NuevaPartida();
 		var gestor = (Gestor_Conversacion)GameObject.Find("Conversacion").GetComponent(typeof(Gestor_Conversacion));
 		Assert.Equal("inicio_narrador", gestor.escenaActual);
 		Assert.Contains("Campamento imperial", player.Screen());
@@ -35,6 +41,22 @@ public class ConversacionTests
 		}
 		log += player.Run("click 512 384") + player.Run("wait 4");
 		Assert.Contains("[scene] Mapa69", log);
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// La X salta la conversacion: inicio_narrador cierra su bloque (Entrenamiento_principio) y FlujoHistoria carga el
+	// tutorial, cuya primera conversacion es importante y no tiene X.
+	[Fact]
+	public void LaXSaltaALoQueNombraFlujoHistoria()
+	{
+		var player = NuevaPartida();
+		player.Run("click 512 384");
+		Assert.Equal("inicio_narrador", Managers.Loader().EscenaConversacion());
+		Assert.Contains("Common/x [", player.Screen());
+		Assert.Contains("[scene] Mapa69", player.Run("press x") + player.Run("wait 2"));
+		Assert.IsType<ConversacionState>(Managers.Game().State());
+		Assert.Equal("Tutorial_movimiento", Managers.Loader().EscenaConversacion());
+		Assert.DoesNotContain("Common/x [", player.Screen());
 		Assert.Equal(0, player.Exceptions);
 	}
 }
