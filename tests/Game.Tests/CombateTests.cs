@@ -80,4 +80,113 @@ public class CombateTests
 		Assert.True(atacante.aMovido);
 		Assert.Equal(0, player.Exceptions);
 	}
+
+	// Mapa 6: Zeiss (sanador desde el nivel 6) empieza junto a Lunamaria en (14,3). ConfirmarSanarState anuncia y
+	// Combate.Sanar cura el 30% de su vida; al turno siguiente, cerca del maximo, solo lo que le falta.
+	[Fact]
+	public void SanarCuraEl30PorCientoDeLaVidaSinPasarDelMaximo()
+	{
+		var player = new Player("--lang", "esp", "--scene", "Mapa6", "--data", Path.Combine(Path.GetTempPath(), "combate-tests"));
+		player.Run("wait 2");
+		player.Run("click 512 384");
+		player.Run("wait 1");
+		var escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		Personaje zeiss = escenario.GetPJs().Cast<Personaje>().First(p => p.nombre == "Zeiss");
+		Personaje lunamaria = escenario.GetPersonaje(14, 3);
+		int cura = lunamaria.vitalidad * 30 / 100;
+		foreach (int vida in new[] { 1, lunamaria.vitalidad - 5 })
+		{
+			if (zeiss.aMovido)
+			{
+				player.Run("press newTurn");
+				MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
+			}
+			lunamaria.vitalidadActual = vida;
+			player.Run("cell " + zeiss.x + " " + zeiss.y);
+			player.Run("cell " + zeiss.x + " " + zeiss.y);
+			player.Run("press accion_sanar");
+			player.Run("cell 14 3");
+			Assert.Contains(GUI.LastFrame, c => c.Text == "+" + System.Math.Min(cura, lunamaria.vitalidad - vida));
+			player.Run("press ok");
+			MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
+			Assert.Equal(System.Math.Min(vida + cura, lunamaria.vitalidad), lunamaria.vitalidadActual);
+		}
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Laocorn (paladin) se defiende al moverse y se protege: el danno que Combate.CalcularDanno (la cifra de ResumenCombate)
+	// le pronostica baja; el acierto solo cambia al esquivar. La ventana no llega a mostrar a un PJ en postura: ya ha
+	// movido, y PasandoTurnoPNJState se la quita al volver su turno.
+	[Fact]
+	public void LaPosturaDefensivaCambiaElPronosticoContraElDefensor()
+	{
+		Escenario escenario;
+		var player = EmpezarMapa98(out escenario);
+		Personaje laocorn = escenario.GetPersonaje(12, 3), enemigo = escenario.GetPersonaje(11, 8);
+		int danno = escenario.combate.CalcularDanno(enemigo, laocorn), acierto = escenario.combate.CalcularPosibilidadAcertar(enemigo, laocorn);
+		player.Run("cell 12 3");
+		player.Run("cell 12 4");
+		player.Run("press accion_defensa");
+		player.Run("wait 2");
+
+		Assert.Equal(ETipoDefensa.PROTEGERSE, laocorn.tipoDefensa);
+		Assert.True(escenario.combate.CalcularDanno(enemigo, laocorn) < danno);
+		Assert.Equal(acierto, escenario.combate.CalcularPosibilidadAcertar(enemigo, laocorn));
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// El boton de siguiente unidad salta a Dolian cuando ya se ha movido: dos pulsaciones seleccionan a Laocorn.
+	[Fact]
+	public void SiguienteUnidadSaltaLasQueYaSeMovieron()
+	{
+		Escenario escenario;
+		var player = EmpezarMapa98(out escenario);
+		player.Run("cell 11 3");
+		player.Run("cell 11 4");
+		player.Run("press accion_caminar");
+		player.Run("wait 2");
+		for (int i = 0; i < 2; i++)
+		{
+			player.Run("press nextUnit");
+			Assert.IsType<PJSeleccionadoState>(Managers.Game().State());
+			Assert.Equal(escenario.Coord2Num(12, 3), escenario.casillaSelInicio);
+		}
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Pasar turno: los PNJs (Perseguir) se acercan y atacan, y vuelve el turno del jugador, el 2, con todos sin mover.
+	[Fact]
+	public void AlPasarTurnoLaIAMueveYAtacaYVuelveElJugador()
+	{
+		Escenario escenario;
+		var player = EmpezarMapa98(out escenario);
+		Personaje[] pjs = escenario.GetPJs().Cast<Personaje>().ToArray(), pnjs = escenario.GetPNJs().Cast<Personaje>().ToArray();
+		player.Run("press newTurn");
+		MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
+
+		Assert.Equal(2, escenario.GetNumTurnoActual());
+		Assert.Equal(ETurno.PJ, escenario.turnos.quienJuega);
+		Assert.All(pnjs, p => Assert.True(p.y < 8));
+		Assert.Contains(pjs, p => p.vitalidadActual < p.vitalidad);
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Opciones -> Estadisticas muestra al primer PJ; la flecha pasa al siguiente con su nombre, nivel y vida.
+	[Fact]
+	public void LasEstadisticasMuestranACadaPersonaje()
+	{
+		Escenario escenario;
+		var player = EmpezarMapa98(out escenario);
+		player.Run("press options");
+		player.Run("press " + TextManager.GetText("MenuOpcionesEstadisticas"));
+		Assert.IsType<EstadisticasState>(Managers.Game().State());
+		foreach (Personaje pj in escenario.GetPJs())
+		{
+			string[] textos = GUI.LastFrame.Select(c => c.Text).ToArray();
+			Assert.Contains(pj.nombrePantalla, textos);
+			Assert.Contains(pj.vitalidadActual + "/" + pj.vitalidad, textos);
+			player.Run("press flecha_derecha");
+		}
+		Assert.Equal(0, player.Exceptions);
+	}
 }
