@@ -1,5 +1,6 @@
 // Stand-in for Unity's maths types: Vector2, Vector3, Quaternion, Matrix4x4, Rect, Color, Mathf, Random, Ray, RaycastHit.
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -187,7 +188,7 @@ namespace UnityEngine
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
-		public override string ToString() { return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")"; }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000})", r, g, b, a); }
 	}
 
 	public static class Mathf
