@@ -12,24 +12,13 @@ public class CombateTests
 		public void FinishComprobarMuertos() { terminados++; }
 	}
 
-	// Mapa 98 (MapaPruebas2): Dolian en (11,3), ConquistadorL en (11,8); cualquier muerte cumple el desafio.
-	private static Player EmpezarMapa98(out Escenario escenario)
-	{
-		var player = new Player("--lang", "esp", "--scene", "Mapa98", "--data", Path.Combine(Path.GetTempPath(), "combate-tests"));
-		player.Run("wait 2");
-		player.Run("click 512 384");
-		player.Run("wait 1");
-		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
-		return player;
-	}
-
 	// MuertosManager: mapa.WillDie -> ContinueWillDie -> fuera del tablero -> mapa.DidDie (aqui lanza el desafio)
 	// -> ContinueDidDie al acabar el desafio -> FinishComprobarMuertos. Un muerto agregado dos veces sale una vez.
 	[Fact]
 	public void ElMuertoSaleDelTableroYElMapaDecideAntesDeTerminar()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		var observador = (ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(ObservadorMuertos));
 		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
 		Personaje muerto = escenario.GetPersonaje(11, 8);
@@ -55,7 +44,7 @@ public class CombateTests
 	public void UnAtaqueQueMataAlDefensorLoSacaDelTablero()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		Personaje atacante = escenario.GetPersonaje(11, 3);
 		Personaje defensor = escenario.GetPersonaje(11, 8);
 		player.Run("cell 11 3");
@@ -86,11 +75,8 @@ public class CombateTests
 	[Fact]
 	public void SanarCuraEl30PorCientoDeLaVidaSinPasarDelMaximo()
 	{
-		var player = new Player("--lang", "esp", "--scene", "Mapa6", "--data", Path.Combine(Path.GetTempPath(), "combate-tests"));
-		player.Run("wait 2");
-		player.Run("click 512 384");
-		player.Run("wait 1");
-		var escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		Escenario escenario;
+		var player = MapasTests.EmpezarMapa(6, out escenario);
 		Personaje zeiss = escenario.GetPJs().Cast<Personaje>().First(p => p.nombre == "Zeiss");
 		Personaje lunamaria = escenario.GetPersonaje(14, 3);
 		int cura = lunamaria.vitalidad * 30 / 100;
@@ -121,7 +107,7 @@ public class CombateTests
 	public void LaPosturaDefensivaCambiaElPronosticoContraElDefensor()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		Personaje laocorn = escenario.GetPersonaje(12, 3), enemigo = escenario.GetPersonaje(11, 8);
 		int danno = escenario.combate.CalcularDanno(enemigo, laocorn), acierto = escenario.combate.CalcularPosibilidadAcertar(enemigo, laocorn);
 		player.Run("cell 12 3");
@@ -140,7 +126,7 @@ public class CombateTests
 	public void SiguienteUnidadSaltaLasQueYaSeMovieron()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		player.Run("cell 11 3");
 		player.Run("cell 11 4");
 		player.Run("press accion_caminar");
@@ -159,7 +145,7 @@ public class CombateTests
 	public void AlPasarTurnoLaIAMueveYAtacaYVuelveElJugador()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		Personaje[] pjs = escenario.GetPJs().Cast<Personaje>().ToArray(), pnjs = escenario.GetPNJs().Cast<Personaje>().ToArray();
 		player.Run("press newTurn");
 		MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
@@ -176,7 +162,7 @@ public class CombateTests
 	public void LasEstadisticasMuestranACadaPersonaje()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa98(out escenario);
+		var player = MapasTests.EmpezarMapa(98, out escenario);
 		player.Run("press options");
 		player.Run("press " + TextManager.GetText("MenuOpcionesEstadisticas"));
 		Assert.IsType<EstadisticasState>(Managers.Game().State());

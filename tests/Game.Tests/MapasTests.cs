@@ -17,7 +17,7 @@ public class MapasTests
 	}
 
 	// Un mapa abierto con --scene, con el objetivo ya cerrado.
-	private static Player EmpezarMapa(int numero, out Escenario escenario)
+	internal static Player EmpezarMapa(int numero, out Escenario escenario)
 	{
 		string datos = Path.Combine(Path.GetTempPath(), "mapas-tests");
 		if (Directory.Exists(datos)) Directory.Delete(datos, true);
@@ -242,13 +242,13 @@ public class MapasTests
 	[Fact]
 	public void ElMapa13SigueCuandoShamMuereDespuesDelSantuario()
 	{
-		string datos = Path.Combine(Path.GetTempPath(), "mapa13-tests");
-		if (Directory.Exists(datos)) Directory.Delete(datos, true);
-		var player = new Player("--lang", "esp", "--scene", "Mapa13", "--data", datos);
-		foreach (string orden in new[] { "wait 2", "click 512 384", "press options", "press Guardar", "click 509 223", "press cargar_si" })
+		Escenario escenario;
+		var player = EmpezarMapa(13, out escenario);
+		foreach (string orden in new[] { "press options", "press Guardar", "click 509 223", "press cargar_si" })
 			player.Run(orden);
+		string guardada = Path.Combine(Path.GetTempPath(), "mapas-tests", "saved0.xml");
 		var partida = new XmlDocument();
-		partida.Load(Path.Combine(datos, "saved0.xml"));
+		partida.Load(guardada);
 		foreach (string[] pos in new[] { new[] { "Zanaah", "10", "17" }, new[] { "Sham", "12", "19" } })
 		{
 			var nodo = (XmlElement)partida.SelectSingleNode("//*[@NombrePrefab='" + pos[0] + "']");
@@ -256,14 +256,14 @@ public class MapasTests
 			nodo.SetAttribute("PosicionY", pos[2]);
 			nodo.SetAttribute("VitalidadActual", pos[0] == "Sham" ? "1" : nodo.GetAttribute("VitalidadActual"));
 		}
-		partida.Save(Path.Combine(datos, "saved0.xml"));
+		partida.Save(guardada);
 		foreach (string orden in new[] { "press Cancelar", "press options", "press Cargar", "click 509 223", "press cargar_si", "wait 6", "click 512 384", "cell 10 17", "cell 11 19", "press accion_caminar" })
 			player.Run(orden);
 		MapasExtraTests.Esperar<ConversacionState>(player);
 		Assert.Equal("Santuario_sagrado", Managers.Loader().EscenaConversacion());
 		TerminarConversacion(player);
 
-		Escenario escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
 		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
 		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
 		Managers.Muertos().AgregarPersonajeMuerto(escenario.GetPersonaje(12, 19));

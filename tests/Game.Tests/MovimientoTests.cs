@@ -9,11 +9,8 @@ public class MovimientoTests
 	[Fact]
 	public void UnaCasillaBloqueadaNoSePisaYSeRodea()
 	{
-		var player = new Player("--lang", "esp", "--scene", "Mapa2", "--data", Path.Combine(Path.GetTempPath(), "movimiento-tests"));
-		player.Run("wait 2");
-		player.Run("click 512 384");
-		player.Run("wait 1");
-		Escenario escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		Escenario escenario;
+		var player = MapasTests.EmpezarMapa(2, out escenario);
 		Personaje dolian = escenario.GetPersonaje(9, 1);
 
 		player.Run("cell 9 1");

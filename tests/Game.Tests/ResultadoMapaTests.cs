@@ -5,23 +5,13 @@ using Xunit;
 
 public class ResultadoMapaTests
 {
-	private static Player EmpezarMapa(int numero, out Escenario escenario)
-	{
-		var player = new Player("--lang", "esp", "--scene", "Mapa" + numero, "--data", Path.Combine(Path.GetTempPath(), "resultado-mapa-tests"));
-		player.Run("wait 2");
-		player.Run("click 512 384");
-		player.Run("wait 1");
-		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
-		return player;
-	}
-
 	// Mapa 97: la muerte de Dolian (tras Dolian_derrota) es la derrota. En MenuDerrota, Cargar partida carga la ranura 1
 	// (guardada con Dolian a 100 de vida), Reiniciar mapa lo monta de nuevo desde el XML y Salir al menu lleva al menu.
 	[Fact]
 	public void ElMenuDeDerrotaCargaReiniciaOSale()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa(97, out escenario);
+		var player = MapasTests.EmpezarMapa(97, out escenario);
 		escenario.GetPersonaje(11, 3).vitalidadActual = 100;
 		escenario.Guardar(0);
 		foreach (string opcion in new[] { "MenuDerrotaCargar", "MenuDerrotaReiniciarMapa", "MenuDerrotaSalir" })
@@ -57,7 +47,7 @@ public class ResultadoMapaTests
 	public void ReiniciarDesdeLasOpcionesVuelveAEmpezarElMapa()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa(97, out escenario);
+		var player = MapasTests.EmpezarMapa(97, out escenario);
 		escenario.GetPersonaje(12, 3).vitalidadActual = 1;
 		player.Run("cell 12 3");
 		player.Run("cell 12 5");
@@ -85,7 +75,7 @@ public class ResultadoMapaTests
 	public void ElDesafioCumplidoDaPuntosDeForjaExtraEnLaVictoria()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa(0, out escenario);
+		var player = MapasTests.EmpezarMapa(0, out escenario);
 		var estado = (EstadoPartida)GameObject.Find("EstadoPartida").GetComponent(typeof(EstadoPartida));
 		int puntos = estado.puntosForja;
 		foreach (Personaje pnj in escenario.GetPNJs().Cast<Personaje>().ToArray())
@@ -106,7 +96,7 @@ public class ResultadoMapaTests
 	public void ElDonDeAnimaLlegaConElTurnoYAlNivel6SeAprendeUnaHabilidad()
 	{
 		Escenario escenario;
-		var player = EmpezarMapa(97, out escenario);
+		var player = MapasTests.EmpezarMapa(97, out escenario);
 		PJ dolian = (PJ)escenario.GetPersonaje(11, 3), guilliam = (PJ)escenario.GetPersonaje(12, 3);
 		guilliam.nivel = 5;
 		guilliam.experiencia = 5 * 99;
