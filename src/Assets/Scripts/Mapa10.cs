@@ -171,7 +171,7 @@ public class Mapa10 : Mapa
 					break;
 			}
 			this.Curacion(morfeo);
-			this.TerminarCombateDespuesConversacion();
+			this.ContinueDidDieDespuesConversacion();
 		}
 		else if(escenaTerminada == "Castigo_capital")
 		{
