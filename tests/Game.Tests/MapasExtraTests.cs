@@ -49,13 +49,13 @@ public class MapasExtraTests
 	}
 
 	// Extras abre el episodio que la clave desbloqueo de PlayerPrefs deja abierto; se pasan su apertura y los objetivos.
-	private static Escenario AbrirEpisodio(int episodio, string desbloqueo, out Player player)
+	private static Player AbrirEpisodio(int episodio, string desbloqueo, out Escenario escenario)
 	{
 		string datos = Path.Combine(Path.GetTempPath(), "mapas-extra-tests");
 		if (Directory.Exists(datos)) Directory.Delete(datos, true);
 		Directory.CreateDirectory(datos);
 		File.WriteAllText(Path.Combine(datos, "PlayerPrefs.txt"), desbloqueo + "=1\n");
-		player = new Player("--lang", "esp", "--scene", "MenuPpal", "--data", datos);
+		var player = new Player("--lang", "esp", "--scene", "MenuPpal", "--data", datos);
 		player.Run("wait 1");
 		player.Run("click 512 384");
 		player.Run("wait 2");
@@ -65,7 +65,8 @@ public class MapasExtraTests
 		MapasTests.TerminarConversacion(player);
 		Esperar<MostrandoObjetivoState>(player);
 		player.Run("click 512 384");
-		return (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		return player;
 	}
 
 	// Episodio 1 (mapa 101): la baja enemiga numero 12 gana el episodio y abre el episodio 2 en PlayerPrefs. Las once
@@ -73,8 +74,8 @@ public class MapasExtraTests
 	[Fact]
 	public void LaDuodecimaBajaGanaElEpisodio1YAbreElEpisodio2()
 	{
-		Player player;
-		Escenario escenario = AbrirEpisodio(1, Constantes.gameFinishedKey, out player);
+		Escenario escenario;
+		var player = AbrirEpisodio(1, Constantes.gameFinishedKey, out escenario);
 		escenario.Guardar(0);
 		string guardado = Path.Combine(Application.persistentDataPath, "saved0.xml");
 		var xml = new XmlDocument();
@@ -100,8 +101,8 @@ public class MapasExtraTests
 	[Fact]
 	public void SobrevivirAlTurno10GanaElEpisodio3YAbreElEpisodio4()
 	{
-		Player player;
-		Escenario escenario = AbrirEpisodio(3, Constantes.map102FinishedKey, out player);
+		Escenario escenario;
+		var player = AbrirEpisodio(3, Constantes.map102FinishedKey, out escenario);
 		escenario.turnos.turnoActual = 9;
 		Assert.False(PlayerPrefs.HasKey(Constantes.map103FinishedKey));
 		player.Run("press newTurn");
@@ -117,8 +118,8 @@ public class MapasExtraTests
 	[Fact]
 	public void HeraldoDerribadoGanaElEpisodio4ConElDesafio()
 	{
-		Player player;
-		Escenario escenario = AbrirEpisodio(4, Constantes.map103FinishedKey, out player);
+		Escenario escenario;
+		var player = AbrirEpisodio(4, Constantes.map103FinishedKey, out escenario);
 		escenario.GetPersonaje(12, 19).vitalidadActual = 1;
 		MapasTests.Llevar(player, escenario.GetPersonaje(13, 2), 12, 16);
 		MapasTests.Atacar(player, "12 16", "12 16", "12 19");
