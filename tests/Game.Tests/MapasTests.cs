@@ -236,9 +236,9 @@ public class MapasTests
 		Assert.True(dolian.donAnimaDisponible);
 	}
 
-	// Mapa 13 desde una partida guardada en el turno 1 en la que Zanaah llego a (10,17) y Sham, con 1 de vida, a (12,19):
-	// al cargarla Zanaah entra en el santuario y suena Santuario_sagrado; cuando luego muere Sham, tras Sham_derrota
-	// el mapa sigue (FinishComprobarMuertos).
+	// Mapa 13 desde una partida guardada en el turno 1 en la que Zanaah llego a (10,17), Sham, con 1 de vida, a (12,19),
+	// y otro PJ ya lucho con Sham (sin duelo): al cargarla Zanaah entra en el santuario, suena Santuario_sagrado, recibe
+	// su anima y el paseo acaba; cuando luego muere Sham, tras Sham_derrota el mapa sigue (FinishComprobarMuertos).
 	[Fact]
 	public void ElMapa13SigueCuandoShamMuereDespuesDelSantuario()
 	{
@@ -256,6 +256,7 @@ public class MapasTests
 			nodo.SetAttribute("PosicionY", pos[2]);
 			nodo.SetAttribute("VitalidadActual", pos[0] == "Sham" ? "1" : nodo.GetAttribute("VitalidadActual"));
 		}
+		((XmlElement)partida.SelectSingleNode("//*[@duelo]")).SetAttribute("duelo", "False");
 		partida.Save(guardada);
 		foreach (string orden in new[] { "press Cancelar", "press options", "press Cargar", "click 509 223", "press cargar_si", "wait 6", "click 512 384", "cell 10 17", "cell 11 19", "press accion_caminar" })
 			player.Run(orden);
@@ -264,6 +265,8 @@ public class MapasTests
 		TerminarConversacion(player);
 
 		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
+		Assert.IsType<NadaSeleccionadoState>(Managers.Game().State());
+		Assert.True(((PJ)escenario.GetPersonaje(11, 19)).donAnimaDisponible);
 		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
 		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
 		Managers.Muertos().AgregarPersonajeMuerto(escenario.GetPersonaje(12, 19));
@@ -273,6 +276,28 @@ public class MapasTests
 		TerminarConversacion(player);
 
 		Assert.Equal(1, observador.terminados);
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Mapa 13: Sham muere en duelo antes de que Zanaah pise el santuario: tras Sham_derrota suena Santuario_sagrado,
+	// Schneider queda reclutado y el mapa sigue (FinishComprobarMuertos).
+	[Fact]
+	public void ShamMuereEnDueloAntesDelSantuarioYElMapa13Sigue()
+	{
+		Escenario escenario;
+		var player = EmpezarMapa(13, out escenario);
+		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
+		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
+		Managers.Muertos().AgregarPersonajeMuerto(escenario.GetPersonaje(20, 17));
+		Managers.Muertos().ComprobarPersonajesMuertos();
+		MapasExtraTests.Esperar<ConversacionState>(player);
+		Assert.Equal("Sham_derrota", Managers.Loader().EscenaConversacion());
+		TerminarConversacion(player);
+		Assert.Equal("Santuario_sagrado", Managers.Loader().EscenaConversacion());
+		TerminarConversacion(player);
+
+		Assert.Equal(1, observador.terminados);
+		Assert.True(((EstadoPartida)GameObject.Find("EstadoPartida").GetComponent("EstadoPartida")).schneiderReclutado);
 		Assert.Equal(0, player.Exceptions);
 	}
 

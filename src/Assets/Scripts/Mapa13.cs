@@ -15,6 +15,8 @@ public class Mapa13 : Mapa
 	
 	private bool habloSham;
 
+	private bool santuarioPorMuerteSham;
+
 	public Mapa13()
 	{
 		TURNO_SCHNEIDER = 7;
@@ -73,6 +75,7 @@ public class Mapa13 : Mapa
 			if(!santuario)
 			{
 				santuario = true;
+				santuarioPorMuerteSham = true;
 				this.CargarConversacion("Santuario_sagrado");
 			}
 			else
@@ -149,7 +152,6 @@ public class Mapa13 : Mapa
 
 	public override void DidFinishConversation(string escenaTerminada)
 	{
-		bool encontrado = true;
 		if(escenaTerminada == "Sham_presentacion")
 			this.ContinuarCombateDespuesConversacion();
 		else if(escenaTerminada == "Sham_derrota")
@@ -171,7 +173,7 @@ public class Mapa13 : Mapa
 				}
 			}
 			escenario.DesbloquearAnima(zanaah);
-			if(desafioCompletado != encontrado && duelo == encontrado)
+			if(!santuarioPorMuerteSham)
 			{
 				this.ContinueDespuesLlegadoACasilla();
 			}
