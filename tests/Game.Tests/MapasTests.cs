@@ -236,6 +236,20 @@ public class MapasTests
 		Assert.True(dolian.donAnimaDisponible);
 	}
 
+	// Mapa 13: Sham muere como tras un combate (MuertosManager) y se pasa Sham_derrota; el observador cuenta los
+	// FinishComprobarMuertos.
+	static CombateTests.ObservadorMuertos MatarASham(Player player, Personaje sham)
+	{
+		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
+		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
+		Managers.Muertos().AgregarPersonajeMuerto(sham);
+		Managers.Muertos().ComprobarPersonajesMuertos();
+		MapasExtraTests.Esperar<ConversacionState>(player);
+		Assert.Equal("Sham_derrota", Managers.Loader().EscenaConversacion());
+		TerminarConversacion(player);
+		return observador;
+	}
+
 	// Mapa 13 desde una partida guardada en el turno 1 en la que Zanaah llego a (10,17), Sham, con 1 de vida, a (12,19),
 	// y otro PJ ya lucho con Sham (sin duelo): al cargarla Zanaah entra en el santuario, suena Santuario_sagrado, recibe
 	// su anima y el paseo acaba; cuando luego muere Sham, tras Sham_derrota el mapa sigue (FinishComprobarMuertos).
@@ -267,13 +281,7 @@ public class MapasTests
 		escenario = (Escenario)GameObject.Find("Escenario").GetComponent(typeof(Escenario));
 		Assert.IsType<NadaSeleccionadoState>(Managers.Game().State());
 		Assert.True(((PJ)escenario.GetPersonaje(11, 19)).donAnimaDisponible);
-		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
-		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
-		Managers.Muertos().AgregarPersonajeMuerto(escenario.GetPersonaje(12, 19));
-		Managers.Muertos().ComprobarPersonajesMuertos();
-		MapasExtraTests.Esperar<ConversacionState>(player);
-		Assert.Equal("Sham_derrota", Managers.Loader().EscenaConversacion());
-		TerminarConversacion(player);
+		var observador = MatarASham(player, escenario.GetPersonaje(12, 19));
 
 		Assert.Equal(1, observador.terminados);
 		Assert.Equal(0, player.Exceptions);
@@ -286,13 +294,7 @@ public class MapasTests
 	{
 		Escenario escenario;
 		var player = EmpezarMapa(13, out escenario);
-		var observador = (CombateTests.ObservadorMuertos)new GameObject("Observador").AddComponent(typeof(CombateTests.ObservadorMuertos));
-		Managers.Notification().AddObserver(observador, "FinishComprobarMuertos");
-		Managers.Muertos().AgregarPersonajeMuerto(escenario.GetPersonaje(20, 17));
-		Managers.Muertos().ComprobarPersonajesMuertos();
-		MapasExtraTests.Esperar<ConversacionState>(player);
-		Assert.Equal("Sham_derrota", Managers.Loader().EscenaConversacion());
-		TerminarConversacion(player);
+		var observador = MatarASham(player, escenario.GetPersonaje(20, 17));
 		Assert.Equal("Santuario_sagrado", Managers.Loader().EscenaConversacion());
 		TerminarConversacion(player);
 

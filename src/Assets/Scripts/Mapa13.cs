@@ -14,7 +14,7 @@ public class Mapa13 : Mapa
 	private bool santuario;
 	
 	private bool habloSham;
-
+	
 	private bool santuarioPorMuerteSham;
 
 	public Mapa13()
