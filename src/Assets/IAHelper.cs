@@ -393,10 +393,9 @@ public class IAHelper : object
                     elegido = (PJ) personaje;
                 }
             }
-            else if (pjAtacables.Count == 1)
+            else if (elegido == null)
             {
                 elegido = (PJ) personaje;
-                break;
             }
         }
         return elegido;

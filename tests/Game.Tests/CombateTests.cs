@@ -157,6 +157,39 @@ public class CombateTests
 		Assert.Equal(0, player.Exceptions);
 	}
 
+	// Con todos los PJs en sigilo y ninguno provocando, la IA elige igualmente a quien atacar entre los que alcanza.
+	[Fact]
+	public void LaIAAtacaAunqueTodosLosPJsEstenEnSigilo()
+	{
+		Escenario escenario;
+		var player = MapasTests.EmpezarMapa(98, out escenario);
+		Personaje[] pjs = escenario.GetPJs().Cast<Personaje>().ToArray();
+		foreach (Personaje pj in pjs)
+			pj.sigilo = true;
+		player.Run("press newTurn");
+		MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
+
+		Assert.Equal(2, escenario.GetNumTurnoActual());
+		Assert.Contains(pjs, p => p.vitalidadActual < p.vitalidad);
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Piedad (la primera habilidad de Rauko): el golpe hace la mitad mas de danno, pero deja al defensor con 1 de vida.
+	[Fact]
+	public void PiedadAumentaElDannoSinMatar()
+	{
+		Escenario escenario;
+		var player = MapasTests.EmpezarMapa(98, out escenario);
+		Personaje atacante = escenario.GetPersonaje(11, 3), defensor = escenario.GetPersonaje(11, 8);
+		int danno = Managers.Efectos().DannoAtacando(atacante, 20, defensor);
+		atacante.habilidades.push(Habilidades.CrearHabilidad(E_HABILIDAD.Piedad));
+		defensor.vitalidadActual = 100;
+		Assert.Equal(danno * 3 / 2, Managers.Efectos().DannoAtacando(atacante, 20, defensor));
+		defensor.vitalidadActual = danno;
+		Assert.Equal(danno - 1, Managers.Efectos().DannoAtacando(atacante, 20, defensor));
+		Assert.Equal(0, player.Exceptions);
+	}
+
 	// Opciones -> Estadisticas muestra al primer PJ; la flecha pasa al siguiente con su nombre, nivel y vida.
 	[Fact]
 	public void LasEstadisticasMuestranACadaPersonaje()

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Xml;
 using UnityEngine;
@@ -18,6 +19,22 @@ public class ConversacionTests
 		player.Run("press " + TextManager.GetText("MenuPrincipalNormal"));
 		player.Run("wait 4");
 		return player;
+	}
+
+	// Las frases de inicio_narrador, ya cargadas, puestas en boca de un personaje con su estado en un lado del dialogo.
+	private static Gestor_Conversacion CambiarFrases(string personaje, string estado, string posicion)
+	{
+		var gestor = (Gestor_Conversacion)GameObject.Find("Conversacion").GetComponent(typeof(Gestor_Conversacion));
+		var personajes = (ArrayList)gestor.listaPersonajes["inicio_narrador"];
+		var estados = (ArrayList)gestor.listaEstados["inicio_narrador"];
+		var posiciones = (ArrayList)gestor.listaPosicion["inicio_narrador"];
+		for (int i = 0; i < personajes.Count - 1; i++)
+		{
+			personajes[i] = personaje;
+			estados[i] = estado;
+			posiciones[i] = posicion;
+		}
+		return gestor;
 	}
 
 	// New game: inicio_narrador, read from Xml/historia1 into Gestor_Conversacion, shows one line per click and its end
@@ -57,6 +74,34 @@ public class ConversacionTests
 		Assert.IsType<ConversacionState>(Managers.Game().State());
 		Assert.Equal("Tutorial_movimiento", Managers.Loader().EscenaConversacion());
 		Assert.DoesNotContain("Common/x [", player.Screen());
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// Laocorn habla a la izquierda frase tras frase sin nadie antes a la derecha: el dialogo sigue sin error.
+	[Fact]
+	public void UnPersonajeQueVuelveAHablarSinNadieEnfrenteSigueElDialogo()
+	{
+		var player = NuevaPartida();
+		var gestor = CambiarFrases("Laocorn", "normal", "izquierda");
+		for (int i = 0; i < 3; i++)
+			player.Run("click 512 384");
+		Assert.Equal(2, gestor.fraseActual);
+		Assert.Contains("Label \"Laocorn\"", player.Screen());
+		Assert.Equal(0, player.Exceptions);
+	}
+
+	// El duelo (Duelo, enfadado, en el centro) se rotula Zanaah, pero la frase sigue siendo del duelo: Selector,
+	// que la lee en cada frame, le sigue dando el retrato y el sitio del duelo.
+	[Fact]
+	public void ElNombreCorregidoNoCambiaElPersonajeDeLaFrase()
+	{
+		var player = NuevaPartida();
+		var gestor = CambiarFrases("Duelo", "enfadado", "centro");
+		player.Run("click 512 384");
+		player.Run("click 512 384");
+		player.Run("wait 1");
+		Assert.Contains("Label \"Zanaah\"", player.Screen());
+		Assert.Equal("Duelo", ((ArrayList)gestor.listaPersonajes["inicio_narrador"])[gestor.fraseActual]);
 		Assert.Equal(0, player.Exceptions);
 	}
 }

@@ -172,7 +172,7 @@ public class AEstrella : object
                 hx = x;
                 hy = y + 1;
             }
-            if (!this.CasillaValida(x, y, hx, hy) && this.numNodoDeseado != this.Coord2Num(hx, hy))
+            if (!this.CasillaValida(x, y, hx, hy) && (hx != this.xDeseada || hy != this.yDeseada))
             {
                 continue;
             }

@@ -5,14 +5,14 @@ using UnityEngine;
 public class HabPiedad : Habilidad
 {
 	private int PROBABILIDAD;
-	private int PORCENTAJE_DANNO;
+	private float PORCENTAJE_DANNO;
 	
 	//CONSTRUCTOR SIMPLE
 	public HabPiedad() : base(TextManager.GetText("PiedadNombre"), E_HABILIDAD.Piedad)
 	{
 		float PORCENTAJE_DANNO_FLOAT = 1.5f;
 		PROBABILIDAD = 100;
-		PORCENTAJE_DANNO = (int) PORCENTAJE_DANNO_FLOAT;
+		PORCENTAJE_DANNO = PORCENTAJE_DANNO_FLOAT;
 		descripcion = TextManager.GetText("PiedadDesc");
 	}
 	
@@ -26,7 +26,7 @@ public class HabPiedad : Habilidad
 			
 			CrearDestelloHabilidad(atacante, nombre);
 			
-			danno = danno * PORCENTAJE_DANNO;
+			danno = (int)(danno * PORCENTAJE_DANNO);
 			dannoFinal = (danno < defensor.vitalidadActual) ? danno : defensor.vitalidadActual - 1;
 			
 		} else {

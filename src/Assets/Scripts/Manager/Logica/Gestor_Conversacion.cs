@@ -384,7 +384,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			numEscenaPrueba++;
+			numEscenaPrueba = (numEscenaPrueba + 1) % listaPosicion.Count;
 			fraseActual = -1;
 			escenaActual = gestor_Conversacion.CalcularEscenaPrueba(
 				numEscenaPrueba
@@ -1069,7 +1069,8 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 							}
 							atras = fraseActual - 1;
 							while (
-								!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(posiciones[atras], "derecha")
+								atras > 0
+								&& !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(posiciones[atras], "derecha")
 								&& !discurso
 							)
 							{
@@ -1134,7 +1135,8 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 							);
 							atras = fraseActual - 1;
 							while (
-								!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(posiciones[atras], "izquierda")
+								atras > 0
+								&& !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(posiciones[atras], "izquierda")
 								&& !discurso
 							)
 							{
@@ -1313,19 +1315,19 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 					string nombre = (string)personajes[fraseActual];
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Lunamaria"))
 					{
-						personajes[fraseActual] = "Lunamaría";
+						nombre = "Lunamaría";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Asakim"))
 					{
-						personajes[fraseActual] = "Ásakim";
+						nombre = "Ásakim";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Espiritu del Emperador"))
 					{
-						personajes[fraseActual] = "Emperador";
+						nombre = "Emperador";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Dolian tallador"))
 					{
-						personajes[fraseActual] = "Dolian";
+						nombre = "Dolian";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Laocorn espiritu"))
 					{
@@ -1348,29 +1350,29 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 						|| Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Laocorn preso")
 					)
 					{
-						personajes[fraseActual] = "Laocorn";
+						nombre = "Laocorn";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Lunamaria herida"))
 					{
-						personajes[fraseActual] = "Lunamaría";
+						nombre = "Lunamaría";
 					}
 					else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Providence"))
 					{
-						personajes[fraseActual] = "Alexander";
+						nombre = "Alexander";
 					}
 					else if (
 						Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Duelo")
 						&& Boo.Lang.Runtime.RuntimeServices.EqualityOperator(estados[fraseActual], "enfadado")
 					)
 					{
-						personajes[fraseActual] = "Zanaah";
+						nombre = "Zanaah";
 					}
 					else if (
 						Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Duelo")
 						&& Boo.Lang.Runtime.RuntimeServices.EqualityOperator(estados[fraseActual], "alegre")
 					)
 					{
-						personajes[fraseActual] = "Dolian";
+						nombre = "Dolian";
 					}
 					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(personajes[fraseActual], "Tutorial"))
 					{

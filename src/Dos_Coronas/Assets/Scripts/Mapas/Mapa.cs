@@ -42,9 +42,9 @@ public class Mapa : ScriptableObject
 		// Inicio los valores de todas las casillas a Normal
 		//
 		casillas = new Casilla[numFilas*numColumnas];
-		for(int i=0; i < numFilas; ++i)
+		for(int i=0; i < numColumnas; ++i)
 		{
-			for(int j=0; j < numColumnas; ++j)
+			for(int j=0; j < numFilas; ++j)
 				casillas[i+j*numColumnas] = new Casilla(i,j);
 		}
 		
