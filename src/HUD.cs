@@ -67,7 +67,7 @@ public class HUD : MonoBehaviour
 		{
 			if (showMenu){
 		  		if (GUI.Button (new Rect (_aspectRatioMenus.hudMenuPosition.x, _aspectRatioMenus.hudMenuPosition.y,
-					_aspectRatioMenus.hudMenuSize.x, _aspectRatioMenus.hudMenuSize.x), menuTex)) {
+					_aspectRatioMenus.hudMenuSize.x, _aspectRatioMenus.hudMenuSize.y), menuTex)) {
 					Managers.Input().ConsumirEstado();
 			        Managers.Game().SetState(typeof(OpcionesState));
 		  		}

@@ -105,7 +105,7 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
                 }
     }
 
-    public virtual void onDisable()
+    public virtual void OnDisable()
     {
         UnityEngine.Object.Destroy((UnityEngine.Object)mapaDataGO);
         scriptDatosEsc = null;

@@ -355,10 +355,10 @@ public class AudioManager : MonoBehaviour
 		}
 		if(clip!=null)
 		{
+           musicAudioSource.volume = this.musicVolume;
            if(NesitoCambioMusica(clip))
            {
 		     this.musicAudioSource.clip = clip;
-		     musicAudioSource.volume = this.musicVolume;
 		     this.musicAudioSource.Play();
            }
 		}

@@ -11,7 +11,7 @@ public class HabDanzaBatalla : Habilidad {
 	}
 
 	public override bool AtaqueExtra(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
 			if(num <= PROBABILIDAD) {
 				this.CrearDestelloHabilidad(pers,this.nombre);

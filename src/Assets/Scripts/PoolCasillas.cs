@@ -67,6 +67,8 @@ public class PoolCasillas : ScriptableObject //Nota ScriptableObject no se debe 
     public virtual void  Clear()
     {
         UnspawnAll();
+        for (int i = 0; i < all.Count; i++)
+            Destroy(all[i] as GameObject);
 
         available.Clear();
         all.Clear();

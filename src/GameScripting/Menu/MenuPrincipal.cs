@@ -23,7 +23,7 @@ public class MenuPrincipal : MonoBehaviour
 	
 	private Texture2D fondoTex;
 	private Vector2 escalar = new Vector2 (0.0001f, 0.0001f);
-	private Vector2 pivotPoint = new Vector2 (Screen.width / 2, Screen.height / 2);
+	private Vector2 pivotPoint;
 	private float alpha = 0;
 	private float alphaLetras = 0;
 	

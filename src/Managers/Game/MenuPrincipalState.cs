@@ -30,7 +30,7 @@ public class MenuPrincipalState : GameState
 	{
 		foreach (EInput eventoInput in Managers.Input().GetColaEventos()) {
 			switch(eventoInput) {
-				case EInput.Click:	menuPrincipal.ScreenClicked();
+				case EInput.Click:	if (menuPrincipal) menuPrincipal.ScreenClicked();
 									break;
 			}
 		}

@@ -80,9 +80,9 @@ public class CameraManager : MonoBehaviour
 			nuevoAngulo.z = newAngle;
 			cameraObject.transform.eulerAngles = nuevoAngulo;
 
-			if (Mathf.Abs (cameraObject.transform.eulerAngles.x - rotacionASeguir.x) < 0.001f)
-				if (Mathf.Abs (cameraObject.transform.eulerAngles.y - rotacionASeguir.y) < 0.001f)
-					if (Mathf.Abs (cameraObject.transform.eulerAngles.z - rotacionASeguir.z) < 0.001f)
+			if (Mathf.Abs (Mathf.DeltaAngle (cameraObject.transform.eulerAngles.x, rotacionASeguir.x)) < 0.001f)
+				if (Mathf.Abs (Mathf.DeltaAngle (cameraObject.transform.eulerAngles.y, rotacionASeguir.y)) < 0.001f)
+					if (Mathf.Abs (Mathf.DeltaAngle (cameraObject.transform.eulerAngles.z, rotacionASeguir.z)) < 0.001f)
 						alcanzadaRotacionASeguir = true;
 		}
 

@@ -20,7 +20,7 @@ public class MensajeCombate : MonoBehaviour {
 
     private Vector2 escalar = new Vector2(0.0001f, 0.0001f);
     private float rotar = 0;
-    private Vector2 pivotPoint = new Vector2(Screen.width / 2f, Screen.height / 2f);
+    private Vector2 pivotPoint;
 
     private float aceleracion = 0;
 

@@ -27,6 +27,11 @@ public class Parpadeo : MonoBehaviour {
     
     public virtual void OnDisable() {
         this.activo=false;
+        StopAllCoroutines();
+    }
+
+    public virtual void OnDestroy() {
+        Destroy(this.material);
     }
     
     public virtual IEnumerator fade() {

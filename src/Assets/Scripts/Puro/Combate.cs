@@ -277,7 +277,7 @@ public class Combate : ScriptableObject
 		precisionFinalAtacante = Managers.Efectos().ProbabilidadAtacando(atacante, precisionFinalAtacante, defensor, esContraAtaque);
 		precisionFinalAtacante = Managers.Efectos().ProbabilidadDefendiendo(atacante, precisionFinalAtacante, defensor);
 		
-		if (UnityEngine.Random.Range(1,100) <= precisionFinalAtacante) {		
+		if (UnityEngine.Random.Range(1,101) <= precisionFinalAtacante) {		
 			dannoAtaqueAtacante = atacante.maestriaCombate;
 			defensaDannoDefensor = defensor.resistencia;
 			
@@ -291,7 +291,7 @@ public class Combate : ScriptableObject
 			
 			float modificadorAlerta = 0f;
 			float modificadorCritico = 0f;
-			esCritico = UnityEngine.Random.Range(1,100) <= criticoAtacante;
+			esCritico = UnityEngine.Random.Range(1,101) <= criticoAtacante;
 			
 			if (esCritico) {
 				if (atacante.tipoDefensa == ETipoDefensa.ESQUIVAR) {
@@ -371,6 +371,7 @@ public class Combate : ScriptableObject
 			yield return this.escenario.StartCoroutine(CrearAnimacionDanno(false, esCritico, (int)dannoFinal, atacante, defensor, atacanteConAnim, defensorConAnim));
 		}
 		else {
+			esCritico = false;
 			yield return this.escenario.StartCoroutine(CrearAnimacionAtaque(atacante, defensor, atacanteConAnim, defensorConAnim));
 			yield return this.escenario.StartCoroutine(CrearAnimacionDanno(true, false, 0, atacante, defensor, atacanteConAnim, defensorConAnim));
 		}

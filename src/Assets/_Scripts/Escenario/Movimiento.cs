@@ -139,7 +139,7 @@ public class Movimiento : MonoBehaviour {
 		
 		movAux = finalPosition - pers.transform.position;
 		if (movAux.normalized != movement.normalized || (movement.x == 0 && movement.z == 0)) {
-			if (Mathf.Abs(movement.x) > Constantes.tamannoCasilla || !(Mathf.Abs(movement.z) <= Constantes.tamannoCasilla)) {
+			if (Mathf.Abs(movement.x) <= Constantes.tamannoCasilla && Mathf.Abs(movement.z) <= Constantes.tamannoCasilla) {
 				pers.transform.position = new Vector3(finalPosition.x, pers.transform.position.y, pers.transform.position.z);
 				pers.transform.position = new Vector3(pers.transform.position.x, pers.transform.position.y, finalPosition.z);
 			}

@@ -75,13 +75,13 @@ public class ControladorAnimaciones : MonoBehaviour {
 		}
 	}
 
-	public virtual void Evade () {// Animación de recibir el golpe
-		if (animationTarget["hit"] != null) {
-			if (animationTarget.IsPlaying("hit")) {
+	public virtual void Evade () {// Animación de esquivar el golpe
+		if (animationTarget["evade"] != null) {
+			if (animationTarget.IsPlaying("evade")) {
 				Debug.Log("Evade");
-				animationTarget.Rewind("hit");
+				animationTarget.Rewind("evade");
 			}
-			animationTarget.Play("hit");			
+			animationTarget.Play("evade");			
 		}
 	}
 

@@ -14,7 +14,7 @@ public class FadeImage : MonoBehaviour {
     public float segundosFadeOut;
 
     private Vector2 escalar = new Vector2(0.0001f, 0.0001f);
-    private Vector2 pivotPoint = new Vector2(Screen.width / 2, Screen.height / 2);
+    private Vector2 pivotPoint;
     
     private Camera cam;
     private Vector3 posicion;

@@ -64,11 +64,11 @@ public class PantallaBase : MonoBehaviour {
             {
                 @delegate.Atributos();
             }
-            if (Utils.DibujarBordeBotonConMargen(new Rect(_aspectRatioInter.baseMapInitialPosition.x + _aspectRatioInter.baseForgePositionsSeparation, _aspectRatioInter.baseForgeInitialPosition.y, _aspectRatioInter.baseTextButtonsSize.x, _aspectRatioInter.baseTextButtonsSize.y), TextManager.GetText("PantallaBaseForja"), _aspectRatioInter.baseTextButtonsMargin))
+            if (Utils.DibujarBordeBotonConMargen(new Rect(_aspectRatioInter.baseForgeInitialPosition.x + _aspectRatioInter.baseForgePositionsSeparation, _aspectRatioInter.baseForgeInitialPosition.y, _aspectRatioInter.baseTextButtonsSize.x, _aspectRatioInter.baseTextButtonsSize.y), TextManager.GetText("PantallaBaseForja"), _aspectRatioInter.baseTextButtonsMargin))
             {
                 @delegate.Forja();
             }
-            if (Utils.DibujarBordeBotonConMargen(new Rect(_aspectRatioInter.baseMapInitialPosition.x + _aspectRatioInter.baseForgePositionsSeparation*2, _aspectRatioInter.baseForgeInitialPosition.y, _aspectRatioInter.baseTextButtonsSize.x, _aspectRatioInter.baseTextButtonsSize.y), TextManager.GetText("PantallaBaseEscuadra"), _aspectRatioInter.baseTextButtonsMargin))
+            if (Utils.DibujarBordeBotonConMargen(new Rect(_aspectRatioInter.baseForgeInitialPosition.x + _aspectRatioInter.baseForgePositionsSeparation*2, _aspectRatioInter.baseForgeInitialPosition.y, _aspectRatioInter.baseTextButtonsSize.x, _aspectRatioInter.baseTextButtonsSize.y), TextManager.GetText("PantallaBaseEscuadra"), _aspectRatioInter.baseTextButtonsMargin))
             {
                 @delegate.Escuadra();
             }
