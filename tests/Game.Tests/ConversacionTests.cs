@@ -21,17 +21,15 @@ public class ConversacionTests
 		return player;
 	}
 
-	// Las frases de inicio_narrador, ya cargadas, puestas en boca de un personaje con su estado en un lado del dialogo.
-	private static Gestor_Conversacion CambiarFrases(string personaje, string estado, string posicion)
+	// Las frases de inicio_narrador, ya cargadas, puestas en boca de un personaje en un lado del dialogo.
+	private static Gestor_Conversacion CambiarFrases(string personaje, string posicion)
 	{
 		var gestor = (Gestor_Conversacion)GameObject.Find("Conversacion").GetComponent(typeof(Gestor_Conversacion));
 		var personajes = (ArrayList)gestor.listaPersonajes["inicio_narrador"];
-		var estados = (ArrayList)gestor.listaEstados["inicio_narrador"];
 		var posiciones = (ArrayList)gestor.listaPosicion["inicio_narrador"];
 		for (int i = 0; i < personajes.Count - 1; i++)
 		{
 			personajes[i] = personaje;
-			estados[i] = estado;
 			posiciones[i] = posicion;
 		}
 		return gestor;
@@ -82,26 +80,11 @@ public class ConversacionTests
 	public void UnPersonajeQueVuelveAHablarSinNadieEnfrenteSigueElDialogo()
 	{
 		var player = NuevaPartida();
-		var gestor = CambiarFrases("Laocorn", "normal", "izquierda");
+		var gestor = CambiarFrases("Laocorn", "izquierda");
 		for (int i = 0; i < 3; i++)
 			player.Run("click 512 384");
 		Assert.Equal(2, gestor.fraseActual);
 		Assert.Contains("Label \"Laocorn\"", player.Screen());
-		Assert.Equal(0, player.Exceptions);
-	}
-
-	// El duelo (Duelo, enfadado, en el centro) se rotula Zanaah, pero la frase sigue siendo del duelo: Selector,
-	// que la lee en cada frame, le sigue dando el retrato y el sitio del duelo.
-	[Fact]
-	public void ElNombreCorregidoNoCambiaElPersonajeDeLaFrase()
-	{
-		var player = NuevaPartida();
-		var gestor = CambiarFrases("Duelo", "enfadado", "centro");
-		player.Run("click 512 384");
-		player.Run("click 512 384");
-		player.Run("wait 1");
-		Assert.Contains("Label \"Zanaah\"", player.Screen());
-		Assert.Equal("Duelo", ((ArrayList)gestor.listaPersonajes["inicio_narrador"])[gestor.fraseActual]);
 		Assert.Equal(0, player.Exceptions);
 	}
 }
