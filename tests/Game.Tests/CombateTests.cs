@@ -141,35 +141,23 @@ public class CombateTests
 	}
 
 	// Pasar turno: los PNJs (Perseguir) se acercan y atacan, y vuelve el turno del jugador, el 2, con todos sin mover.
-	[Fact]
-	public void AlPasarTurnoLaIAMueveYAtacaYVuelveElJugador()
+	// Con todos los PJs en sigilo y ninguno provocando, la IA elige igualmente a quien atacar entre los que alcanza.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AlPasarTurnoLaIAMueveYAtacaYVuelveElJugador(bool sigilo)
 	{
 		Escenario escenario;
 		var player = MapasTests.EmpezarMapa(98, out escenario);
 		Personaje[] pjs = escenario.GetPJs().Cast<Personaje>().ToArray(), pnjs = escenario.GetPNJs().Cast<Personaje>().ToArray();
+		foreach (Personaje pj in pjs)
+			pj.sigilo = sigilo;
 		player.Run("press newTurn");
 		MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
 
 		Assert.Equal(2, escenario.GetNumTurnoActual());
 		Assert.Equal(ETurno.PJ, escenario.turnos.quienJuega);
 		Assert.All(pnjs, p => Assert.True(p.y < 8));
-		Assert.Contains(pjs, p => p.vitalidadActual < p.vitalidad);
-		Assert.Equal(0, player.Exceptions);
-	}
-
-	// Con todos los PJs en sigilo y ninguno provocando, la IA elige igualmente a quien atacar entre los que alcanza.
-	[Fact]
-	public void LaIAAtacaAunqueTodosLosPJsEstenEnSigilo()
-	{
-		Escenario escenario;
-		var player = MapasTests.EmpezarMapa(98, out escenario);
-		Personaje[] pjs = escenario.GetPJs().Cast<Personaje>().ToArray();
-		foreach (Personaje pj in pjs)
-			pj.sigilo = true;
-		player.Run("press newTurn");
-		MapasExtraTests.Esperar<NadaSeleccionadoState>(player);
-
-		Assert.Equal(2, escenario.GetNumTurnoActual());
 		Assert.Contains(pjs, p => p.vitalidadActual < p.vitalidad);
 		Assert.Equal(0, player.Exceptions);
 	}

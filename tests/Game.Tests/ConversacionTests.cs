@@ -21,20 +21,6 @@ public class ConversacionTests
 		return player;
 	}
 
-	// Las frases de inicio_narrador, ya cargadas, puestas en boca de un personaje en un lado del dialogo.
-	private static Gestor_Conversacion CambiarFrases(string personaje, string posicion)
-	{
-		var gestor = (Gestor_Conversacion)GameObject.Find("Conversacion").GetComponent(typeof(Gestor_Conversacion));
-		var personajes = (ArrayList)gestor.listaPersonajes["inicio_narrador"];
-		var posiciones = (ArrayList)gestor.listaPosicion["inicio_narrador"];
-		for (int i = 0; i < personajes.Count - 1; i++)
-		{
-			personajes[i] = personaje;
-			posiciones[i] = posicion;
-		}
-		return gestor;
-	}
-
 	// New game: inicio_narrador, read from Xml/historia1 into Gestor_Conversacion, shows one line per click and its end
 	// loads the tutorial map.
 	[Fact]
@@ -80,7 +66,14 @@ public class ConversacionTests
 	public void UnPersonajeQueVuelveAHablarSinNadieEnfrenteSigueElDialogo()
 	{
 		var player = NuevaPartida();
-		var gestor = CambiarFrases("Laocorn", "izquierda");
+		var gestor = (Gestor_Conversacion)GameObject.Find("Conversacion").GetComponent(typeof(Gestor_Conversacion));
+		var personajes = (ArrayList)gestor.listaPersonajes["inicio_narrador"];
+		var posiciones = (ArrayList)gestor.listaPosicion["inicio_narrador"];
+		for (int i = 0; i < personajes.Count - 1; i++)
+		{
+			personajes[i] = "Laocorn";
+			posiciones[i] = "izquierda";
+		}
 		for (int i = 0; i < 3; i++)
 			player.Run("click 512 384");
 		Assert.Equal(2, gestor.fraseActual);
