@@ -31,7 +31,7 @@ public class ConLiderazgo : Condicion {
 	}
 
 	public override bool AtaqueExtra(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
 			if(num <= PROBABILIDAD_ATAQUE_EXTRA) {
 				this.CrearDestelloHabilidad(pers,this.nombre);

@@ -31,7 +31,7 @@ public class HabFrancotirador : Habilidad {
 	}
 
 	public override int ProbabilidadCriticoAtacando(Personaje atacante, int probabilidad, Personaje defensor) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(!defensor.anulaHabilidadesClase && num <= PROBABILIDAD_SUCESO) {
 			return probabilidad+this.PROBABILIDAD_EXTRA_AL_CRITICO;
 		} else {

@@ -12,7 +12,7 @@ public class HabIniciativa : Habilidad {
 	}
 
 	public override bool Iniciativa(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
 			if(num <= PROBABILIDAD) {
 				this.CrearDestelloHabilidad(pers,this.nombre);

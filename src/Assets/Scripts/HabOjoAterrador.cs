@@ -11,7 +11,7 @@ public class HabOjoAterrador : Habilidad {
 	}
 
 	public override bool OjoAterrador(Personaje atacante, Personaje defensor) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(num <= PROBABILIDAD) {
 			this.GetEscenario().GetGestorGameObjects().CrearOjoAterrador(defensor);
 			return true;

@@ -11,7 +11,7 @@ public class HabSinDolor : Habilidad {
 	}
 
 	public override int DannoDefendiendo(Personaje atacante, int danno, Personaje defensor) {
-		int num = Random.Range(1,100);
+		int num = Random.Range(1,101);
 		if(!atacante.anulaHabilidadesClase && num <= PROBABILIDAD) {
 			this.CrearDestelloHabilidad(defensor,this.nombre);
 			return 0;

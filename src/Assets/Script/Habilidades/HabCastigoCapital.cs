@@ -13,7 +13,7 @@ public class HabCastigoCapital : Habilidad
 
 	public override bool CastigoCapital(Personaje pers)
 	{
-		int num = Random.Range(1, 100);
+		int num = Random.Range(1, 101);
 		if(num <= PROBABILIDAD)
 		{
 			CrearDestelloHabilidad(pers, nombre);

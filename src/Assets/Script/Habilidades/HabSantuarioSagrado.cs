@@ -14,7 +14,7 @@ public class HabSantuarioSagrado : Habilidad
 
 	public override void NuevoTurno(Personaje pers)
 	{
-		int num = Random.Range(1, 100);
+		int num = Random.Range(1, 101);
 		if(num <= PROBABILIDAD)
 		{
 			CrearDestelloHabilidad(pers, nombre);

@@ -16,7 +16,7 @@ public class HabAtaduraAlma : Habilidad
 	//ATRIBUTOS ESPECIALES
 	public override void InfligeDanno(Personaje atacante, int danno, Personaje defensor) {
 		
-		int porcentaje = UnityEngine.Random.Range(1, 100);
+		int porcentaje = UnityEngine.Random.Range(1, 101);
 		
 		if(porcentaje <= PROBABILIDAD) {
 			

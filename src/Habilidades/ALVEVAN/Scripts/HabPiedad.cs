@@ -19,7 +19,7 @@ public class HabPiedad : Habilidad
 	//ATRIBUTOS ESPECIALES
 	public override int DannoAtacando(Personaje atacante, int danno, Personaje defensor){
 		
-		int porcentaje = UnityEngine.Random.Range(1, 100);
+		int porcentaje = UnityEngine.Random.Range(1, 101);
 		int dannoFinal;
 		
 		if(porcentaje <= PROBABILIDAD) {

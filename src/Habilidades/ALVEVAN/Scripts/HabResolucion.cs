@@ -20,7 +20,7 @@ public class HabResolucion : Habilidad
 		
 		if(danno >= defensor.vitalidadActual && defensor.vitalidadActual > 1) {
 			
-			int porcentaje = UnityEngine.Random.Range(1, 100);
+			int porcentaje = UnityEngine.Random.Range(1, 101);
 
 			if(porcentaje <= PROBABILIDAD) {
 				
