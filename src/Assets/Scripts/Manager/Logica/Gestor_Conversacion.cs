@@ -128,8 +128,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	private string CalcularEscenaPrueba(int numPrueba)
 	{
-		Gestor_Conversacion gestor_Conversacion = this;
-		return gestor_Conversacion.CalcularEscenaPrueba2(numPrueba);
+		return CalcularEscenaPrueba2(numPrueba);
 	}
 
 	private string CalcularEscenaPrueba2(int numPrueba)
@@ -151,15 +150,13 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	private void PonerAPuntoEscena()
 	{
-		bool flag = true;
-		Gestor_Conversacion gestor_Conversacion = this;
 		if (!prueba)
 		{
 			escenaActual = Managers.Loader().EscenaConversacion();
 		}
 		else
 		{
-			escenaActual = gestor_Conversacion.CalcularEscenaPrueba(
+			escenaActual = CalcularEscenaPrueba(
 				numEscenaPrueba
 			);
 		}
@@ -184,17 +181,17 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 			)
 		)
 		{
-			UnityEngine.GameObject gameObject
+			UnityEngine.GameObject estadoPartidaGO
 				= UnityEngine.GameObject.Find("EstadoPartida");
-			if (gameObject == null)
+			if (estadoPartidaGO == null)
 			{
-				gameObject = UnityEngine.GameObject.Find(
+				estadoPartidaGO = UnityEngine.GameObject.Find(
 					"EstadoPartida(Clone)"
 				);
 			}
 			EstadoPartida estadoPartida
-				= gameObject.GetComponent<EstadoPartida>();
-			if (estadoPartida.rahalReclutado == flag)
+				= estadoPartidaGO.GetComponent<EstadoPartida>();
+			if (estadoPartida.rahalReclutado)
 			{
 				rahal = true;
 			}
@@ -212,8 +209,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Gestor_Conversacion gestor_Conversacion = this;
-		gestor_Conversacion.PonerAPuntoEscena();
+		PonerAPuntoEscena();
 	}
 
 	public virtual void Start()
@@ -264,8 +260,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	public virtual void SiguienteConversacion()
 	{
-		Gestor_Conversacion gestor_Conversacion = this;
-		gestor_Conversacion.PonerAPuntoEscena();
+		PonerAPuntoEscena();
 	}
 
 	public virtual void recibePosiciones(Hashtable _lista)
@@ -370,7 +365,6 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	public virtual void FinConversacion()
 	{
-		Gestor_Conversacion gestor_Conversacion = this;
 		sel_per = 1;
 		personajeI = null;
 		personajeD = null;
@@ -386,7 +380,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 		{
 			numEscenaPrueba = (numEscenaPrueba + 1) % listaPosicion.Count;
 			fraseActual = -1;
-			escenaActual = gestor_Conversacion.CalcularEscenaPrueba(
+			escenaActual = CalcularEscenaPrueba(
 				numEscenaPrueba
 			);
 			UnityEngine.Resources.UnloadUnusedAssets();
@@ -395,7 +389,6 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		Gestor_Conversacion gestor_Conversacion = this;
 		UnityEngine.GUI.matrix = _aspectMatrix;
 		UnityEngine.GUI.skin = guiSkin1;
 		UnityEngine.GUI.color = UnityEngine.Color.white;
@@ -1255,7 +1248,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 				{
 					if (!loaded_tutorial)
 					{
-						gestor_Conversacion.LoadTutorialImages();
+						LoadTutorialImages();
 					}
 					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(estados[fraseActual], "atacar"))
 					{
@@ -1438,7 +1431,6 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 
 	public virtual void Escenario(string fon)
 	{
-		bool flag = true;
 		if ((!gui && salida != 2))
 		{
 			return;
@@ -1627,7 +1619,7 @@ public class Gestor_Conversacion : UnityEngine.MonoBehaviour
 		)
 		{
 			if (
-				rahal == flag
+				rahal
 			)
 			{
 				CambiarImagenEnding("ending4b");
