@@ -131,8 +131,7 @@ public class AEstrella : object
         ANodo nodo = null;
         if (this.abiertos != null && this.abiertos.Count > 0)
         {
-            object primero = this.abiertos[0];
-            nodo = (ANodo) primero;
+            nodo = (ANodo) this.abiertos[0];
             this.abiertos.RemoveAt(0);
             nodo.lista = TLista.CERRADOS;
             this.nodosLeidos[nodo.numero] = nodo;
@@ -181,8 +180,7 @@ public class AEstrella : object
             ANodo hijo = null;
             if (this.nodosLeidos.Contains(numHijo))
             {
-                object leidoObj = this.nodosLeidos[numHijo];
-                ANodo leido = (ANodo) leidoObj;
+                ANodo leido = (ANodo) this.nodosLeidos[numHijo];
                 if (leido.lista == TLista.CERRADOS)
                 {
                     continue;
@@ -198,13 +196,11 @@ public class AEstrella : object
                     hijo.lista = TLista.ABIERTOS;
                     this.nodosLeidos[numHijo] = hijo;
                     int indice = 0;
-                    object abiertoObj = this.abiertos[indice];
-                    ANodo abierto = (ANodo) abiertoObj;
+                    ANodo abierto = (ANodo) this.abiertos[indice];
                     while (numHijo != abierto.numero)
                     {
                         indice++;
-                        object siguienteObj = this.abiertos[indice];
-                        abierto = (ANodo) siguienteObj;
+                        abierto = (ANodo) this.abiertos[indice];
                     }
                     this.abiertos.RemoveAt(indice);
                     this.AgregarAAbiertos(hijo);
@@ -298,15 +294,13 @@ public class AEstrella : object
         int count = this.abiertos.Count;
         if (count > 0)
         {
-            object actualObj = this.abiertos[indice];
-            ANodo actual = (ANodo) actualObj;
+            ANodo actual = (ANodo) this.abiertos[indice];
             while (f >= actual.f)
             {
                 indice++;
                 if (count > indice)
                 {
-                    object siguienteObj = this.abiertos[indice];
-                    actual = (ANodo) siguienteObj;
+                    actual = (ANodo) this.abiertos[indice];
                 }
                 else
                 {
@@ -323,13 +317,11 @@ public class AEstrella : object
         int numActual = this.mejor;
         UnityScript.Lang.Array camino = new UnityScript.Lang.Array();
         camino.push(this.mejor);
-        object actualObj = this.nodosLeidos[numActual];
-        ANodo actual = (ANodo) actualObj;
+        ANodo actual = (ANodo) this.nodosLeidos[numActual];
         while (actual.padre != -1)
         {
             camino.push(actual.padre);
-            object padreObj = this.nodosLeidos[actual.padre];
-            actual = (ANodo) padreObj;
+            actual = (ANodo) this.nodosLeidos[actual.padre];
         }
         return camino.Reverse();
     }
@@ -342,7 +334,7 @@ public class AEstrella : object
     public virtual UnityScript.Lang.Array BuscarCasillasDeCosteX(int posX, int posY, int coste, object allowFriendOcupiedTile)
     {
         this.inicializar(posX, posY, -1, -1);
-        UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+        UnityScript.Lang.Array alcanzables = new UnityScript.Lang.Array();
     
         while (true)
         {
@@ -357,19 +349,19 @@ public class AEstrella : object
             }
             if (Boo.Lang.Runtime.RuntimeServices.ToBool(allowFriendOcupiedTile))
             {
-                array.push(new Vector2((float) mejor.x, (float) mejor.y));
+                alcanzables.push(new Vector2((float) mejor.x, (float) mejor.y));
             }
             else if (!this.casillas[this.Coord2Num(mejor.x, mejor.y)].ocupada)
             {
-                array.push(new Vector2((float) mejor.x, (float) mejor.y));
+                alcanzables.push(new Vector2((float) mejor.x, (float) mejor.y));
             }
             else if (posX == mejor.x && posY == mejor.y)
             {
-                array.push(new Vector2((float) mejor.x, (float) mejor.y));
+                alcanzables.push(new Vector2((float) mejor.x, (float) mejor.y));
             }
             this.crearHijosConFuncionGoal(mejor);
         }
-        return array;
+        return alcanzables;
     }
 
     public virtual void crearHijosConFuncionGoal(ANodo nodo)
@@ -409,8 +401,7 @@ public class AEstrella : object
             ANodo hijo = null;
             if (this.nodosLeidos.Contains(numHijo))
             {
-                object leidoObj = this.nodosLeidos[numHijo];
-                ANodo leido = (ANodo) leidoObj;
+                ANodo leido = (ANodo) this.nodosLeidos[numHijo];
                 if (leido.lista == TLista.CERRADOS)
                 {
                     continue;
@@ -425,13 +416,11 @@ public class AEstrella : object
                     hijo.lista = TLista.ABIERTOS;
                     this.nodosLeidos[numHijo] = hijo;
                     int indice = 0;
-                    object abiertoObj = this.abiertos[indice];
-                    ANodo abierto = (ANodo) abiertoObj;
+                    ANodo abierto = (ANodo) this.abiertos[indice];
                     while (numHijo != abierto.numero)
                     {
                         indice++;
-                        object siguienteObj = this.abiertos[indice];
-                        abierto = (ANodo) siguienteObj;
+                        abierto = (ANodo) this.abiertos[indice];
                     }
                     this.abiertos.RemoveAt(indice);
                     this.AgregarAAbiertos(hijo);
@@ -455,7 +444,7 @@ public class AEstrella : object
     public virtual UnityScript.Lang.Array BuscarCasillasDeCosteX2(int posX, int posY, int coste)
     {
         this.inicializar(posX, posY, -1, -1);
-        UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+        UnityScript.Lang.Array alcanzables = new UnityScript.Lang.Array();
     
         while (true)
         {
@@ -466,13 +455,13 @@ public class AEstrella : object
             }
             if (mejor.x != -1 && mejor.y != -1)
             {
-                array.push(new Vector2((float) mejor.x, (float) mejor.y));
+                alcanzables.push(new Vector2((float) mejor.x, (float) mejor.y));
                 this.crearHijosConFuncionGoal2(mejor);
                 continue;
             }
             break;
         }
-        return array;
+        return alcanzables;
     }
 
     public virtual void crearHijosConFuncionGoal2(ANodo nodo)
@@ -512,8 +501,7 @@ public class AEstrella : object
             ANodo hijo = null;
             if (this.nodosLeidos.Contains(numHijo))
             {
-                object leidoObj = this.nodosLeidos[numHijo];
-                ANodo leido = (ANodo) leidoObj;
+                ANodo leido = (ANodo) this.nodosLeidos[numHijo];
                 if (leido.lista == TLista.CERRADOS)
                 {
                     continue;
@@ -528,13 +516,11 @@ public class AEstrella : object
                     hijo.lista = TLista.ABIERTOS;
                     this.nodosLeidos[numHijo] = hijo;
                     int indice = 0;
-                    object abiertoObj = this.abiertos[indice];
-                    ANodo abierto = (ANodo) abiertoObj;
+                    ANodo abierto = (ANodo) this.abiertos[indice];
                     while (numHijo != abierto.numero)
                     {
                         indice++;
-                        object siguienteObj = this.abiertos[indice];
-                        abierto = (ANodo) siguienteObj;
+                        abierto = (ANodo) this.abiertos[indice];
                     }
                     this.abiertos.RemoveAt(indice);
                     this.AgregarAAbiertos(hijo);
