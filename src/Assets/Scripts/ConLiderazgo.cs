@@ -31,9 +31,9 @@ public class ConLiderazgo : Condicion {
 	}
 
 	public override bool AtaqueExtra(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,101);
+		int porcentaje = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
-			if(num <= PROBABILIDAD_ATAQUE_EXTRA) {
+			if(porcentaje <= PROBABILIDAD_ATAQUE_EXTRA) {
 				this.CrearDestelloHabilidad(pers,this.nombre);
 				return true;
 			}

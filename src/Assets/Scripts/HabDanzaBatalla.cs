@@ -11,9 +11,9 @@ public class HabDanzaBatalla : Habilidad {
 	}
 
 	public override bool AtaqueExtra(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,101);
+		int porcentaje = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
-			if(num <= PROBABILIDAD) {
+			if(porcentaje <= PROBABILIDAD) {
 				this.CrearDestelloHabilidad(pers,this.nombre);
 				return true;
 			}

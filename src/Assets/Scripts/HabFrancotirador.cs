@@ -31,8 +31,8 @@ public class HabFrancotirador : Habilidad {
 	}
 
 	public override int ProbabilidadCriticoAtacando(Personaje atacante, int probabilidad, Personaje defensor) {
-		int num = Random.Range(1,101);
-		if(!defensor.anulaHabilidadesClase && num <= PROBABILIDAD_SUCESO) {
+		int porcentaje = Random.Range(1,101);
+		if(!defensor.anulaHabilidadesClase && porcentaje <= PROBABILIDAD_SUCESO) {
 			return probabilidad+this.PROBABILIDAD_EXTRA_AL_CRITICO;
 		} else {
 			return probabilidad;

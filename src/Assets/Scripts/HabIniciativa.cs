@@ -12,9 +12,9 @@ public class HabIniciativa : Habilidad {
 	}
 
 	public override bool Iniciativa(Personaje pers, Personaje rival) {
-		int num = Random.Range(1,101);
+		int porcentaje = Random.Range(1,101);
 		if(!rival.anulaHabilidadesClase) {	
-			if(num <= PROBABILIDAD) {
+			if(porcentaje <= PROBABILIDAD) {
 				this.CrearDestelloHabilidad(pers,this.nombre);
 				return true;
 			}

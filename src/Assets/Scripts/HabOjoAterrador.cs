@@ -11,8 +11,8 @@ public class HabOjoAterrador : Habilidad {
 	}
 
 	public override bool OjoAterrador(Personaje atacante, Personaje defensor) {
-		int num = Random.Range(1,101);
-		if(num <= PROBABILIDAD) {
+		int porcentaje = Random.Range(1,101);
+		if(porcentaje <= PROBABILIDAD) {
 			this.GetEscenario().GetGestorGameObjects().CrearOjoAterrador(defensor);
 			return true;
 		}

@@ -11,8 +11,8 @@ public class HabSinDolor : Habilidad {
 	}
 
 	public override int DannoDefendiendo(Personaje atacante, int danno, Personaje defensor) {
-		int num = Random.Range(1,101);
-		if(!atacante.anulaHabilidadesClase && num <= PROBABILIDAD) {
+		int porcentaje = Random.Range(1,101);
+		if(!atacante.anulaHabilidadesClase && porcentaje <= PROBABILIDAD) {
 			this.CrearDestelloHabilidad(defensor,this.nombre);
 			return 0;
 		} else {
