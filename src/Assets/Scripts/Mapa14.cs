@@ -180,43 +180,43 @@ public class Mapa14 : Mapa
 		enemigos = escenario.GetNumeroPNJs() - 3;
 		while(enemigos < total_enemigos && !trinidad)
 		{
-			int num = UnityEngine.Random.Range(1,9);
-			if(num == 1)
+			int tirada = UnityEngine.Random.Range(1,9);
+			if(tirada == 1)
 			{
 				if(!casillas[Coord2Num(1,4)].ocupada)
 					casillas[Coord2Num(1,4)] = CargarPNJ(1, 4, "ConquistadorL", nivel, 90, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 2)
+			else if(tirada == 2)
 			{
 				if(!casillas[Coord2Num(22,4)].ocupada)
 					casillas[Coord2Num(22,4)] = CargarPNJ(22,4,"ExploradoraA", nivel, 270, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 3)
+			else if(tirada == 3)
 			{
 				if(!casillas[Coord2Num(1,19)].ocupada)
 					casillas[Coord2Num(1,19)] = CargarPNJ(1, 19, "GerspentA", nivel, 90, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 4)
+			else if(tirada == 4)
 			{
 				if(!casillas[Coord2Num(22,19)].ocupada)
 					casillas[Coord2Num(22,19)] = CargarPNJ(22, 19, "Custodio", nivel, 270, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 5)
+			else if(tirada == 5)
 			{
 				if(!casillas[Coord2Num(1,4)].ocupada)
 					casillas[Coord2Num(1,4)] = CargarPNJ(1,4,"HechiceroH", nivel, 90, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 6)
+			else if(tirada == 6)
 			{
 				if(!casillas[Coord2Num(22,4)].ocupada)
 					casillas[Coord2Num(22,4)] = CargarPNJ(22, 4, "PaladinE", nivel, 270, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 7)
+			else if(tirada == 7)
 			{
 				if(!casillas[Coord2Num(1,19)].ocupada)
 					casillas[Coord2Num(1,19)] = CargarPNJ(1,19,"BerserkerH", nivel, 90, "Perseguir", string.Empty, 0, 0);
 			}
-			else if(num == 8)
+			else if(tirada == 8)
 			{
 				if(!casillas[Coord2Num(22,19)].ocupada)
 					casillas[Coord2Num(22,19)] = CargarPNJ(22, 19, "KenseiC", nivel, 270, "Perseguir", string.Empty, 0, 0);
