@@ -24,9 +24,9 @@ public class Condiciones : MonoBehaviour {
 	}
 
 	public static void AgregarCondicion(Personaje pers, E_CONDICION condicionEnum, int turnos, Vector2 casillaOrigen, int alcance) {
-		Condicion a = CrearCondicion(condicionEnum, turnos, casillaOrigen, alcance);
-		pers.condicionesEstado.push(a);
-		a.Agregar(pers);
+		Condicion cond = CrearCondicion(condicionEnum, turnos, casillaOrigen, alcance);
+		pers.condicionesEstado.push(cond);
+		cond.Agregar(pers);
 		GetEscenario().AgregarCondicionVisual(pers, condicionEnum);
 	}
 
