@@ -65,9 +65,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         mision = Managers.Loader().NumeroIntermision();
         mapaDataGO = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("GameObjects/GODatosMapas/Mapa", (object)mision))));
         scriptDatosEsc = (DataMapa)mapaDataGO.GetComponent("DataMapa");
-        GameObject a = GameObject.Find("EstadoPartida");
-        if ((UnityEngine.Object)a == (UnityEngine.Object)null) a = GameObject.Find("EstadoPartida(Clone)");
-        estadoPartida = (EstadoPartida)a.GetComponent("EstadoPartida");
+        GameObject estadoPartidaGO = GameObject.Find("EstadoPartida");
+        if ((UnityEngine.Object)estadoPartidaGO == (UnityEngine.Object)null) estadoPartidaGO = GameObject.Find("EstadoPartida(Clone)");
+        estadoPartida = (EstadoPartida)estadoPartidaGO.GetComponent("EstadoPartida");
         personajes = EscuadronHelper.LoadPersonajes(scriptDatosEsc, estadoPartida, mision);
         estadoEleccionPJs = EscuadronHelper.LoadEstadoEleccionPJs(scriptDatosEsc, estadoPartida);
         {
@@ -395,109 +395,109 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
     {
         ActualizarEstadoPartida();
         XmlDocument xmlDocument = new XmlDocument();
-        XmlDeclaration newChild = xmlDocument.CreateXmlDeclaration("1.0", "utf-8", null);
-        xmlDocument.InsertBefore(newChild, xmlDocument.DocumentElement);
+        XmlDeclaration declaracion = xmlDocument.CreateXmlDeclaration("1.0", "utf-8", null);
+        xmlDocument.InsertBefore(declaracion, xmlDocument.DocumentElement);
         XmlElement xmlElement = xmlDocument.CreateElement("Intermision");
         xmlDocument.AppendChild(xmlElement);
-        XmlElement xmlElement2 = xmlDocument.CreateElement("Difficulty");
-        xmlElement2.InnerText = Managers.Loader().IsHardDifficult().ToString();
-        xmlElement.AppendChild(xmlElement2);
-        XmlElement xmlElement3 = xmlDocument.CreateElement("Mision");
-        xmlElement3.InnerText = mision.ToString();
-        xmlElement.AppendChild(xmlElement3);
-        XmlElement xmlElement4 = xmlDocument.CreateElement("Tiempo");
-        xmlElement4.InnerText = Managers.Game().GetTiempoJuego().ToString();
-        xmlElement.AppendChild(xmlElement4);
-        XmlElement xmlElement5 = xmlDocument.CreateElement("Forja");
-        xmlElement5.InnerText = estadoPartida.puntosForja.ToString();
-        xmlElement.AppendChild(xmlElement5);
-        XmlElement xmlElement6 = xmlDocument.CreateElement("RahalRec");
-        xmlElement6.InnerText = estadoPartida.rahalReclutado.ToString();
-        xmlElement.AppendChild(xmlElement6);
-        XmlElement xmlElement7 = xmlDocument.CreateElement("SchneiderRec");
-        xmlElement7.InnerText = estadoPartida.schneiderReclutado.ToString();
-        xmlElement.AppendChild(xmlElement7);
-        XmlElement xmlElement8 = xmlDocument.CreateElement("EndingSec");
-        xmlElement8.InnerText = estadoPartida.endingSecretoDesbloqueado.ToString();
-        xmlElement.AppendChild(xmlElement8);
-        XmlElement xmlElement9 = xmlDocument.CreateElement("TrueAlex");
-        xmlElement9.InnerText = estadoPartida.desbloqueadoTrueAlexander.ToString();
-        xmlElement.AppendChild(xmlElement9);
-        XmlElement xmlElement10 = xmlDocument.CreateElement("SubioRahal");
-        xmlElement10.InnerText = estadoPartida.rahalAumentoNivel.ToString();
-        xmlElement.AppendChild(xmlElement10);
-        XmlElement xmlElement11 = xmlDocument.CreateElement("Personajes");
-        xmlElement.AppendChild(xmlElement11);
+        XmlElement dificultadElement = xmlDocument.CreateElement("Difficulty");
+        dificultadElement.InnerText = Managers.Loader().IsHardDifficult().ToString();
+        xmlElement.AppendChild(dificultadElement);
+        XmlElement misionElement = xmlDocument.CreateElement("Mision");
+        misionElement.InnerText = mision.ToString();
+        xmlElement.AppendChild(misionElement);
+        XmlElement tiempoElement = xmlDocument.CreateElement("Tiempo");
+        tiempoElement.InnerText = Managers.Game().GetTiempoJuego().ToString();
+        xmlElement.AppendChild(tiempoElement);
+        XmlElement forjaElement = xmlDocument.CreateElement("Forja");
+        forjaElement.InnerText = estadoPartida.puntosForja.ToString();
+        xmlElement.AppendChild(forjaElement);
+        XmlElement rahalRecElement = xmlDocument.CreateElement("RahalRec");
+        rahalRecElement.InnerText = estadoPartida.rahalReclutado.ToString();
+        xmlElement.AppendChild(rahalRecElement);
+        XmlElement schneiderRecElement = xmlDocument.CreateElement("SchneiderRec");
+        schneiderRecElement.InnerText = estadoPartida.schneiderReclutado.ToString();
+        xmlElement.AppendChild(schneiderRecElement);
+        XmlElement endingSecElement = xmlDocument.CreateElement("EndingSec");
+        endingSecElement.InnerText = estadoPartida.endingSecretoDesbloqueado.ToString();
+        xmlElement.AppendChild(endingSecElement);
+        XmlElement trueAlexElement = xmlDocument.CreateElement("TrueAlex");
+        trueAlexElement.InnerText = estadoPartida.desbloqueadoTrueAlexander.ToString();
+        xmlElement.AppendChild(trueAlexElement);
+        XmlElement subioRahalElement = xmlDocument.CreateElement("SubioRahal");
+        subioRahalElement.InnerText = estadoPartida.rahalAumentoNivel.ToString();
+        xmlElement.AppendChild(subioRahalElement);
+        XmlElement personajesElement = xmlDocument.CreateElement("Personajes");
+        xmlElement.AppendChild(personajesElement);
         System.Collections.IEnumerator enumPersonajes = UnityRuntimeServices.GetEnumerator((object)estadoPartida.personajesDisponibles.Keys);
         while (enumPersonajes.MoveNext())
         {
             object a = enumPersonajes.Current;
             if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string text = (string)a;
-            object b = estadoPartida.personajesDisponibles[text];
+            string nombre = (string)a;
+            object b = estadoPartida.personajesDisponibles[nombre];
             if (!(b is EstadoPJ)) b = Boo.Lang.Runtime.RuntimeServices.Coerce(b, typeof(EstadoPJ));
             EstadoPJ estadoPJ = (EstadoPJ)b;
-            UnityRuntimeServices.Update(enumPersonajes, (object)text);
-            XmlElement xmlElement12 = xmlDocument.CreateElement("Personaje");
-            xmlElement12.SetAttribute("Nombre", text);
-            UnityRuntimeServices.Update(enumPersonajes, (object)text);
-            xmlElement12.SetAttribute("Nivel", estadoPJ.nivel.ToString());
-            xmlElement12.SetAttribute("Experiencia", estadoPJ.experiencia.ToString());
-            xmlElement12.SetAttribute("NivelArma", estadoPJ.nivelArma.ToString());
-            xmlElement12.SetAttribute("NivelArmadura", estadoPJ.nivelArmadura.ToString());
-            xmlElement12.SetAttribute("VitalidadB", estadoPJ.vitalidadBase.ToString());
-            xmlElement12.SetAttribute("MaestriaB", estadoPJ.maestriaCombateBase.ToString());
-            xmlElement12.SetAttribute("DestrezaB", estadoPJ.destrezaBase.ToString());
-            xmlElement12.SetAttribute("ResistenciaB", estadoPJ.resistenciaBase.ToString());
-            xmlElement12.SetAttribute("VelocidadB", estadoPJ.velocidadBase.ToString());
-            xmlElement12.SetAttribute("ParangonB", estadoPJ.parangonBase.ToString());
-            xmlElement12.SetAttribute("VitalidadM", estadoPJ.vitalidadMejora.ToString());
-            xmlElement12.SetAttribute("MaestriaM", estadoPJ.maestriaCombateMejora.ToString());
-            xmlElement12.SetAttribute("DestrezaM", estadoPJ.destrezaMejora.ToString());
-            xmlElement12.SetAttribute("ResistenciaM", estadoPJ.resistenciaMejora.ToString());
-            xmlElement12.SetAttribute("VelocidadM", estadoPJ.velocidadMejora.ToString());
-            xmlElement12.SetAttribute("ParangonM", estadoPJ.parangonMejora.ToString());
-            xmlElement11.PrependChild(xmlElement12);
+            UnityRuntimeServices.Update(enumPersonajes, (object)nombre);
+            XmlElement personajeElement = xmlDocument.CreateElement("Personaje");
+            personajeElement.SetAttribute("Nombre", nombre);
+            UnityRuntimeServices.Update(enumPersonajes, (object)nombre);
+            personajeElement.SetAttribute("Nivel", estadoPJ.nivel.ToString());
+            personajeElement.SetAttribute("Experiencia", estadoPJ.experiencia.ToString());
+            personajeElement.SetAttribute("NivelArma", estadoPJ.nivelArma.ToString());
+            personajeElement.SetAttribute("NivelArmadura", estadoPJ.nivelArmadura.ToString());
+            personajeElement.SetAttribute("VitalidadB", estadoPJ.vitalidadBase.ToString());
+            personajeElement.SetAttribute("MaestriaB", estadoPJ.maestriaCombateBase.ToString());
+            personajeElement.SetAttribute("DestrezaB", estadoPJ.destrezaBase.ToString());
+            personajeElement.SetAttribute("ResistenciaB", estadoPJ.resistenciaBase.ToString());
+            personajeElement.SetAttribute("VelocidadB", estadoPJ.velocidadBase.ToString());
+            personajeElement.SetAttribute("ParangonB", estadoPJ.parangonBase.ToString());
+            personajeElement.SetAttribute("VitalidadM", estadoPJ.vitalidadMejora.ToString());
+            personajeElement.SetAttribute("MaestriaM", estadoPJ.maestriaCombateMejora.ToString());
+            personajeElement.SetAttribute("DestrezaM", estadoPJ.destrezaMejora.ToString());
+            personajeElement.SetAttribute("ResistenciaM", estadoPJ.resistenciaMejora.ToString());
+            personajeElement.SetAttribute("VelocidadM", estadoPJ.velocidadMejora.ToString());
+            personajeElement.SetAttribute("ParangonM", estadoPJ.parangonMejora.ToString());
+            personajesElement.PrependChild(personajeElement);
         }
-        XmlElement xmlElement13 = xmlDocument.CreateElement("PersonajesSel");
-        xmlElement.AppendChild(xmlElement13);
+        XmlElement personajesSelElement = xmlDocument.CreateElement("PersonajesSel");
+        xmlElement.AppendChild(personajesSelElement);
         System.Collections.IEnumerator enumEleccion = UnityRuntimeServices.GetEnumerator((object)estadoEleccionPJs.Keys);
         while (enumEleccion.MoveNext())
         {
             object a = enumEleccion.Current;
             if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string text2 = (string)a;
-            XmlElement xmlElement14 = xmlDocument.CreateElement("PersonajeSel");
-            xmlElement14.SetAttribute("Nombre", text2);
-            UnityRuntimeServices.Update(enumEleccion, (object)text2);
-            xmlElement14.SetAttribute("Estado", estadoEleccionPJs[text2].ToString());
-            UnityRuntimeServices.Update(enumEleccion, (object)text2);
-            xmlElement13.PrependChild(xmlElement14);
+            string nombre = (string)a;
+            XmlElement personajeSelElement = xmlDocument.CreateElement("PersonajeSel");
+            personajeSelElement.SetAttribute("Nombre", nombre);
+            UnityRuntimeServices.Update(enumEleccion, (object)nombre);
+            personajeSelElement.SetAttribute("Estado", estadoEleccionPJs[nombre].ToString());
+            UnityRuntimeServices.Update(enumEleccion, (object)nombre);
+            personajesSelElement.PrependChild(personajeSelElement);
         }
-        string text3 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Application.persistentDataPath, "/saved"), (object)slot), ".xml");
-        xmlDocument.Save(text3);
-        Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition("filePath!", text3));
+        string filePath = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Application.persistentDataPath, "/saved"), (object)slot), ".xml");
+        xmlDocument.Save(filePath);
+        Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition("filePath!", filePath));
         Debug.Log((object)"Guardado!");
     }
 
     public virtual void CrearPersonajesSeleccionados()
     {
         Debug.Log((object)"CrearPersonajesSeleccionados");
-        GameObject gameObject = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/PersonajesSeleccionados")));
-        PersonajesSeleccionados personajesSeleccionados = (PersonajesSeleccionados)gameObject.GetComponent("PersonajesSeleccionados");
-        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)gameObject);
+        GameObject personajesSeleccionadosGO = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/PersonajesSeleccionados")));
+        PersonajesSeleccionados personajesSeleccionados = (PersonajesSeleccionados)personajesSeleccionadosGO.GetComponent("PersonajesSeleccionados");
+        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)personajesSeleccionadosGO);
         System.Collections.IEnumerator enumEleccion = UnityRuntimeServices.GetEnumerator((object)estadoEleccionPJs.Keys);
         while (enumEleccion.MoveNext())
         {
             object a = enumEleccion.Current;
             if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string text = (string)a;
-            EEstadoEleccionPersonaje eEstadoEleccionPersonaje = (EEstadoEleccionPersonaje)estadoEleccionPJs[text];
-            UnityRuntimeServices.Update(enumEleccion, (object)text);
-            if (eEstadoEleccionPersonaje == EEstadoEleccionPersonaje.SELECCIONADO)
+            string nombre = (string)a;
+            EEstadoEleccionPersonaje estadoEleccion = (EEstadoEleccionPersonaje)estadoEleccionPJs[nombre];
+            UnityRuntimeServices.Update(enumEleccion, (object)nombre);
+            if (estadoEleccion == EEstadoEleccionPersonaje.SELECCIONADO)
             {
-                personajesSeleccionados.AgregarPersonajeDisponible(text);
-                UnityRuntimeServices.Update(enumEleccion, (object)text);
+                personajesSeleccionados.AgregarPersonajeDisponible(nombre);
+                UnityRuntimeServices.Update(enumEleccion, (object)nombre);
             }
         }
     }
@@ -509,9 +509,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         {
             object a = enumerator.Current;
             if (!(a is PJ)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(PJ));
-            PJ pJ = (PJ)a;
-            estadoPartida.AddPersonaje(pJ);
-            UnityRuntimeServices.Update(enumerator, (object)pJ);
+            PJ pj = (PJ)a;
+            estadoPartida.AddPersonaje(pj);
+            UnityRuntimeServices.Update(enumerator, (object)pj);
         }
     }
 }
