@@ -42,9 +42,7 @@ public class IAHelper : object
 
     public virtual void CalcularIA(PNJ pnj)
     {
-        bool movido = true;
-        IAHelper iaHelper = this;
-        if (pnj.aMovido == movido)
+        if (pnj.aMovido)
         {
             Managers.Notification().PostNotification(this, "IAPNJTerminada");
         }
@@ -54,27 +52,27 @@ public class IAHelper : object
             EIABase iaBase = pnj.iaBase;
             if (iaBase == EIABase.NO_MOVER)
             {
-                accionIniciada = iaHelper.NoMover(pnj);
+                accionIniciada = NoMover(pnj);
             }
             else if (iaBase == EIABase.PERSEGUIR)
             {
-                accionIniciada = iaHelper.Perseguir(pnj);
+                accionIniciada = Perseguir(pnj);
             }
             else if (iaBase == EIABase.ESPERAR_CERCA_PERSEGUIR || iaBase == EIABase.ESPERAR_CERCA_RANGO)
             {
-                accionIniciada = iaHelper.EsperarCerca(pnj);
+                accionIniciada = EsperarCerca(pnj);
             }
             else if (iaBase == EIABase.ESPERAR_TURNOS)
             {
-                accionIniciada = iaHelper.EsperarTurnos(pnj);
+                accionIniciada = EsperarTurnos(pnj);
             }
             else if (iaBase == EIABase.MOVER_CASILLA)
             {
-                accionIniciada = iaHelper.MoverACasilla(pnj);
+                accionIniciada = MoverACasilla(pnj);
             }
             else if (iaBase == EIABase.PERSEGUIR_PJ)
             {
-                accionIniciada = iaHelper.PerseguirPJ(pnj);
+                accionIniciada = PerseguirPJ(pnj);
             }
             if (!accionIniciada)
             {
@@ -113,25 +111,23 @@ public class IAHelper : object
 
     private bool NoMover(PNJ pnj)
     {
-        IAHelper iaHelper = this;
-        UnityScript.Lang.Array atacables = iaHelper.PJAtacables(pnj.x, pnj.y, pnj.rangoHasta, pnj.rangoDesde);
+        UnityScript.Lang.Array atacables = PJAtacables(pnj.x, pnj.y, pnj.rangoHasta, pnj.rangoDesde);
         bool resultado;
         if (atacables.Count > 0)
         {
-            Personaje pjDefensor = iaHelper.CalcularPersonajeAtacable(atacables);
-            resultado = iaHelper.Atacar(pnj, pjDefensor);
+            Personaje pjDefensor = CalcularPersonajeAtacable(atacables);
+            resultado = Atacar(pnj, pjDefensor);
         }
         else
         {
-            resultado = pnj.iaPJEnArea && iaHelper.Perseguir(pnj);
+            resultado = pnj.iaPJEnArea && Perseguir(pnj);
         }
         return resultado;
     }
 
     private bool Perseguir(PNJ pnj)
     {
-        IAHelper iaHelper = this;
-        UnityScript.Lang.Array destinos = iaHelper.CasillasAMoverse(pnj);
+        UnityScript.Lang.Array destinos = CasillasAMoverse(pnj);
         int posicionElegida = 0;
         int menorDistancia = 1000;
         Personaje objetivo = null;
@@ -139,11 +135,11 @@ public class IAHelper : object
         while (enumerator.MoveNext())
         {
             Vector2 destino = (Vector2) enumerator.Current;
-            int posicion = iaHelper.Coord2Num((int) destino.x, (int) destino.y);
-            UnityScript.Lang.Array atacables = iaHelper.PJAtacables((int) destino.x, (int) destino.y, pnj.rangoHasta, pnj.rangoDesde);
+            int posicion = Coord2Num((int) destino.x, (int) destino.y);
+            UnityScript.Lang.Array atacables = PJAtacables((int) destino.x, (int) destino.y, pnj.rangoHasta, pnj.rangoDesde);
             if (atacables.Count > 0)
             {
-                Personaje candidato = iaHelper.CalcularPersonajeAtacable(atacables);
+                Personaje candidato = CalcularPersonajeAtacable(atacables);
                 if (candidato.provocacion)
                 {
                     objetivo = candidato;
@@ -171,7 +167,7 @@ public class IAHelper : object
             }
             else if (objetivo == null)
             {
-                int distancia = iaHelper.CalcularEnemigoCercanoAlcanzable(posicion);
+                int distancia = CalcularEnemigoCercanoAlcanzable(posicion);
                 if (distancia < menorDistancia)
                 {
                     menorDistancia = distancia;
@@ -179,25 +175,24 @@ public class IAHelper : object
                 }
             }
         }
-        return objetivo == null ? iaHelper.Mover(pnj, posicionElegida) : iaHelper.MoverYAtacar(pnj, objetivo, posicionElegida);
+        return objetivo == null ? Mover(pnj, posicionElegida) : MoverYAtacar(pnj, objetivo, posicionElegida);
     }
 
     private bool EsperarCerca(PNJ pnj)
     {
-        IAHelper iaHelper = this;
         bool resultado;
         if (pnj.iaPJEnArea)
         {
-            resultado = iaHelper.Perseguir(pnj);
+            resultado = Perseguir(pnj);
         }
         else
         {
-            int position = iaHelper.Coord2Num(pnj.x, pnj.y);
-            int distancia = iaHelper.CalcularEnemigoCercanoAbsoluto(position);
+            int position = Coord2Num(pnj.x, pnj.y);
+            int distancia = CalcularEnemigoCercanoAbsoluto(position);
             if (distancia <= pnj.iaCantidad1)
             {
                 pnj.iaPJEnArea = true;
-                resultado = iaHelper.Perseguir(pnj);
+                resultado = Perseguir(pnj);
             }
             else
             {
@@ -209,52 +204,49 @@ public class IAHelper : object
 
     private bool EsperarTurnos(PNJ pnj)
     {
-        IAHelper iaHelper = this;
-        return pnj.iaPJEnArea ? iaHelper.Perseguir(pnj) : _escenario.GetNumTurnoActual() >= pnj.iaCantidad1 ? iaHelper.Perseguir(pnj) : iaHelper.NoMover(pnj);
+        return pnj.iaPJEnArea ? Perseguir(pnj) : _escenario.GetNumTurnoActual() >= pnj.iaCantidad1 ? Perseguir(pnj) : NoMover(pnj);
     }
 
     private bool MoverACasilla(PNJ pnj)
     {
-        IAHelper iaHelper = this;
         Vector2 casillaObjetivo = new Vector2((float) pnj.iaCantidad1, (float) pnj.iaCantidad2);
-        UnityScript.Lang.Array destinos = iaHelper.CasillasAMoverse(pnj);
+        UnityScript.Lang.Array destinos = CasillasAMoverse(pnj);
         int posicionElegida = 0;
         int menorDistancia = 1000;
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(destinos);
         while (enumerator.MoveNext())
         {
             Vector2 destino = (Vector2) enumerator.Current;
-            int posicion = iaHelper.Coord2Num((int) destino.x, (int) destino.y);
+            int posicion = Coord2Num((int) destino.x, (int) destino.y);
             if (destino == casillaObjetivo)
             {
                 posicionElegida = posicion;
                 break;
             }
-            int distancia = iaHelper.CalcularDistancia(destino, casillaObjetivo);
+            int distancia = CalcularDistancia(destino, casillaObjetivo);
             if (distancia < menorDistancia)
             {
                 menorDistancia = distancia;
                 posicionElegida = posicion;
             }
         }
-        Vector2 coordElegida = iaHelper.Num2Coord(posicionElegida);
-        UnityScript.Lang.Array atacables = iaHelper.PJAtacables((int) coordElegida.x, (int) coordElegida.y, pnj.rangoHasta, pnj.rangoDesde);
+        Vector2 coordElegida = Num2Coord(posicionElegida);
+        UnityScript.Lang.Array atacables = PJAtacables((int) coordElegida.x, (int) coordElegida.y, pnj.rangoHasta, pnj.rangoDesde);
         bool resultado;
         if (atacables.Count > 0)
         {
-            Personaje personaje = iaHelper.CalcularPersonajeAtacable(atacables);
-            resultado = iaHelper.MoverYAtacar(pnj, personaje, posicionElegida);
+            Personaje personaje = CalcularPersonajeAtacable(atacables);
+            resultado = MoverYAtacar(pnj, personaje, posicionElegida);
         }
         else
         {
-            resultado = iaHelper.Mover(pnj, posicionElegida);
+            resultado = Mover(pnj, posicionElegida);
         }
         return resultado;
     }
 
     private bool PerseguirPJ(PNJ pnj)
     {
-        IAHelper iaHelper = this;
         Vector2 posicionPJ = new Vector2();
         string text = null;
         Personaje personaje = null;
@@ -284,11 +276,11 @@ public class IAHelper : object
         }
         if (personaje == null)
         {
-            return iaHelper.Perseguir(pnj);
+            return Perseguir(pnj);
         }
         else
         {
-            UnityScript.Lang.Array destinos = iaHelper.CasillasAMoverse(pnj);
+            UnityScript.Lang.Array destinos = CasillasAMoverse(pnj);
             int posicionElegida = 0;
             int menorDistancia = 1000;
             bool alcanzado = false;
@@ -296,8 +288,8 @@ public class IAHelper : object
             while (enumerator2.MoveNext())
             {
                 Vector2 destino = (Vector2) enumerator2.Current;
-                int posicion = iaHelper.Coord2Num((int) destino.x, (int) destino.y);
-                UnityScript.Lang.Array atacables = iaHelper.PJAtacables((int) destino.x, (int) destino.y, pnj.rangoHasta, pnj.rangoDesde);
+                int posicion = Coord2Num((int) destino.x, (int) destino.y);
+                UnityScript.Lang.Array atacables = PJAtacables((int) destino.x, (int) destino.y, pnj.rangoHasta, pnj.rangoDesde);
                 if (atacables.Count > 0)
                 {
                     IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(atacables);
@@ -315,7 +307,7 @@ public class IAHelper : object
                 {
                     break;
                 }
-                int distancia = iaHelper.CalcularDistancia(destino, posicionPJ);
+                int distancia = CalcularDistancia(destino, posicionPJ);
                 if (distancia < menorDistancia)
                 {
                     menorDistancia = distancia;
@@ -324,13 +316,13 @@ public class IAHelper : object
             }
             if (alcanzado)
             {
-                return iaHelper.MoverYAtacar(pnj, personaje, posicionElegida);
+                return MoverYAtacar(pnj, personaje, posicionElegida);
             }
             else
             {
-                Vector2 coordElegida = iaHelper.Num2Coord(posicionElegida);
-                UnityScript.Lang.Array atacablesFinales = iaHelper.PJAtacables((int) coordElegida.x, (int) coordElegida.y, pnj.rangoHasta, pnj.rangoDesde);
-                return atacablesFinales.Count > 0 ? iaHelper.MoverYAtacar(pnj, iaHelper.CalcularPersonajeAtacable(atacablesFinales), posicionElegida) : iaHelper.Mover(pnj, posicionElegida);
+                Vector2 coordElegida = Num2Coord(posicionElegida);
+                UnityScript.Lang.Array atacablesFinales = PJAtacables((int) coordElegida.x, (int) coordElegida.y, pnj.rangoHasta, pnj.rangoDesde);
+                return atacablesFinales.Count > 0 ? MoverYAtacar(pnj, CalcularPersonajeAtacable(atacablesFinales), posicionElegida) : Mover(pnj, posicionElegida);
             }
         }
     }
@@ -440,14 +432,13 @@ public class IAHelper : object
 
     private int CalcularEnemigoCercanoAlcanzable(int pos)
     {
-        IAHelper iaHelper = this;
         int menorDistancia = 999;
-        Vector2 orig = iaHelper.Num2Coord(pos);
+        Vector2 orig = Num2Coord(pos);
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(PJs);
         while (enumerator.MoveNext())
         {
             PJ pj = (PJ) enumerator.Current;
-            int distancia = iaHelper.CalcularDistancia(orig, new Vector2((float) pj.x, (float) pj.y));
+            int distancia = CalcularDistancia(orig, new Vector2((float) pj.x, (float) pj.y));
             if (distancia < menorDistancia)
             {
                 menorDistancia = distancia;
