@@ -248,25 +248,25 @@ public class IAHelper : object
     private bool PerseguirPJ(PNJ pnj)
     {
         Vector2 posicionPJ = new Vector2();
-        string text = null;
+        string tipoPersonaje = null;
         Personaje personaje = null;
         if (pnj.iaSubtipo == EIASubtipo.LAOCORN)
         {
-            text = "Laocorn";
+            tipoPersonaje = "Laocorn";
         }
         else if (pnj.iaSubtipo == EIASubtipo.ZANAAH)
         {
-            text = "Zanaah";
+            tipoPersonaje = "Zanaah";
         }
         else if (pnj.iaSubtipo == EIASubtipo.LUNAMARIA)
         {
-            text = "Lunamaria";
+            tipoPersonaje = "Lunamaria";
         }
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(PJs);
         while (enumerator.MoveNext())
         {
             PJ pj = (PJ) enumerator.Current;
-            if (pj.tipoPersonaje == text)
+            if (pj.tipoPersonaje == tipoPersonaje)
             {
                 posicionPJ.x = pj.x;
                 posicionPJ.y = pj.y;
@@ -329,27 +329,27 @@ public class IAHelper : object
 
     private UnityScript.Lang.Array PJAtacables(int x, int y, int rangoHasta, int rangoDesde)
     {
-        UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-        UnityScript.Lang.Array basePlusList = null;
+        UnityScript.Lang.Array atacables = new UnityScript.Lang.Array();
+        UnityScript.Lang.Array casillasEnRango = null;
         AEstrella aEstrella = new AEstrella();
         aEstrella.setColumnas(tamColumna);
         aEstrella.setFilas(tamFila);
         aEstrella.setTurno(ETurno.PNJ);
         aEstrella.setCasillas(casillas);
-        basePlusList = aEstrella.BuscarCasillasDeCosteX2(x, y, rangoHasta);
-        for (int i = 0; i < basePlusList.Count; i++)
+        casillasEnRango = aEstrella.BuscarCasillasDeCosteX2(x, y, rangoHasta);
+        for (int i = 0; i < casillasEnRango.Count; i++)
         {
-            Vector2 casilla = (Vector2) basePlusList[i];
+            Vector2 casilla = (Vector2) casillasEnRango[i];
             if (casillas[Coord2Num((int) casilla.x, (int) casilla.y)].tipoCasilla == ETipoCasilla.PJ)
             {
                 Vector2 origen = new Vector2((float) x, (float) y);
                 if (_escenario.PuedeAtacarACasilla(origen, casilla) && rangoDesde <= Utils.Distancia(origen, casilla))
                 {
-                    array.push(basePlusList[i]);
+                    atacables.push(casillasEnRango[i]);
                 }
             }
         }
-        return array;
+        return atacables;
     }
 
     private UnityScript.Lang.Array CasillasAMoverse(Personaje pers)
