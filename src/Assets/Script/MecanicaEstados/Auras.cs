@@ -122,36 +122,36 @@ public class Auras : ScriptableObject
 		}
 		for(int i = 0; i<escenario.PNJs.Count; i++)
 		{
-			PNJ pj = (PNJ)escenario.PNJs[i];
-			for(int j = 0; j<pj.habilidades.Count; j++)
+			PNJ pnj = (PNJ)escenario.PNJs[i];
+			for(int j = 0; j<pnj.habilidades.Count; j++)
 			{
-				Habilidad hab = (Habilidad)pj.habilidades[j];
-				if(pj!=pers && hab.causaAura)
+				Habilidad hab = (Habilidad)pnj.habilidades[j];
+				if(pnj!=pers && hab.causaAura)
 				{
 					E_CONDICION condicionCausada = hab.CondicionCausada();
 					int alcance = hab.AlcanceAura();
 					bool mismoTipo = hab.IsAuraParaAliados();
-					Vector2 casillaOrigen = new Vector2(pj.x, pj.y);
+					Vector2 casillaOrigen = new Vector2(pnj.x, pnj.y);
 					if(!mismoTipo && pers.tipoCasilla == ETipoCasilla.PJ || 
 					   (mismoTipo && pers.tipoCasilla == ETipoCasilla.PNJ)){
-						if(Utils.Distancia(new Vector2(pers.x, pers.y), new Vector2(pj.x, pj.y))<=alcance)
+						if(Utils.Distancia(new Vector2(pers.x, pers.y), new Vector2(pnj.x, pnj.y))<=alcance)
 							Condiciones.AgregarCondicion(pers, condicionCausada, casillaOrigen, alcance);
 					}
 
 				}
 			}
-			for(int j = 0; j<pj.condicionesEstado.Count; j++)
+			for(int j = 0; j<pnj.condicionesEstado.Count; j++)
 			{
-				Condicion estado = (Condicion)pj.condicionesEstado[j];
-				if(pj!=pers && estado.causaAura)
+				Condicion estado = (Condicion)pnj.condicionesEstado[j];
+				if(pnj!=pers && estado.causaAura)
 				{
 					E_CONDICION condicionCausada = estado.CondicionCausada();
 					int alcance = estado.AlcanceAura();
 					bool mismoTipo = estado.IsAuraParaAliados();
-					Vector2 casillaOrigen = new Vector2(pj.x, pj.y);
+					Vector2 casillaOrigen = new Vector2(pnj.x, pnj.y);
 					if(!mismoTipo && pers.tipoCasilla == ETipoCasilla.PJ || 
 					   (mismoTipo && pers.tipoCasilla == ETipoCasilla.PNJ)){
-						if(Utils.Distancia(new Vector2(pers.x, pers.y), new Vector2(pj.x, pj.y))<=alcance)
+						if(Utils.Distancia(new Vector2(pers.x, pers.y), new Vector2(pnj.x, pnj.y))<=alcance)
 							Condiciones.AgregarCondicion(pers, condicionCausada, casillaOrigen, alcance);
 					}
 				}
@@ -217,12 +217,12 @@ public class Auras : ScriptableObject
 					if(i != 0 || j != 0)
 						if (Mathf.Abs(i) + Mathf.Abs(j) <= numCasillas) 
 						{
-							ETipoCasilla tipoCasilla = escenario.GetCasilla((int)(pers.x + i), (int)(pers.y + j)).tipoCasilla;
+							ETipoCasilla tipoCasilla = escenario.GetCasilla(pers.x + i, pers.y + j).tipoCasilla;
 							if((mismoTipo && tipoCasilla == pers.tipoCasilla) ||
 							   (!mismoTipo && tipoCasilla != pers.tipoCasilla))
 								if(tipoCasilla == ETipoCasilla.PJ || tipoCasilla == ETipoCasilla.PNJ)
 								{
-									Personaje personaje = escenario.GetPersonaje((int)(pers.x + i), (int)(pers.y + j));
+									Personaje personaje = escenario.GetPersonaje(pers.x + i, pers.y + j);
 									Condiciones.AgregarCondicion(personaje, condicion, casillaOrigen, numCasillas);
 								}
 						}
