@@ -135,30 +135,30 @@ public class PantallaForja : MonoBehaviour {
 		Rect pantallaForgeNivelReducidoRect = _aspectRatioInter.pantallaForjaNivelReducido;
 		pantallaForgeNivelReducidoRect.y = _aspectRatioInter.pantallaForjaNivelReducido.y + separacion_arma_armadura;
 		Utils.DibujaBorde(pantallaForgeNivelReducidoRect, TextManager.GetText("PantallaForjaNivelReducido") + nivelArmadura + " (" + descripcionEfectoArmadura + ")");
-		Rect botonMenosTex2 = _aspectRatioInter.botonMenosTex;
-		botonMenosTex2.y = _aspectRatioInter.botonMenosTex.y + separacion_arma_armadura;
-		if (Utils.DibujarBotonConMargen(botonMenosTex2, botonMenosTex, _aspectRatioInter.botonMenosMarginWidth, _aspectRatioInter.botonMenosMarginHeight))
+		Rect botonMenosResistenciaRect = _aspectRatioInter.botonMenosTex;
+		botonMenosResistenciaRect.y = _aspectRatioInter.botonMenosTex.y + separacion_arma_armadura;
+		if (Utils.DibujarBotonConMargen(botonMenosResistenciaRect, botonMenosTex, _aspectRatioInter.botonMenosMarginWidth, _aspectRatioInter.botonMenosMarginHeight))
 			mejoraTemporalResistencia = RestarAtributo (resistencia, mejoraTemporalResistencia);
-		Rect botonMasTex2 = _aspectRatioInter.botonMasTex;
-		botonMasTex2.y = _aspectRatioInter.botonMasTex.y + separacion_arma_armadura;
-		if (Utils.DibujarBotonConMargen(botonMasTex2, botonMasTex, _aspectRatioInter.botonMasMarginWidth, _aspectRatioInter.botonMasMarginHeight))
+		Rect botonMasResistenciaRect = _aspectRatioInter.botonMasTex;
+		botonMasResistenciaRect.y = _aspectRatioInter.botonMasTex.y + separacion_arma_armadura;
+		if (Utils.DibujarBotonConMargen(botonMasResistenciaRect, botonMasTex, _aspectRatioInter.botonMasMarginWidth, _aspectRatioInter.botonMasMarginHeight))
 			mejoraTemporalResistencia = SumarAtributo (resistencia, mejoraTemporalResistencia);
 		
-		Rect botonMenosTex3 = _aspectRatioInter.botonMenosTex;
-		botonMenosTex3.y = _aspectRatioInter.botonMenosTex.y + atriforja_separacion + separacion_arma_armadura;
-		if (Utils.DibujarBotonConMargen(botonMenosTex3, botonMenosTex, _aspectRatioInter.botonMenosMarginWidth, _aspectRatioInter.botonMenosMarginHeight))
+		Rect botonMenosVelocidadRect = _aspectRatioInter.botonMenosTex;
+		botonMenosVelocidadRect.y = _aspectRatioInter.botonMenosTex.y + atriforja_separacion + separacion_arma_armadura;
+		if (Utils.DibujarBotonConMargen(botonMenosVelocidadRect, botonMenosTex, _aspectRatioInter.botonMenosMarginWidth, _aspectRatioInter.botonMenosMarginHeight))
 			mejoraTemporalVelocidad = RestarAtributo(velocidad, mejoraTemporalVelocidad);
-		Rect botonMasTex3 = _aspectRatioInter.botonMasTex;
-		botonMasTex3.y = _aspectRatioInter.botonMasTex.y + atriforja_separacion + separacion_arma_armadura;
-		if (Utils.DibujarBotonConMargen(botonMasTex3, botonMasTex, _aspectRatioInter.botonMasMarginWidth, _aspectRatioInter.botonMasMarginHeight))
+		Rect botonMasVelocidadRect = _aspectRatioInter.botonMasTex;
+		botonMasVelocidadRect.y = _aspectRatioInter.botonMasTex.y + atriforja_separacion + separacion_arma_armadura;
+		if (Utils.DibujarBotonConMargen(botonMasVelocidadRect, botonMasTex, _aspectRatioInter.botonMasMarginWidth, _aspectRatioInter.botonMasMarginHeight))
 			mejoraTemporalVelocidad = SumarAtributo (velocidad, mejoraTemporalVelocidad);
 			
-		Rect mejTemporalMaestriaRect2 = _aspectRatioInter.mejoraTemporalMaestria;
-		mejTemporalMaestriaRect2.y = _aspectRatioInter.mejoraTemporalMaestria.y + separacion_arma_armadura;
-		DibujarBarra(mejTemporalMaestriaRect2, resistencia, mejoraTemporalResistencia);
+		Rect mejTemporalArmaduraRect = _aspectRatioInter.mejoraTemporalMaestria;
+		mejTemporalArmaduraRect.y = _aspectRatioInter.mejoraTemporalMaestria.y + separacion_arma_armadura;
+		DibujarBarra(mejTemporalArmaduraRect, resistencia, mejoraTemporalResistencia);
 		
-		mejTemporalMaestriaRect2.y=_aspectRatioInter.mejoraTemporalMaestria.y+atriforja_separacion + separacion_arma_armadura;
-		DibujarBarra(mejTemporalMaestriaRect2, velocidad, mejoraTemporalVelocidad);
+		mejTemporalArmaduraRect.y=_aspectRatioInter.mejoraTemporalMaestria.y+atriforja_separacion + separacion_arma_armadura;
+		DibujarBarra(mejTemporalArmaduraRect, velocidad, mejoraTemporalVelocidad);
 		GUI.EndGroup();
 	}
 	private void DibujarBarra(Rect rectBar, int atributo, int mejoraAtributo) {
