@@ -224,7 +224,7 @@ public class MensajeCombate : MonoBehaviour {
             escalar.y = escalar.y - Time.deltaTime * 2;
         }else{
             this.offset.y = this.offset.y + Time.deltaTime * 10;
-            this.alfa -= Time.deltaTime * (float)(4f/3f);
+            this.alfa -= Time.deltaTime * (4f/3f);
         }
     }
 

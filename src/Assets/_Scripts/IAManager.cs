@@ -42,7 +42,7 @@ public class IAManager : MonoBehaviour {
 	public void  CalcularSiguientePNJIA() {
 		_pnjNumber++;
 		if(_pnjNumber < _copiaPNJs.Count) {
-			_pnjActual = (PNJ)_copiaPNJs[_pnjNumber];
+			_pnjActual = _copiaPNJs[_pnjNumber];
 			_iaHelper.ResetToEstadoEscenario(this._escenario);
 			_iaHelper.CalcularIA(this._pnjActual);
 		} else {

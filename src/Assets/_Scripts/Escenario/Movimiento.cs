@@ -68,7 +68,7 @@ public class Movimiento : MonoBehaviour {
 
 		if (!primerGiro) {
 			coordenada = _escenario.Num2Coord((int)camino[posicionCamino]);
-			controlAnim = (ControladorAnimaciones)(pers as GameObject).GetComponent(typeof(ControladorAnimaciones));
+			controlAnim = (ControladorAnimaciones)pers.GetComponent(typeof(ControladorAnimaciones));
 			controlAnim.Girar(HaciaDondeGirar(casillaOrigen.x, casillaOrigen.y, (int)coordenada.x, (int)coordenada.y));
 			primerGiro = true;
 		}
@@ -78,7 +78,7 @@ public class Movimiento : MonoBehaviour {
 			if (MoverACasillaIndividual(pers, (int)coordenada.x, (int)coordenada.y)) {
 				posicionCamino++;
 				Vector2 coordSiguiente = _escenario.Num2Coord((int)camino[posicionCamino]);
-				controlAnim = (ControladorAnimaciones)(pers as GameObject).GetComponent(typeof(ControladorAnimaciones));
+				controlAnim = (ControladorAnimaciones)pers.GetComponent(typeof(ControladorAnimaciones));
 				controlAnim.Girar(HaciaDondeGirar((int)coordenada.x, (int)coordenada.y, (int)coordSiguiente.x, (int)coordSiguiente.y));
 			}
 		}
