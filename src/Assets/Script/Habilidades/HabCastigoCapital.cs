@@ -13,8 +13,8 @@ public class HabCastigoCapital : Habilidad
 
 	public override bool CastigoCapital(Personaje pers)
 	{
-		int num = Random.Range(1, 101);
-		if(num <= PROBABILIDAD)
+		int porcentaje = Random.Range(1, 101);
+		if(porcentaje <= PROBABILIDAD)
 		{
 			CrearDestelloHabilidad(pers, nombre);
 			return true;

@@ -14,8 +14,8 @@ public class HabSantuarioSagrado : Habilidad
 
 	public override void NuevoTurno(Personaje pers)
 	{
-		int num = Random.Range(1, 101);
-		if(num <= PROBABILIDAD)
+		int porcentaje = Random.Range(1, 101);
+		if(porcentaje <= PROBABILIDAD)
 		{
 			CrearDestelloHabilidad(pers, nombre);
 			Condiciones.AgregarCondicion(pers, E_CONDICION.SantuarioSagrado);
