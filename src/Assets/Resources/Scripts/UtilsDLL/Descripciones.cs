@@ -71,8 +71,7 @@ public static class Descripciones
 
 	private static string DescripcionPNJ(string tipoPersonaje)
 	{
-		string result = "TODO: Por completar";
-		return result;
+		return "TODO: Por completar";
 	}
 
 	public static string GetNombreArma(string tipoPersonaje, object nivel)
