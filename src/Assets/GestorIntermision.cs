@@ -71,9 +71,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         personajes = EscuadronHelper.LoadPersonajes(scriptDatosEsc, estadoPartida, mision);
         estadoEleccionPJs = EscuadronHelper.LoadEstadoEleccionPJs(scriptDatosEsc, estadoPartida);
         {
-            object b = personajes[numPersActual];
-            if (!(b is Personaje)) b = Boo.Lang.Runtime.RuntimeServices.Coerce(b, typeof(Personaje));
-            persActual = (Personaje)b;
+            object elemento = personajes[numPersActual];
+            if (!(elemento is Personaje)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Personaje));
+            persActual = (Personaje)elemento;
         }
         pantallaBase = (PantallaBase)((Component)this).gameObject.GetComponentInChildren(typeof(PantallaBase));
         pantallaBase.@delegate = ((IPantallaBaseDelegate)this);
@@ -253,15 +253,15 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
     {
         for (int i = 0; i < ((System.Collections.ICollection)personajes).Count; i++)
         {
-            object a = personajes[i];
-            if (!(a is PJ)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(PJ));
-            PJ pj = (PJ)a;
+            object elemento = personajes[i];
+            if (!(elemento is PJ)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(PJ));
+            PJ pj = (PJ)elemento;
             if (pj.nombrePrefab == nombrePrefab) numPersActual = i;
         }
         {
-            object b = personajes[numPersActual];
-            if (!(b is Personaje)) b = Boo.Lang.Runtime.RuntimeServices.Coerce(b, typeof(Personaje));
-            persActual = (Personaje)b;
+            object elemento = personajes[numPersActual];
+            if (!(elemento is Personaje)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Personaje));
+            persActual = (Personaje)elemento;
         }
         RefreshAll();
     }
@@ -286,9 +286,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         numPersActual--;
         if (numPersActual < 0) numPersActual = ((System.Collections.ICollection)personajes).Count - 1;
         {
-            object a = personajes[numPersActual];
-            if (!(a is Personaje)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(Personaje));
-            persActual = (Personaje)a;
+            object elemento = personajes[numPersActual];
+            if (!(elemento is Personaje)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Personaje));
+            persActual = (Personaje)elemento;
         }
         RefreshAll();
     }
@@ -298,9 +298,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         numPersActual++;
         if (numPersActual >= ((System.Collections.ICollection)personajes).Count) numPersActual = 0;
         {
-            object a = personajes[numPersActual];
-            if (!(a is Personaje)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(Personaje));
-            persActual = (Personaje)a;
+            object elemento = personajes[numPersActual];
+            if (!(elemento is Personaje)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Personaje));
+            persActual = (Personaje)elemento;
         }
         RefreshAll();
     }
@@ -431,12 +431,12 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         System.Collections.IEnumerator enumPersonajes = UnityRuntimeServices.GetEnumerator((object)estadoPartida.personajesDisponibles.Keys);
         while (enumPersonajes.MoveNext())
         {
-            object a = enumPersonajes.Current;
-            if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string nombre = (string)a;
-            object b = estadoPartida.personajesDisponibles[nombre];
-            if (!(b is EstadoPJ)) b = Boo.Lang.Runtime.RuntimeServices.Coerce(b, typeof(EstadoPJ));
-            EstadoPJ estadoPJ = (EstadoPJ)b;
+            object clave = enumPersonajes.Current;
+            if (!(clave is string)) clave = Boo.Lang.Runtime.RuntimeServices.Coerce(clave, typeof(string));
+            string nombre = (string)clave;
+            object valor = estadoPartida.personajesDisponibles[nombre];
+            if (!(valor is EstadoPJ)) valor = Boo.Lang.Runtime.RuntimeServices.Coerce(valor, typeof(EstadoPJ));
+            EstadoPJ estadoPJ = (EstadoPJ)valor;
             UnityRuntimeServices.Update(enumPersonajes, (object)nombre);
             XmlElement personajeElement = xmlDocument.CreateElement("Personaje");
             personajeElement.SetAttribute("Nombre", nombre);
@@ -464,9 +464,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         System.Collections.IEnumerator enumEleccion = UnityRuntimeServices.GetEnumerator((object)estadoEleccionPJs.Keys);
         while (enumEleccion.MoveNext())
         {
-            object a = enumEleccion.Current;
-            if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string nombre = (string)a;
+            object clave = enumEleccion.Current;
+            if (!(clave is string)) clave = Boo.Lang.Runtime.RuntimeServices.Coerce(clave, typeof(string));
+            string nombre = (string)clave;
             XmlElement personajeSelElement = xmlDocument.CreateElement("PersonajeSel");
             personajeSelElement.SetAttribute("Nombre", nombre);
             UnityRuntimeServices.Update(enumEleccion, (object)nombre);
@@ -489,9 +489,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         System.Collections.IEnumerator enumEleccion = UnityRuntimeServices.GetEnumerator((object)estadoEleccionPJs.Keys);
         while (enumEleccion.MoveNext())
         {
-            object a = enumEleccion.Current;
-            if (!(a is string)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(string));
-            string nombre = (string)a;
+            object clave = enumEleccion.Current;
+            if (!(clave is string)) clave = Boo.Lang.Runtime.RuntimeServices.Coerce(clave, typeof(string));
+            string nombre = (string)clave;
             EEstadoEleccionPersonaje estadoEleccion = (EEstadoEleccionPersonaje)estadoEleccionPJs[nombre];
             UnityRuntimeServices.Update(enumEleccion, (object)nombre);
             if (estadoEleccion == EEstadoEleccionPersonaje.SELECCIONADO)
@@ -507,9 +507,9 @@ public class GestorIntermision : MonoBehaviour, IPantallaAtributosDelegate, IPan
         System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)personajes);
         while (enumerator.MoveNext())
         {
-            object a = enumerator.Current;
-            if (!(a is PJ)) a = Boo.Lang.Runtime.RuntimeServices.Coerce(a, typeof(PJ));
-            PJ pj = (PJ)a;
+            object elemento = enumerator.Current;
+            if (!(elemento is PJ)) elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(PJ));
+            PJ pj = (PJ)elemento;
             estadoPartida.AddPersonaje(pj);
             UnityRuntimeServices.Update(enumerator, (object)pj);
         }
