@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameNotifiers;
 
 [System.Serializable]
 public class EfectosManager : MonoBehaviour
