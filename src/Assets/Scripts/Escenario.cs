@@ -203,47 +203,47 @@ public class Escenario : MonoBehaviour
 		}
 		mapa.Init(this);
 		casillas = mapa.GetCasillas();
-		GameObject gameObject2 = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/HUD"));
-		hud = (HUD)gameObject2.GetComponent("HUD");
+		GameObject hudGO = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/HUD"));
+		hud = (HUD)hudGO.GetComponent("HUD");
 		CargarCasillasResaltadas();
 		turnos = (Turnos)ScriptableObject.CreateInstance(typeof(Turnos));
 		combate = (Combate)ScriptableObject.CreateInstance(typeof(Combate));
 		combate.Init(this);
 		gestorGameObjects = (GestorGameObjects)ScriptableObject.CreateInstance(typeof(GestorGameObjects));
 		gestorGameObjects.Init(this);
-		int num = 0;
-		while (num < PJs.length)
+		int i = 0;
+		while (i < PJs.length)
 		{
-			Managers.Efectos().IniciarEscenario((Personaje)PJs[num]);
-			num++;
+			Managers.Efectos().IniciarEscenario((Personaje)PJs[i]);
+			i++;
 		}
-		num = 0;
-		while (num < PNJs.length)
+		i = 0;
+		while (i < PNJs.length)
 		{
-			Managers.Efectos().IniciarEscenario((Personaje)PNJs[num]);
-			num++;
+			Managers.Efectos().IniciarEscenario((Personaje)PNJs[i]);
+			i++;
 		}
 		Personaje personaje = null;
-		num = 0;
-		while (num < PJs.length)
+		i = 0;
+		while (i < PJs.length)
 		{
-			personaje = (Personaje)PJs[num];
+			personaje = (Personaje)PJs[i];
 			if (personaje.tipoDefensa != ETipoDefensa.CONTRAATAQUE)
 			{
-				SetPosicionDefensa((Personaje)PJs[num]);
+				SetPosicionDefensa((Personaje)PJs[i]);
 			}
-			num++;
+			i++;
 		}
 		Managers.Camera().SetPosicionCamaraInstantea((personajes[(PJs[0] as Personaje).identificador] as GameObject).transform.position);
 		barraEstadisticas = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/BarraEstadisticas"));
 		pasoTurno = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/PasoTurno"));
-		GameObject x = GameObject.Find("GuardadoTemp") ?? GameObject.Find("GuardadoTemp(Clone)");
-		if (x!=null)
+		GameObject guardadoTempGO = GameObject.Find("GuardadoTemp") ?? GameObject.Find("GuardadoTemp(Clone)");
+		if (guardadoTempGO!=null)
 		{
-			GuardadoTemp gt = (GuardadoTemp)x.GetComponent("GuardadoTemp");
+			GuardadoTemp gt = (GuardadoTemp)guardadoTempGO.GetComponent("GuardadoTemp");
 			turnos.turnoActual = gt.turnoActual;
 			mapa.CargarDatosExtras(gt);
-			DestroyImmediate(x);
+			DestroyImmediate(guardadoTempGO);
 		}
 		mapa.InitAfterLoad();
 		if (Managers.Game().State() == null)
@@ -280,19 +280,17 @@ public class Escenario : MonoBehaviour
 
 	public virtual bool NuevoPJ(int x, int y, PJ pj, string nombreRecurso, int orientacion)
 	{
-		bool @do = true;
 		GameObject gameObject = (GameObject)Instantiate(Resources.Load(nombreRecurso));
 		personajes.Add(pj.identificador, gameObject);
 		BarraDeVida barraDeVida = default(BarraDeVida);
-		int num = orientacion;
 		Vector3 eulerAngles = gameObject.transform.eulerAngles;
-		eulerAngles.y = num;
+		eulerAngles.y = orientacion;
 		gameObject.transform.eulerAngles = eulerAngles;
 		barraDeVida = (BarraDeVida)gameObject.AddComponent(typeof(BarraDeVida));
 		barraDeVida.establecerPersonaje(pj);
 		ColocarEnCasilla(gameObject, x, y);
 		PJs.push(pj);
-		if (pj.aMovido == @do)
+		if (pj.aMovido)
 		{
 			MarcarPersonajeMovido(pj);
 		}
@@ -308,9 +306,8 @@ public class Escenario : MonoBehaviour
 		GameObject gameObject = (GameObject)Instantiate(Resources.Load(nombreRecurso));
 		personajes.Add(pnj.identificador, gameObject);
 		BarraDeVida barraDeVida = default(BarraDeVida);
-		int num = orientacion;
 		Vector3 eulerAngles = gameObject.transform.eulerAngles;
-		eulerAngles.y = num;
+		eulerAngles.y = orientacion;
 		gameObject.transform.eulerAngles = eulerAngles;
 		barraDeVida = (BarraDeVida)gameObject.AddComponent(typeof(BarraDeVida));
 		barraDeVida.establecerPersonaje(pnj);
@@ -591,9 +588,8 @@ public class Escenario : MonoBehaviour
 	{
 		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaPunta"));
 		ColocarEnCasilla(gameObject, x, y);
-		float num = gameObject.transform.position.y + 0.02f;
 		Vector3 position = gameObject.transform.position;
-		position.y = num;
+		position.y = gameObject.transform.position.y + 0.02f;
 		gameObject.transform.position = position;
 		Vector3 eulerAngles = gameObject.transform.eulerAngles;
 		eulerAngles.y = rotacion;
@@ -604,9 +600,8 @@ public class Escenario : MonoBehaviour
 	{
 		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaLinea"));
 		ColocarEnCasilla(gameObject, x, y);
-		float num = gameObject.transform.position.y + 0.02f;
 		Vector3 position = gameObject.transform.position;
-		position.y = num;
+		position.y = gameObject.transform.position.y + 0.02f;
 		gameObject.transform.position = position;
 		Vector3 eulerAngles = gameObject.transform.eulerAngles;
 		eulerAngles.y = rotacion;
@@ -617,9 +612,8 @@ public class Escenario : MonoBehaviour
 	{
 		GameObject gameObject = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/GOGraficos/FlechaEsquina"));
 		ColocarEnCasilla(gameObject, x, y);
-		float num = gameObject.transform.position.y + 0.02f;
 		Vector3 position = gameObject.transform.position;
-		position.y = num;
+		position.y = gameObject.transform.position.y + 0.02f;
 		gameObject.transform.position = position;
 		Vector3 eulerAngles = gameObject.transform.eulerAngles;
 		eulerAngles.y = rotacion;
