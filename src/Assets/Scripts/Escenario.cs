@@ -362,9 +362,9 @@ public class Escenario : MonoBehaviour
 		aEstrella.setTipoCasillaSeleccionada(personaje.tipoCasilla);
 		arrayAEPersonaje = ((personaje.tipoCasilla == ETipoCasilla.PNJ) ? aEstrella.BuscarCasillasDeCosteX(personaje.x, personaje.y, personaje.movimiento, true) : aEstrella.BuscarCasillasDeCosteX(personaje.x, personaje.y, personaje.movimiento));
 		Vector2 vector;
-		for (int num = 0; num < arrayAEPersonaje.Count; num++)
+		for (int i = 0; i < arrayAEPersonaje.Count; i++)
 		{
-			vector = (Vector2)arrayAEPersonaje[num];
+			vector = (Vector2)arrayAEPersonaje[i];
 			vector = CuadriculaToWorldSpace(vector);
 			if (personaje.tipoCasilla == ETipoCasilla.PJ)
 			{
@@ -375,69 +375,69 @@ public class Escenario : MonoBehaviour
 				poolCasillasNaranjas.MostrarCasilla(vector);
 			}
 		}
-		int num2 = personaje.rangoDesde;
-		int num3 = personaje.rangoHasta;
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		UnityScript.Lang.Array array2 = null;
+		int rangoDesde = personaje.rangoDesde;
+		int rangoHasta = personaje.rangoHasta;
+		UnityScript.Lang.Array casillasAtaque = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array casillasRango = null;
 		IEnumerator enumerator;
 		for (int i = 0; i < arrayAEPersonaje.Count; i++)
 		{
-			Vector2 vector2 = (Vector2)arrayAEPersonaje[i];
-			array2 = casillasRangoAtaque(vector2, num2, num3);
-			enumerator = UnityRuntimeServices.GetEnumerator(array2);
+			Vector2 casillaMovimiento = (Vector2)arrayAEPersonaje[i];
+			casillasRango = casillasRangoAtaque(casillaMovimiento, rangoDesde, rangoHasta);
+			enumerator = UnityRuntimeServices.GetEnumerator(casillasRango);
 			while (enumerator.MoveNext())
 			{
 				Vector2 value = (Vector2)enumerator.Current;
-				array.Add(value);
+				casillasAtaque.Add(value);
 				UnityRuntimeServices.Update(enumerator, value);
 			}
 		}
-		UnityScript.Lang.Array array3 = new UnityScript.Lang.Array();
-		enumerator = UnityRuntimeServices.GetEnumerator(array);
+		UnityScript.Lang.Array casillasAtaqueSinRepetir = new UnityScript.Lang.Array();
+		enumerator = UnityRuntimeServices.GetEnumerator(casillasAtaque);
 		while (enumerator.MoveNext())
 		{
-			Vector2 vector3 = (Vector2)enumerator.Current;
-			bool flag = false;
-			IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(array3);
+			Vector2 casilla = (Vector2)enumerator.Current;
+			bool encontrada = false;
+			IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(casillasAtaqueSinRepetir);
 			while (enumerator2.MoveNext())
 			{
 				vector = (Vector2)enumerator2.Current;
-				if (vector == vector3)
+				if (vector == casilla)
 				{
-					flag = true;
+					encontrada = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!encontrada)
 			{
-				array3.Add(vector3);
-				UnityRuntimeServices.Update(enumerator, vector3);
+				casillasAtaqueSinRepetir.Add(casilla);
+				UnityRuntimeServices.Update(enumerator, casilla);
 			}
 		}
-		UnityScript.Lang.Array array4 = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array casillasSoloAtaque = new UnityScript.Lang.Array();
 		IEnumerator enumerator3;
-		enumerator = UnityRuntimeServices.GetEnumerator(array3);
+		enumerator = UnityRuntimeServices.GetEnumerator(casillasAtaqueSinRepetir);
 		while (enumerator.MoveNext())
 		{
-			object obj = enumerator.Current;
-			bool flag = false;
+			object casilla = enumerator.Current;
+			bool encontrada = false;
 			enumerator3 = UnityRuntimeServices.GetEnumerator(arrayAEPersonaje);
 			while (enumerator3.MoveNext())
 			{
 				vector = (Vector2)enumerator3.Current;
-				if (RuntimeServices.EqualityOperator(vector, obj))
+				if (RuntimeServices.EqualityOperator(vector, casilla))
 				{
-					flag = true;
+					encontrada = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!encontrada)
 			{
-				array4.Add(obj);
-				UnityRuntimeServices.Update(enumerator, obj);
+				casillasSoloAtaque.Add(casilla);
+				UnityRuntimeServices.Update(enumerator, casilla);
 			}
 		}
-		enumerator3 = UnityRuntimeServices.GetEnumerator(array4);
+		enumerator3 = UnityRuntimeServices.GetEnumerator(casillasSoloAtaque);
 		while (enumerator3.MoveNext())
 		{
 			Vector2 vector4 = (Vector2)enumerator3.Current;
@@ -454,23 +454,23 @@ public class Escenario : MonoBehaviour
 
 	public virtual UnityScript.Lang.Array casillasRangoAtaque(Vector2 origen, int rangoDesde, int rangoHasta)
 	{
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		UnityScript.Lang.Array array2 = null;
+		UnityScript.Lang.Array casillasEnRango = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array casillasAlcance = null;
 		AEstrella aEstrella = new AEstrella();
 		aEstrella.setColumnas(tamColumna);
 		aEstrella.setFilas(tamFila);
 		aEstrella.setTurno(ETurno.PNJ);
 		aEstrella.setCasillas(casillas);
-		array2 = aEstrella.BuscarCasillasDeCosteX2((int)origen.x, (int)origen.y, rangoHasta);
-		for (int i = 0; i < array2.Count; i++)
+		casillasAlcance = aEstrella.BuscarCasillasDeCosteX2((int)origen.x, (int)origen.y, rangoHasta);
+		for (int i = 0; i < casillasAlcance.Count; i++)
 		{
-			Vector2 vector = (Vector2)array2[i];
+			Vector2 vector = (Vector2)casillasAlcance[i];
 			if (PuedeAtacarACasilla(origen, vector) && rangoDesde <= Utils.Distancia(origen, vector) && casillas[Coord2Num((int)vector.x, (int)vector.y)].tipoCasilla != ETipoCasilla.CASILLA_INTRANSITABLE_ATACAR)
 			{
-				array.push(array2[i]);
+				casillasEnRango.push(casillasAlcance[i]);
 			}
 		}
-		return array;
+		return casillasEnRango;
 	}
 
 	public virtual void resaltarEnemigos()
@@ -503,12 +503,12 @@ public class Escenario : MonoBehaviour
 		aEstrella.setTurno(turnos.quienJuega);
 		aEstrella.setCasillas(casillas);
 		aEstrella.generarCamino(casillaOrigen.x, casillaOrigen.y, x, y);
-		UnityScript.Lang.Array array = aEstrella.DevolverCamino();
-		for (int i = 1; i < array.Count; i++)
+		UnityScript.Lang.Array camino = aEstrella.DevolverCamino();
+		for (int i = 1; i < camino.Count; i++)
 		{
-			Vector2 vector = Num2Coord(RuntimeServices.UnboxInt32(array[i - 1]));
-			Vector2 vector2 = Num2Coord(RuntimeServices.UnboxInt32(array[i]));
-			if (i == array.Count - 1)
+			Vector2 vector = Num2Coord(RuntimeServices.UnboxInt32(camino[i - 1]));
+			Vector2 vector2 = Num2Coord(RuntimeServices.UnboxInt32(camino[i]));
+			if (i == camino.Count - 1)
 			{
 				if (vector2.x > vector.x)
 				{
@@ -528,7 +528,7 @@ public class Escenario : MonoBehaviour
 				}
 				break;
 			}
-			Vector2 vector3 = Num2Coord(RuntimeServices.UnboxInt32(array[i + 1]));
+			Vector2 vector3 = Num2Coord(RuntimeServices.UnboxInt32(camino[i + 1]));
 			if (vector.x == vector3.x)
 			{
 				CrearFlechaLinea((int)vector2.x, (int)vector2.y, 0f);
@@ -681,16 +681,16 @@ public class Escenario : MonoBehaviour
 				Material material = skinnedMeshRenderer.material;
 				material.shader = Shader.Find("Bordeado/BordeadoES2Gray");
 			}
-			bool flag = false;
+			bool hayPJSinMover = false;
 			for (int i = 0; i < PJs.Count; i++)
 			{
 				if (!(PJs[i] as Personaje).aMovido)
 				{
-					flag = true;
+					hayPJSinMover = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!hayPJSinMover)
 			{
 				Managers.Notification().PostNotification(this, "DesactivarNextUnit");
 			}
@@ -817,9 +817,9 @@ public class Escenario : MonoBehaviour
 
 	public virtual int NumeroEnemigosAlcanzables()
 	{
-		UnityScript.Lang.Array array = null;
+		UnityScript.Lang.Array casillasAlcance = null;
 		arrayAEEnemigos = new UnityScript.Lang.Array();
-		int num = 0;
+		int numEnemigos = 0;
 		Casilla casilla = casillas[casillaSelDestino];
 		Personaje personaje = (Personaje)casillas[casillaSelInicio];
 		AEstrella aEstrella = new AEstrella();
@@ -827,46 +827,46 @@ public class Escenario : MonoBehaviour
 		aEstrella.setFilas(tamFila);
 		aEstrella.setTurno(turnos.quienJuega);
 		aEstrella.setCasillas(casillas);
-		array = aEstrella.BuscarCasillasDeCosteX2(casilla.x, casilla.y, personaje.rangoHasta);
-		for (int i = 0; i < array.Count; i++)
+		casillasAlcance = aEstrella.BuscarCasillasDeCosteX2(casilla.x, casilla.y, personaje.rangoHasta);
+		for (int i = 0; i < casillasAlcance.Count; i++)
 		{
-			Vector2 vector = (Vector2)array[i];
+			Vector2 vector = (Vector2)casillasAlcance[i];
 			Vector2 origen = new Vector2(casilla.x, casilla.y);
 			if (casillas[Coord2Num((int)vector.x, (int)vector.y)].tipoCasilla == ETipoCasilla.PNJ && casillas[Coord2Num((int)vector.x, (int)vector.y)].ocupada && PuedeAtacarACasilla(origen, vector) && personaje.rangoDesde <= Utils.Distancia(origen, vector))
 			{
-				num++;
+				numEnemigos++;
 				arrayAEEnemigos.push(vector);
 			}
 		}
-		return num;
+		return numEnemigos;
 	}
 
 	public virtual int NumeroAliadosAlcanzables()
 	{
-		int num = 0;
+		int numAliados = 0;
 		Casilla casilla = casillas[casillaSelDestino];
 		arrayAEAliados = new UnityScript.Lang.Array();
 		if (casilla.x - 1 >= 0 && casillas[Coord2Num(casilla.x - 1, casilla.y)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x - 1, casilla.y)].ocupada && Coord2Num(casilla.x - 1, casilla.y) != casillaSelInicio)
 		{
-			num++;
+			numAliados++;
 			arrayAEAliados.push(new Vector2(casilla.x - 1, casilla.y));
 		}
 		if (casilla.x + 1 < tamColumna && casillas[Coord2Num(casilla.x + 1, casilla.y)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x + 1, casilla.y)].ocupada && Coord2Num(casilla.x + 1, casilla.y) != casillaSelInicio)
 		{
-			num++;
+			numAliados++;
 			arrayAEAliados.push(new Vector2(casilla.x + 1, casilla.y));
 		}
 		if (casilla.y - 1 >= 0 && casillas[Coord2Num(casilla.x, casilla.y - 1)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x, casilla.y - 1)].ocupada && Coord2Num(casilla.x, casilla.y - 1) != casillaSelInicio)
 		{
-			num++;
+			numAliados++;
 			arrayAEAliados.push(new Vector2(casilla.x, casilla.y - 1));
 		}
 		if (casilla.y + 1 < tamFila && casillas[Coord2Num(casilla.x, casilla.y + 1)].tipoCasilla == ETipoCasilla.PJ && casillas[Coord2Num(casilla.x, casilla.y + 1)].ocupada && Coord2Num(casilla.x, casilla.y + 1) != casillaSelInicio)
 		{
-			num++;
+			numAliados++;
 			arrayAEAliados.push(new Vector2(casilla.x, casilla.y + 1));
 		}
-		return num;
+		return numAliados;
 	}
 
 	public virtual bool ExistePJ(int i)
