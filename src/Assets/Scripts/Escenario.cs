@@ -938,58 +938,58 @@ public class Escenario : MonoBehaviour
 
 	public virtual bool PuedeAtacarACasilla(Vector2 origen, Vector2 destino)
 	{
-		float num = Mathf.Abs(destino.x - origen.x);
-		float num2 = Mathf.Abs(destino.y - origen.y);
-		float num3 = num - num2;
-		int num4 = (int)origen.x;
-		int num5 = (int)origen.y;
-		int num6 = ((origen.x < destino.x) ? 1 : (-1));
-		int num7 = ((origen.y < destino.y) ? 1 : (-1));
-		float num8;
-		while (num4 != destino.x || num5 != destino.y)
+		float difX = Mathf.Abs(destino.x - origen.x);
+		float difY = Mathf.Abs(destino.y - origen.y);
+		float error = difX - difY;
+		int x = (int)origen.x;
+		int y = (int)origen.y;
+		int pasoX = ((origen.x < destino.x) ? 1 : (-1));
+		int pasoY = ((origen.y < destino.y) ? 1 : (-1));
+		float error2;
+		while (x != destino.x || y != destino.y)
 		{
-			num8 = 2f * num3;
-			if (num8 > 0f - num2)
+			error2 = 2f * error;
+			if (error2 > 0f - difY)
 			{
-				num3 -= num2;
-				num4 += num6;
-				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				error -= difY;
+				x += pasoX;
+				if (casillas[Coord2Num(x, y)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
 				{
 					return false;
 				}
 			}
-			if (num8 < num)
+			if (error2 < difX)
 			{
-				num3 += num;
-				num5 += num7;
-				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				error += difX;
+				y += pasoY;
+				if (casillas[Coord2Num(x, y)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
 				{
 					return false;
 				}
 			}
 		}
-		num3 = num - num2;
-		num4 = (int)destino.x;
-		num5 = (int)destino.y;
-		num6 = ((destino.x < origen.x) ? 1 : (-1));
-		num7 = ((destino.y < origen.y) ? 1 : (-1));
-		while (num4 != origen.x || num5 != origen.y)
+		error = difX - difY;
+		x = (int)destino.x;
+		y = (int)destino.y;
+		pasoX = ((destino.x < origen.x) ? 1 : (-1));
+		pasoY = ((destino.y < origen.y) ? 1 : (-1));
+		while (x != origen.x || y != origen.y)
 		{
-			num8 = 2f * num3;
-			if (num8 > 0f - num2)
+			error2 = 2f * error;
+			if (error2 > 0f - difY)
 			{
-				num3 -= num2;
-				num4 += num6;
-				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				error -= difY;
+				x += pasoX;
+				if (casillas[Coord2Num(x, y)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
 				{
 					return false;
 				}
 			}
-			if (num8 < num)
+			if (error2 < difX)
 			{
-				num3 += num;
-				num5 += num7;
-				if (casillas[Coord2Num(num4, num5)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
+				error += difX;
+				y += pasoY;
+				if (casillas[Coord2Num(x, y)].tipoCasilla == ETipoCasilla.CASILLA_INAMOVIBLE)
 				{
 					return false;
 				}
@@ -1128,11 +1128,11 @@ public class Escenario : MonoBehaviour
 		return x + y * tamColumna;
 	}
 
-	public virtual Vector2 Num2Coord(int x)
+	public virtual Vector2 Num2Coord(int numCasilla)
 	{
-		int num = x % tamColumna;
-		int num2 = x / tamColumna;
-		return new Vector2(num, num2);
+		int columna = numCasilla % tamColumna;
+		int fila = numCasilla / tamColumna;
+		return new Vector2(columna, fila);
 	}
 
 	public virtual Vector2 CuadriculaToWorldSpace(Vector2 vec)
