@@ -919,14 +919,13 @@ public class Escenario : MonoBehaviour
 			estadoPartida.puntosForja += DataForja.GetPuntosForjaDesafioCompletado(numeroMapa);
 		}
 		estadoPartida.puntosForja += DataForja.GetPuntosForjaMapaSuperado(numeroMapa);
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array(estadoPartida.personajesDisponibles.Keys);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
+		UnityScript.Lang.Array nombresPJs = new UnityScript.Lang.Array(estadoPartida.personajesDisponibles.Keys);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(nombresPJs);
 		while (enumerator.MoveNext())
 		{
-			object obj = enumerator.Current;
-			string text = (string)obj;
-			PJ pJ = PersonajesBuilder.BuildPJ(text);
-			UnityRuntimeServices.Update(enumerator, text);
+			string nombrePrefab = (string)enumerator.Current;
+			PJ pJ = PersonajesBuilder.BuildPJ(nombrePrefab);
+			UnityRuntimeServices.Update(enumerator, nombrePrefab);
 			if (mapa.desafioCompletado)
 			{
 				ProgresoExperiencia.GanarExperiencia(pJ, ETipoExperiencia.DESAFIO_CUMPLIDO, 0);
@@ -1189,10 +1188,8 @@ public class Escenario : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(estadoPartida.personajesDisponibles.Keys);
 		while (enumerator.MoveNext())
 		{
-			object obj = enumerator.Current;
-			string key = (string)obj;
-			object obj2 = estadoPartida.personajesDisponibles[key];
-			EstadoPJ estadoPJ = (EstadoPJ)obj2;
+			string key = (string)enumerator.Current;
+			EstadoPJ estadoPJ = (EstadoPJ)estadoPartida.personajesDisponibles[key];
 			UnityRuntimeServices.Update(enumerator, key);
 			XmlElement xmlElement12 = xmlDocument.CreateElement("Personaje");
 			xmlElement12.SetAttribute("Nombre", key);
@@ -1221,8 +1218,7 @@ public class Escenario : MonoBehaviour
 		while (enumerator.MoveNext())
 		{
 			object item = enumerator.Current;
-			object obj3 = estadoPartida.personajesMuertos[item];
-			EstadoPJ estadoPJ = (EstadoPJ)obj3;
+			EstadoPJ estadoPJ = (EstadoPJ)estadoPartida.personajesMuertos[item];
 			UnityRuntimeServices.Update(enumerator, item);
 			XmlElement xmlElement12 = xmlDocument.CreateElement("PersonajeM");
 			xmlElement12.SetAttribute("Nombre", (string)item);
@@ -1249,8 +1245,7 @@ public class Escenario : MonoBehaviour
 		xmlElement.AppendChild(xmlElement14);
 		for (int i = 0; i < estadoPartida.personajesSeleccionados.Count; i++)
 		{
-			object obj4 = estadoPartida.personajesSeleccionados[i];
-			string value = (string)obj4;
+			string value = (string)estadoPartida.personajesSeleccionados[i];
 			XmlElement xmlElement12 = xmlDocument.CreateElement("PersonajeSel");
 			xmlElement12.SetAttribute("Nombre", value);
 			xmlElement14.AppendChild(xmlElement12);
@@ -1289,28 +1284,27 @@ public class Escenario : MonoBehaviour
 			xmlElement12.SetAttribute("PosicionY", pJ.y.ToString());
 			xmlElement12.SetAttribute("TipoDefensa", pJ.tipoDefensa.ToString());
 			xmlElement12.SetAttribute("AMovido", pJ.aMovido.ToString());
-			GameObject gameObject2 = (GameObject)personajes[pJ.identificador];
-			xmlElement12.SetAttribute("Orientacion", Mathf.Round(gameObject2.transform.eulerAngles.y).ToString());
+			GameObject pers3D = (GameObject)personajes[pJ.identificador];
+			xmlElement12.SetAttribute("Orientacion", Mathf.Round(pers3D.transform.eulerAngles.y).ToString());
 			xmlElement12.SetAttribute("PremonicionActivo", pJ.premonicionActivo.ToString());
 			xmlElement12.SetAttribute("CasillaOriX", pJ.casillaOrigen.x.ToString());
 			xmlElement12.SetAttribute("CasillaOriY", pJ.casillaOrigen.y.ToString());
 			xmlElement12.SetAttribute("AnimaDisponible", pJ.donAnimaDisponible.ToString());
 			xmlElement12.SetAttribute("NumCondiciones", pJ.GetCondicionesNoAuras().ToString());
-			int num = 0;
+			int numCondicion = 0;
 			for (int k = 0; k < pJ.condicionesEstado.Count; k++)
 			{
-				object obj5 = pJ.condicionesEstado[k];
-				Condicion condicion = (Condicion)obj5;
+				Condicion condicion = (Condicion)pJ.condicionesEstado[k];
 				XmlAttribute xmlAttribute;
 				if (!condicion.isAura)
 				{
-					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + num);
+					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + numCondicion);
 					xmlAttribute.Value = condicion.condicionEstado.ToString();
 					xmlElement12.SetAttributeNode(xmlAttribute);
-					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + num);
+					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + numCondicion);
 					xmlAttribute.Value = condicion.duracion.ToString();
 					xmlElement12.SetAttributeNode(xmlAttribute);
-					num++;
+					numCondicion++;
 				}
 			}
 			xmlElement17.PrependChild(xmlElement12);
@@ -1343,8 +1337,8 @@ public class Escenario : MonoBehaviour
 			xmlElement12.SetAttribute("PosicionY", pNJ.y.ToString());
 			xmlElement12.SetAttribute("TipoDefensa", pNJ.tipoDefensa.ToString());
 			xmlElement12.SetAttribute("AMovido", pNJ.aMovido.ToString());
-			GameObject gameObject2 = (GameObject)personajes[pNJ.identificador];
-			xmlElement12.SetAttribute("Orientacion", Mathf.Round(gameObject2.transform.eulerAngles.y).ToString());
+			GameObject pers3D = (GameObject)personajes[pNJ.identificador];
+			xmlElement12.SetAttribute("Orientacion", Mathf.Round(pers3D.transform.eulerAngles.y).ToString());
 			xmlElement12.SetAttribute("PremonicionActivo", pNJ.premonicionActivo.ToString());
 			xmlElement12.SetAttribute("CasillaOriX", pNJ.casillaOrigen.x.ToString());
 			xmlElement12.SetAttribute("CasillaOriY", pNJ.casillaOrigen.y.ToString());
@@ -1354,21 +1348,20 @@ public class Escenario : MonoBehaviour
 			xmlElement12.SetAttribute("IACantidad2", pNJ.iaCantidad2.ToString());
 			xmlElement12.SetAttribute("IAPJEnArea", pNJ.iaPJEnArea.ToString());
 			xmlElement12.SetAttribute("NumCondiciones", pNJ.GetCondicionesNoAuras().ToString());
-			int num = 0;
+			int numCondicion = 0;
 			for (int m = 0; m < pNJ.condicionesEstado.Count; m++)
 			{
-				object obj6 = pNJ.condicionesEstado[m];
-				Condicion condicion = (Condicion)obj6;
+				Condicion condicion = (Condicion)pNJ.condicionesEstado[m];
 				XmlAttribute xmlAttribute;
 				if (!condicion.isAura)
 				{
-					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + num);
+					xmlAttribute = xmlDocument.CreateAttribute("Condicion" + numCondicion);
 					xmlAttribute.Value = condicion.condicionEstado.ToString();
 					xmlElement12.SetAttributeNode(xmlAttribute);
-					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + num);
+					xmlAttribute = xmlDocument.CreateAttribute("DuracionCon" + numCondicion);
 					xmlAttribute.Value = condicion.duracion.ToString();
 					xmlElement12.SetAttributeNode(xmlAttribute);
-					num++;
+					numCondicion++;
 				}
 			}
 			xmlElement18.PrependChild(xmlElement12);
@@ -1376,9 +1369,9 @@ public class Escenario : MonoBehaviour
 		XmlElement xmlElement19 = xmlDocument.CreateElement("Mapa" + numeroMapa);
 		mapa.Guardar(xmlElement19, xmlDocument);
 		xmlElement.AppendChild(xmlElement19);
-		string str = Application.persistentDataPath + "/saved" + slot + ".xml";
-		xmlDocument.Save(str);
-		Debug.Log("Guardado! " + str);
+		string ruta = Application.persistentDataPath + "/saved" + slot + ".xml";
+		xmlDocument.Save(ruta);
+		Debug.Log("Guardado! " + ruta);
 	}
 
 	public virtual void ReiniciarMapa()
@@ -1392,17 +1385,16 @@ public class Escenario : MonoBehaviour
 		{
 			EstadoPartida estadoPartida = (EstadoPartida)gameObject.GetComponent("EstadoPartida");
 			estadoPartida.ResetearPersonajesMuertos();
-			GameObject gameObject2 = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/PersonajesSeleccionados"));
-			PersonajesSeleccionados personajesSeleccionados = (PersonajesSeleccionados)gameObject2.GetComponent("PersonajesSeleccionados");
+			GameObject personajesSeleccionadosGO = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/PersonajesSeleccionados"));
+			PersonajesSeleccionados personajesSeleccionados = (PersonajesSeleccionados)personajesSeleccionadosGO.GetComponent("PersonajesSeleccionados");
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(estadoPartida.GetPersonajesSeleccionados());
 			while (enumerator.MoveNext())
 			{
-				object obj = enumerator.Current;
-				string text = (string)obj;
-				Debug.Log(text);
-				UnityRuntimeServices.Update(enumerator, text);
-				personajesSeleccionados.AgregarPersonajeDisponible(text);
-				UnityRuntimeServices.Update(enumerator, text);
+				string nombrePrefab = (string)enumerator.Current;
+				Debug.Log(nombrePrefab);
+				UnityRuntimeServices.Update(enumerator, nombrePrefab);
+				personajesSeleccionados.AgregarPersonajeDisponible(nombrePrefab);
+				UnityRuntimeServices.Update(enumerator, nombrePrefab);
 			}
 			estadoPartida.ResetearPersonajesSeleccionados();
 		}
