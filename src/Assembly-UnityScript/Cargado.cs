@@ -92,34 +92,33 @@ public class Cargado : MonoBehaviour
 
     public virtual void CargarMapa(int slot)
     {
-        Cargado cargado = this;
         string path = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/saved"), slot), ".xml");
         if (System.IO.File.Exists(path))
         {
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(path);
-            cargado.CargarEstadoPartida(xmlDoc);
+            CargarEstadoPartida(xmlDoc);
             System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Mision");
-            int num = UnityBuiltins.parseInt(elements[0].InnerText);
-            GameObject obj2 = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
-            GuardadoTemp temp = (GuardadoTemp) obj2.GetComponent("GuardadoTemp");
-            UnityEngine.Object.DontDestroyOnLoad(obj2);
+            int numMapa = UnityBuiltins.parseInt(elements[0].InnerText);
+            GameObject guardadoTempGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
+            GuardadoTemp temp = (GuardadoTemp) guardadoTempGO.GetComponent("GuardadoTemp");
+            UnityEngine.Object.DontDestroyOnLoad(guardadoTempGO);
             System.Xml.XmlNodeList elements2 = xmlDoc.GetElementsByTagName("Desafio");
             temp.desafioCompletado = bool.Parse(elements2[0].InnerText);
             System.Xml.XmlNodeList elements3 = xmlDoc.GetElementsByTagName("Turno");
             temp.turnoActual = UnityBuiltins.parseInt(elements3[0].InnerText);
-            UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+            UnityScript.Lang.Array nombresPrefabs = new UnityScript.Lang.Array();
             System.Xml.XmlNodeList elements4 = xmlDoc.GetElementsByTagName("PJ");
             for (int i = 0; i < elements4.Count; i++)
             {
                 System.Xml.XmlElement element = (System.Xml.XmlElement) elements4[i];
                 if (!RuntimeServices.EqualityOperator(element, null))
                 {
-                    string attribute = element.GetAttribute("NombrePrefab");
-                    array.Push(attribute);
-                    GameObject obj3 = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PJ/", attribute)));
-                    DatosPersonaje component = (DatosPersonaje) obj3.GetComponent("DatosPersonaje");
+                    string nombrePrefab = element.GetAttribute("NombrePrefab");
+                    nombresPrefabs.Push(nombrePrefab);
+                    GameObject datosGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PJ/", nombrePrefab)));
+                    DatosPersonaje component = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
                     component.tipoCasilla = ETipoCasilla.PJ;
                     component.nivel = UnityBuiltins.parseInt(element.GetAttribute("Nivel"));
                     component.experiencia = UnityBuiltins.parseInt(element.GetAttribute("Experiencia"));
@@ -147,17 +146,17 @@ public class Cargado : MonoBehaviour
                     component.casillaOrigenX = UnityBuiltins.parseInt(element.GetAttribute("CasillaOriX"));
                     component.casillaOrigenY = UnityBuiltins.parseInt(element.GetAttribute("CasillaOriY"));
                     component.donAnimaDisponible = bool.Parse(element.GetAttribute("AnimaDisponible"));
-                    int num3 = UnityBuiltins.parseInt(element.GetAttribute("NumCondiciones"));
-                    UnityScript.Lang.Array array2 = new UnityScript.Lang.Array();
-                    UnityScript.Lang.Array array3 = new UnityScript.Lang.Array();
-                    for (int j = 0; j < num3; j++)
+                    int numCondiciones = UnityBuiltins.parseInt(element.GetAttribute("NumCondiciones"));
+                    UnityScript.Lang.Array condiciones = new UnityScript.Lang.Array();
+                    UnityScript.Lang.Array turnosCondiciones = new UnityScript.Lang.Array();
+                    for (int j = 0; j < numCondiciones; j++)
                     {
-                        array2.Push(Enum.Parse(typeof(E_CONDICION), element.GetAttribute(RuntimeServices.op_Addition("Condicion", j))));
-                        array3.Push(UnityBuiltins.parseInt(element.GetAttribute(RuntimeServices.op_Addition("DuracionCon", j))));
+                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), element.GetAttribute(RuntimeServices.op_Addition("Condicion", j))));
+                        turnosCondiciones.Push(UnityBuiltins.parseInt(element.GetAttribute(RuntimeServices.op_Addition("DuracionCon", j))));
                     }
-                    component.condiciones = array2;
-                    component.condicionesTurnos = array3;
-                    UnityEngine.Object.DontDestroyOnLoad(obj3);
+                    component.condiciones = condiciones;
+                    component.condicionesTurnos = turnosCondiciones;
+                    UnityEngine.Object.DontDestroyOnLoad(datosGO);
                 }
             }
             System.Xml.XmlNodeList list7 = xmlDoc.GetElementsByTagName("PNJ");
@@ -166,10 +165,10 @@ public class Cargado : MonoBehaviour
                 System.Xml.XmlElement element2 = (System.Xml.XmlElement) list7[k];
                 if (!RuntimeServices.EqualityOperator(element2, null))
                 {
-                    string str2 = element2.GetAttribute("NombrePrefab");
-                    array.Push(str2);
-                    GameObject obj4 = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PNJ/", str2)));
-                    DatosPersonaje character2 = (DatosPersonaje) obj4.GetComponent("DatosPersonaje");
+                    string nombrePrefab = element2.GetAttribute("NombrePrefab");
+                    nombresPrefabs.Push(nombrePrefab);
+                    GameObject datosGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PNJ/", nombrePrefab)));
+                    DatosPersonaje character2 = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
                     character2.tipoCasilla = ETipoCasilla.PNJ;
                     character2.nivel = UnityBuiltins.parseInt(element2.GetAttribute("Nivel"));
                     character2.experiencia = UnityBuiltins.parseInt(element2.GetAttribute("Experiencia"));
@@ -201,28 +200,28 @@ public class Cargado : MonoBehaviour
                     character2.casillaOrigenX = UnityBuiltins.parseInt(element2.GetAttribute("CasillaOriX"));
                     character2.casillaOrigenY = UnityBuiltins.parseInt(element2.GetAttribute("CasillaOriY"));
                     character2.iaPJEnArea = bool.Parse(element2.GetAttribute("IAPJEnArea"));
-                    int num5 = UnityBuiltins.parseInt(element2.GetAttribute("NumCondiciones"));
-                    UnityScript.Lang.Array array4 = new UnityScript.Lang.Array();
-                    UnityScript.Lang.Array array5 = new UnityScript.Lang.Array();
-                    for (int m = 0; m < num5; m++)
+                    int numCondiciones = UnityBuiltins.parseInt(element2.GetAttribute("NumCondiciones"));
+                    UnityScript.Lang.Array condiciones = new UnityScript.Lang.Array();
+                    UnityScript.Lang.Array turnosCondiciones = new UnityScript.Lang.Array();
+                    for (int m = 0; m < numCondiciones; m++)
                     {
-                        array4.Push(Enum.Parse(typeof(E_CONDICION), element2.GetAttribute(RuntimeServices.op_Addition("Condicion", m))));
-                        array5.Push(UnityBuiltins.parseInt(element2.GetAttribute(RuntimeServices.op_Addition("DuracionCon", m))));
+                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), element2.GetAttribute(RuntimeServices.op_Addition("Condicion", m))));
+                        turnosCondiciones.Push(UnityBuiltins.parseInt(element2.GetAttribute(RuntimeServices.op_Addition("DuracionCon", m))));
                     }
-                    character2.condiciones = array4;
-                    character2.condicionesTurnos = array5;
-                    UnityEngine.Object.DontDestroyOnLoad(obj4);
+                    character2.condiciones = condiciones;
+                    character2.condicionesTurnos = turnosCondiciones;
+                    UnityEngine.Object.DontDestroyOnLoad(datosGO);
                 }
             }
-            string[] strArray = new string[array.length];
-            for (int n = 0; n < array.length; n++)
+            string[] strArray = new string[nombresPrefabs.length];
+            for (int n = 0; n < nombresPrefabs.length; n++)
             {
-                strArray[n] = (string) RuntimeServices.Coerce(array[n], typeof(string));
+                strArray[n] = (string) RuntimeServices.Coerce(nombresPrefabs[n], typeof(string));
             }
             temp.personajes = strArray;
-            System.Xml.XmlNodeList list11 = xmlDoc.GetElementsByTagName(RuntimeServices.op_Addition("Mapa", num));
+            System.Xml.XmlNodeList list11 = xmlDoc.GetElementsByTagName(RuntimeServices.op_Addition("Mapa", numMapa));
             System.Xml.XmlElement data = (System.Xml.XmlElement) list11[0];
-            switch (num)
+            switch (numMapa)
             {
                 case 0:
                     Mapa0.Precargar(data, temp);
@@ -313,13 +312,12 @@ public class Cargado : MonoBehaviour
                     break;
             }
             Debug.Log("Cargado!");
-            Managers.Loader().LoadMap(num);
+            Managers.Loader().LoadMap(numMapa);
         }
     }
 
     public virtual void CargarIntermision(int slot)
     {
-        Cargado cargado = this;
         string path = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/saved"), slot), ".xml");
         if (System.IO.File.Exists(path))
         {
@@ -328,10 +326,10 @@ public class Cargado : MonoBehaviour
             xmlDoc.Load(path);
             System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Mision");
             int progreso = UnityBuiltins.parseInt(elements[0].InnerText);
-            cargado.CargarEstadoPartida(xmlDoc);
-            GameObject obj2 = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
-            UnityEngine.Object.DontDestroyOnLoad(obj2);
-            GuardadoTemp temp = (GuardadoTemp) obj2.GetComponent("GuardadoTemp");
+            CargarEstadoPartida(xmlDoc);
+            GameObject guardadoTempGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
+            UnityEngine.Object.DontDestroyOnLoad(guardadoTempGO);
+            GuardadoTemp temp = (GuardadoTemp) guardadoTempGO.GetComponent("GuardadoTemp");
             System.Xml.XmlNodeList list2 = xmlDoc.GetElementsByTagName("PersonajeSel");
             for (int i = 0; i < list2.Count; i++)
             {
@@ -350,17 +348,17 @@ public class Cargado : MonoBehaviour
 
     private void CargarEstadoPartida(System.Xml.XmlDocument xmlDoc)
     {
-        GameObject obj2 = GameObject.Find("EstadoPartida");
-        if (obj2 == null)
+        GameObject estadoPartidaAnteriorGO = GameObject.Find("EstadoPartida");
+        if (estadoPartidaAnteriorGO == null)
         {
-            obj2 = GameObject.Find("EstadoPartida(Clone)");
+            estadoPartidaAnteriorGO = GameObject.Find("EstadoPartida(Clone)");
         }
-        if (obj2 != null)
+        if (estadoPartidaAnteriorGO != null)
         {
-            UnityEngine.Object.DestroyImmediate(obj2);
+            UnityEngine.Object.DestroyImmediate(estadoPartidaAnteriorGO);
         }
-        GameObject obj3 = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
-        EstadoPartida component = (EstadoPartida) obj3.GetComponent("EstadoPartida");
+        GameObject estadoPartidaGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
+        EstadoPartida component = (EstadoPartida) estadoPartidaGO.GetComponent("EstadoPartida");
         System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Difficulty");
         if (!(RuntimeServices.EqualityOperator(elements, null) || (elements.Count <= 0)))
         {
@@ -419,7 +417,7 @@ public class Cargado : MonoBehaviour
             System.Xml.XmlElement element = (System.Xml.XmlElement) list4[j];
             if (!RuntimeServices.EqualityOperator(element, null))
             {
-                string str2 = element.GetAttribute("Nombre");
+                string nombre = element.GetAttribute("Nombre");
                 EstadoPJ estado = new EstadoPJ();
                 estado.nivel = UnityBuiltins.parseInt(element.GetAttribute("Nivel"));
                 estado.experiencia = UnityBuiltins.parseInt(element.GetAttribute("Experiencia"));
@@ -437,7 +435,7 @@ public class Cargado : MonoBehaviour
                 estado.resistenciaMejora = UnityBuiltins.parseInt(element.GetAttribute("ResistenciaM"));
                 estado.velocidadMejora = UnityBuiltins.parseInt(element.GetAttribute("VelocidadM"));
                 estado.parangonMejora = UnityBuiltins.parseInt(element.GetAttribute("ParangonM"));
-                component.AddPersonajeMuerto(str2, estado);
+                component.AddPersonajeMuerto(nombre, estado);
             }
         }
         component.ResetearPersonajesSeleccionados();
