@@ -27,7 +27,7 @@ public class HUD : MonoBehaviour
 		   
     public virtual void Start () 
     {		
-		GameObject go = (GameObject) GameObject.Find("Escenario");
+		GameObject go = GameObject.Find("Escenario");
 		_escenario = (Escenario)go.GetComponent("Escenario");
         _aspectMatrix = Managers.Aspect().GetMatrix();
         _aspectRatioMenus = Managers.Aspect().GetMenusAspectRatio();
