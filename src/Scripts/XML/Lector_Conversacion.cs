@@ -18,7 +18,7 @@ public class Lector_Conversacion : MonoBehaviour
 		fileName = System.IO.Path.Combine(Application.dataPath,nameFile);
 		archivo = (TextAsset)Resources.Load(nameFile);
 		docXML.LoadXml(archivo.text);
-		XmlNodeList CollectionNode2 = docXML.GetElementsByTagName("escena");
-		SendMessage("Data_Extractor",CollectionNode2);
+		XmlNodeList escenas = docXML.GetElementsByTagName("escena");
+		SendMessage("Data_Extractor",escenas);
 	}
 }
