@@ -25,9 +25,7 @@ public class ConversacionState : GameState
 
 	protected override void ProcesarEntradaUsuario()
 	{
-		EInput tipoInput;
-		foreach (EInput tipoInput_loopVariable in Managers.Input().GetColaEventos()) {
-			tipoInput = tipoInput_loopVariable;
+		foreach (EInput tipoInput in Managers.Input().GetColaEventos()) {
 			if (tipoInput == EInput.Click) {
 				conversacion.ComprobarPosicionDelClic(Managers.Input().positionX, Managers.Input().positionY);
 			}
