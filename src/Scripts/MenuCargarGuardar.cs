@@ -225,7 +225,7 @@ public class MenuCargarGuardar : MonoBehaviour
 		{
 			if(isCargar)
 			{
-				GUI.color = new Color(.5f, .5f, .5f);
+				GUI.color = Constantes.colorGris;
 				GUI.DrawTexture(_aspectRatioMenus.ranuraTex, ranuraTex);
 				GUI.color = Color.white;
 			}
