@@ -13,8 +13,8 @@ public class ConfirmarAtaqueState : GameplayState, IAceptarCancelar {
 		base.OnEnable();
 
         _menuAceptarCancelar = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/BotonAceptarCancelar"));
-        BotonAceptarCancelar _botonAceptarCancelar = (BotonAceptarCancelar)_menuAceptarCancelar.GetComponent("BotonAceptarCancelar");
-        _botonAceptarCancelar.@delegate = this;
+        BotonAceptarCancelar botonAceptarCancelar = (BotonAceptarCancelar)_menuAceptarCancelar.GetComponent("BotonAceptarCancelar");
+        botonAceptarCancelar.@delegate = this;
 
         Managers.Notification().PostNotification(this, "OcultarHUD"); 
 
@@ -34,7 +34,7 @@ public class ConfirmarAtaqueState : GameplayState, IAceptarCancelar {
     private void DibujarAtributosCombate(){
 
         _resumenCombate = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/ResumenCombate"));
-        ResumenCombate _dibujarCombate = (ResumenCombate)_resumenCombate.GetComponent("ResumenCombate");
+        ResumenCombate resumenCombate = (ResumenCombate)_resumenCombate.GetComponent("ResumenCombate");
 
         Personaje atacante = _escenario.casillas[_escenario.casillaSelInicio] as Personaje;
         Personaje enemigo = _escenario.casillas[_escenario.casillaSelAtaque] as Personaje;
@@ -43,43 +43,43 @@ public class ConfirmarAtaqueState : GameplayState, IAceptarCancelar {
 
         Vector2 casillaDesdeDondeAtaca = ChequearAreasAntes(atacante, coordenadasDestino);
 
-        int natk = _escenario.combate.CalcularNumeroAtaques(atacante, enemigo);
-        int nataque = 1;
-        int dea = _escenario.combate.CalcularDanno(atacante, enemigo);
-        int deo = _escenario.combate.CalcularDanno(enemigo, atacante);
-        int acha = _escenario.combate.CalcularPosibilidadAcertar(atacante, enemigo);
-        int acho = _escenario.combate.CalcularPosibilidadAcertar(enemigo, atacante);
-        int criatk = _escenario.combate.CalcularPosibilidadCritico(atacante, enemigo);
-        int criata = _escenario.combate.CalcularPosibilidadCritico(enemigo, atacante);
+        int numeroAtaquesAtacante = _escenario.combate.CalcularNumeroAtaques(atacante, enemigo);
+        int numeroAtaquesDefensor = 1;
+        int dannoAtacante = _escenario.combate.CalcularDanno(atacante, enemigo);
+        int dannoDefensor = _escenario.combate.CalcularDanno(enemigo, atacante);
+        int posibilidadAcertarAtacante = _escenario.combate.CalcularPosibilidadAcertar(atacante, enemigo);
+        int posibilidadAcertarDefensor = _escenario.combate.CalcularPosibilidadAcertar(enemigo, atacante);
+        int posibilidadCriticoAtacante = _escenario.combate.CalcularPosibilidadCritico(atacante, enemigo);
+        int posibilidadCriticoDefensor = _escenario.combate.CalcularPosibilidadCritico(enemigo, atacante);
 
-        _dibujarCombate.nombreAtacante = atacante.nombrePantalla;
-        _dibujarCombate.nombreDefensor = enemigo.nombrePantalla;
-        _dibujarCombate.vidaActualAtacante = atacante.vitalidadActual;
-        _dibujarCombate.vidaActualDefensor = enemigo.vitalidadActual;
-        _dibujarCombate.numeroAtaquesAtacante = natk;
-        _dibujarCombate.numeroAtaquesDefensor = nataque;
-        _dibujarCombate.dannoAtacante = dea;
-        _dibujarCombate.dannoDefensor = deo;
-        _dibujarCombate.posibilidadAcertarAtacante = acha;
-        _dibujarCombate.posibilidadAcertarDefensor = acho;
-        _dibujarCombate.posibilidadCriticoAtacante = criatk;
-        _dibujarCombate.posibilidadCriticoDefensor = criata;
-        _dibujarCombate.retratoIzq = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+atacante.retratoCombate);
-        _dibujarCombate.retratoDer = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+enemigo.retratoCombate);
+        resumenCombate.nombreAtacante = atacante.nombrePantalla;
+        resumenCombate.nombreDefensor = enemigo.nombrePantalla;
+        resumenCombate.vidaActualAtacante = atacante.vitalidadActual;
+        resumenCombate.vidaActualDefensor = enemigo.vitalidadActual;
+        resumenCombate.numeroAtaquesAtacante = numeroAtaquesAtacante;
+        resumenCombate.numeroAtaquesDefensor = numeroAtaquesDefensor;
+        resumenCombate.dannoAtacante = dannoAtacante;
+        resumenCombate.dannoDefensor = dannoDefensor;
+        resumenCombate.posibilidadAcertarAtacante = posibilidadAcertarAtacante;
+        resumenCombate.posibilidadAcertarDefensor = posibilidadAcertarDefensor;
+        resumenCombate.posibilidadCriticoAtacante = posibilidadCriticoAtacante;
+        resumenCombate.posibilidadCriticoDefensor = posibilidadCriticoDefensor;
+        resumenCombate.retratoIzq = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+atacante.retratoCombate);
+        resumenCombate.retratoDer = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+enemigo.retratoCombate);
 
         //chequeo si el otro pj no puede ser atacado por el atacante, entonces muestro cero
         Vector2 coordenadasMia = _escenario.Num2Coord(_escenario.casillaSelDestino);
         int distancia = Utils.Distancia(coordenadasMia, new Vector2(enemigo.x,enemigo.y) );
         if (enemigo.rangoHasta < distancia || enemigo.rangoDesde > distancia){
-            _dibujarCombate.numeroAtaquesDefensor = 0;
-            _dibujarCombate.dannoDefensor = 0;
-            _dibujarCombate.posibilidadAcertarDefensor = 0;
-            _dibujarCombate.posibilidadCriticoDefensor = 0;
+            resumenCombate.numeroAtaquesDefensor = 0;
+            resumenCombate.dannoDefensor = 0;
+            resumenCombate.posibilidadAcertarDefensor = 0;
+            resumenCombate.posibilidadCriticoDefensor = 0;
         }
 
         ChequearAreasDespues(atacante, casillaDesdeDondeAtaca);
 
-        _dibujarCombate.enabled = true;
+        resumenCombate.enabled = true;
     }
 
     private Vector2 ChequearAreasAntes(Personaje atacante,Vector2 casillaDesdeDondeAtaca){
