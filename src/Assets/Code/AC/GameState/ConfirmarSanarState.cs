@@ -13,8 +13,8 @@ public class ConfirmarSanarState : GameplayState, IAceptarCancelar {
 		base.OnEnable();
 
         _menuAceptarCancelar = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/BotonAceptarCancelar"));
-        BotonAceptarCancelar _botonAceptarCancelar = (BotonAceptarCancelar)_menuAceptarCancelar.GetComponent("BotonAceptarCancelar");
-        _botonAceptarCancelar.@delegate = this;
+        BotonAceptarCancelar botonAceptarCancelar = (BotonAceptarCancelar)_menuAceptarCancelar.GetComponent("BotonAceptarCancelar");
+        botonAceptarCancelar.@delegate = this;
 
         Managers.Notification().PostNotification(this, "OcultarHUD"); 
 
@@ -34,7 +34,7 @@ public class ConfirmarSanarState : GameplayState, IAceptarCancelar {
     private void DibujarAtributosSanar(){
 
         _resumenSanar = (GameObject)Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/ResumenSanar"));
-        ResumenSanar _dibujarSanacion = (ResumenSanar)_resumenSanar.GetComponent("ResumenSanar");
+        ResumenSanar resumenSanar = (ResumenSanar)_resumenSanar.GetComponent("ResumenSanar");
 
         Personaje atacante = _escenario.casillas[_escenario.casillaSelInicio] as Personaje;
         Personaje aliado = _escenario.casillas[_escenario.casillaSelAtaque] as Personaje;
@@ -46,14 +46,14 @@ public class ConfirmarSanarState : GameplayState, IAceptarCancelar {
         }
         
 
-        _dibujarSanacion.nombre = aliado.nombrePantalla;
-        _dibujarSanacion.vidaTotal = aliado.vitalidad;
-        _dibujarSanacion.vidaActual = vidaActualAliado;
-        _dibujarSanacion.vidaACurar = vidaACurar;
-        _dibujarSanacion.retratoIzq = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+atacante.retratoCombate);
-        _dibujarSanacion.retratoDer = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+aliado.retratoCombate);
+        resumenSanar.nombre = aliado.nombrePantalla;
+        resumenSanar.vidaTotal = aliado.vitalidad;
+        resumenSanar.vidaActual = vidaActualAliado;
+        resumenSanar.vidaACurar = vidaACurar;
+        resumenSanar.retratoIzq = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+atacante.retratoCombate);
+        resumenSanar.retratoDer = ImageManager.LoadImage("TexEscenario/RetratosCombate/"+aliado.retratoCombate);
 
-        _dibujarSanacion.enabled = true;
+        resumenSanar.enabled = true;
 
         
     }

@@ -71,8 +71,8 @@ public class DerrotaState : GameState, IGuardar, IMenuDerrota {
             _menuCargarGuardarScript.@delegate = this; 
 
             _fondoOscurecidoGO = (GameObject)Instantiate(Resources.Load("GameObjects/GOOtros/FondoOscurecido"));
-            FondoOscurecido _fondoOscurecido = (FondoOscurecido)_fondoOscurecidoGO.GetComponent("FondoOscurecido");
-            _fondoOscurecido.depth = 1;
+            FondoOscurecido fondoOscurecido = (FondoOscurecido)_fondoOscurecidoGO.GetComponent("FondoOscurecido");
+            fondoOscurecido.depth = 1;
 
         }
        
