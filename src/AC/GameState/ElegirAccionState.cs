@@ -11,8 +11,6 @@ public class ElegirAccionState : GameplayState, IMenuAcciones {
 
     public override void OnEnable()
     {
-        bool val = true;
-
         base.OnEnable();
 
         _escenario.DibujarFlechaRecorrido( _escenario.casillas[_escenario.casillaSelInicio], (int)_escenario.Num2Coord(_escenario.casillaSelDestino).x,(int)_escenario.Num2Coord(_escenario.casillaSelDestino).y );
@@ -33,7 +31,7 @@ public class ElegirAccionState : GameplayState, IMenuAcciones {
         _menuAc.puedeMover = true;
         _menuAc.puedeDefensa = true;
 
-        if (ppdelPersonaje.sanador == val && _escenario.NumeroAliadosAlcanzables() >= 1){
+        if (ppdelPersonaje.sanador && _escenario.NumeroAliadosAlcanzables() >= 1){
             _menuAc.puedeSanar = true;
         }
         else {

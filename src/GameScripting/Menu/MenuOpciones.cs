@@ -31,12 +31,11 @@ public class MenuOpciones : MonoBehaviour
 	
 	public void OnGUI ()
 	{
-		bool igual = true;
 		GUI.matrix = _aspectMatrix;
 		GUI.depth = 0;
 		GUI.BeginGroup (_aspectRatioMenus.optionsGroupRect);
 		
-		if (esIntermision == igual) {
+		if (esIntermision) {
 			GUI.DrawTexture (new Rect (_aspectRatioMenus.optionsBackgroundPosition.x, _aspectRatioMenus.optionsBackgroundPosition.y, 
 				_aspectRatioMenus.optionsBackgroundForgeSize.x, _aspectRatioMenus.optionsBackgroundForgeSize.y), fondoIntermision);
 		} else {
@@ -45,7 +44,7 @@ public class MenuOpciones : MonoBehaviour
 		}																			
 		
 		GUI.skin = skinTitle;
-		if (esIntermision == igual) {
+		if (esIntermision) {
 			GUI.Label (new Rect (_aspectRatioMenus.optionsTitlePosition.x, _aspectRatioMenus.optionsTitlePosition.y, 
 				_aspectRatioMenus.optionsLabelsSize.x, _aspectRatioMenus.optionsLabelsSize.y), 
 				TextManager.GetText ("MenuOpcionesMenu"));
@@ -56,7 +55,7 @@ public class MenuOpciones : MonoBehaviour
 		}
 		
 		GUI.skin = skin;
-		if (esIntermision == igual) {
+		if (esIntermision) {
 			if (GUI.Button (new Rect (_aspectRatioMenus.optionsButtonPosition1.x, _aspectRatioMenus.optionsButtonPosition1.y, 
 				_aspectRatioMenus.optionsLabelsSize.x, _aspectRatioMenus.optionsLabelsSize.y), 
 				TextManager.GetText ("MenuOpcionesContinuar"))) {
@@ -99,7 +98,7 @@ public class MenuOpciones : MonoBehaviour
 				TextManager.GetText ("MenuOpcionesCargar"));
 		}
 		
-		if (esIntermision != igual) {
+		if (!esIntermision) {
 			if (GUI.Button (new Rect (_aspectRatioMenus.optionsButtonPosition5.x, _aspectRatioMenus.optionsButtonPosition5.y, 
 				_aspectRatioMenus.optionsLabelsSize.x, _aspectRatioMenus.optionsLabelsSize.y), TextManager.GetText ("MenuOpcionesReiniciarMapa"))) {
 				Managers.Input ().ConsumirEstado ();

@@ -37,13 +37,11 @@ public class NadaSeleccionadoState : GameplayState
 	/// </param>
 	protected override void ComprobarPosicionDelClic(int x, int y)
 	{
-		bool casillaOcupada = true;
-
 		Vector2 coordenadaCasilla = _inputCasillasSuelo.GetCasillaSeleccionada(x,y);
 		if(coordenadaCasilla.x == -1) return;
 
 		_escenario.casillaSelInicio = _escenario.Coord2Num((int)coordenadaCasilla.x,(int)coordenadaCasilla.y);
-		if(_escenario.casillaSelInicio >=0 && _escenario.casillas[_escenario.casillaSelInicio].ocupada == casillaOcupada)
+		if(_escenario.casillaSelInicio >=0 && _escenario.casillas[_escenario.casillaSelInicio].ocupada)
 		{
 			ETipoCasilla eTipoCasilla = _escenario.casillas[_escenario.casillaSelInicio].tipoCasilla;
 

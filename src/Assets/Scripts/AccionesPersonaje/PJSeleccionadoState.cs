@@ -44,8 +44,6 @@ public class PJSeleccionadoState : GameplayState
 	/// </param>
 	protected override void ComprobarPosicionDelClic(int x, int y)
 	{
-		bool casillaOcupada = true;
-
 		Vector2 coordenadaCasilla = _inputCasillasSuelo.GetCasillaSeleccionada(x,y);
 
 		if(coordenadaCasilla.x == -1)
@@ -55,7 +53,7 @@ public class PJSeleccionadoState : GameplayState
 		{
 			_escenario.casillaSelDestino = _escenario.Coord2Num((int)coordenadaCasilla.x,(int)coordenadaCasilla.y);
 			// Comprobamos que haya clickado sobre un soldado
-			if(_escenario.casillas[_escenario.casillaSelDestino].ocupada == casillaOcupada && _escenario.casillaSelInicio != _escenario.casillaSelDestino)
+			if(_escenario.casillas[_escenario.casillaSelDestino].ocupada && _escenario.casillaSelInicio != _escenario.casillaSelDestino)
 			{
 				_escenario.casillaSelInicio = _escenario.casillaSelDestino;
 				

@@ -35,8 +35,6 @@ public class PNJSeleccionadoState : GameplayState
 	/// </param>
 	protected override void ComprobarPosicionDelClic(int x, int y)
 	{
-		bool casillaOcupada = true;
-
 		Vector2 coordenadaCasilla = _inputCasillasSuelo.GetCasillaSeleccionada(x,y);
 
 		if(coordenadaCasilla.x == -1)
@@ -45,7 +43,7 @@ public class PNJSeleccionadoState : GameplayState
 		else
 		{		
 			_escenario.casillaSelInicio = _escenario.Coord2Num((int)coordenadaCasilla.x,(int)coordenadaCasilla.y);
-			if(_escenario.casillaSelInicio >=0 && _escenario.casillas[_escenario.casillaSelInicio].ocupada == casillaOcupada)
+			if(_escenario.casillaSelInicio >=0 && _escenario.casillas[_escenario.casillaSelInicio].ocupada)
 			{
 				ETipoCasilla eTipoCasilla = _escenario.casillas[_escenario.casillaSelInicio].tipoCasilla;
 
