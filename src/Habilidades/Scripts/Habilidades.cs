@@ -133,22 +133,22 @@ public class Habilidades : MonoBehaviour {
 	
 	public static void RemoverHabilidades(Personaje pers) {
 		UnityScript.Lang.Array destructor = new UnityScript.Lang.Array();
-		var vcont = 0;
-	    while(vcont < pers.habilidades.Count) {
-	      var o = pers.habilidades[vcont];
-	      var habili = (o as Habilidad);
-	      if( ! (o is Habilidad) )  { habili = (Habilidad) Boo.Lang.Runtime.RuntimeServices.Coerce(o, typeof(Habilidad)); }
+		var i = 0;
+	    while(i < pers.habilidades.Count) {
+	      var elemento = pers.habilidades[i];
+	      var habili = (elemento as Habilidad);
+	      if( ! (elemento is Habilidad) )  { habili = (Habilidad) Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Habilidad)); }
 	      destructor.Push(habili);
 	      habili.Remover(pers);
-	      ++vcont;
+	      ++i;
 	    }
-		vcont = 0;
-		while(vcont < ((ICollection)destructor).Count) {
-			var o2 = destructor[vcont];
-			var hab2 = (o2 as Habilidad);
-			if( ! (o2 is Habilidad) )  { hab2 = (Habilidad) Boo.Lang.Runtime.RuntimeServices.Coerce(o2, typeof(Habilidad)); }
-			pers.habilidades.Remove(hab2);
-			++vcont;
+		i = 0;
+		while(i < destructor.Count) {
+			var elemento = destructor[i];
+			var habili = (elemento as Habilidad);
+			if( ! (elemento is Habilidad) )  { habili = (Habilidad) Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Habilidad)); }
+			pers.habilidades.Remove(habili);
+			++i;
 		}
 	}
 	
