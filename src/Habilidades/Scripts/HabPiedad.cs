@@ -10,9 +10,8 @@ public class HabPiedad : Habilidad
 	//CONSTRUCTOR SIMPLE
 	public HabPiedad() : base(TextManager.GetText("PiedadNombre"), E_HABILIDAD.Piedad)
 	{
-		float PORCENTAJE_DANNO_FLOAT = 1.5f;
 		PROBABILIDAD = 100;
-		PORCENTAJE_DANNO = PORCENTAJE_DANNO_FLOAT;
+		PORCENTAJE_DANNO = 1.5f;
 		descripcion = TextManager.GetText("PiedadDesc");
 	}
 	

@@ -19,12 +19,12 @@ public class HabRencor : Habilidad
 		Escenario escenario = GetEscenario();
 		
 		//ATACANTE RECIBE DAÑO
-		int danno2 = (int) (danno * PORCENTAJE);
-		escenario.StartCoroutine(escenario.GetGestorGameObjects().ImprimirDanno(danno2, atacante));
+		int dannoDevuelto = (int) (danno * PORCENTAJE);
+		escenario.StartCoroutine(escenario.GetGestorGameObjects().ImprimirDanno(dannoDevuelto, atacante));
 		
 		escenario.GetGestorGameObjects().CrearRencor(atacante);
 		
-		atacante.vitalidadActual = atacante.vitalidadActual - danno2;
+		atacante.vitalidadActual = atacante.vitalidadActual - dannoDevuelto;
 		
 		if(atacante.vitalidadActual <= 0){
 			
@@ -33,7 +33,7 @@ public class HabRencor : Habilidad
 			
 		} else {			
 			
-			Managers.Efectos().RecibeDanno(atacante, danno2);
+			Managers.Efectos().RecibeDanno(atacante, dannoDevuelto);
 			
 		}
 		
