@@ -22,9 +22,8 @@ public class PantallaRetratos : MonoBehaviour
 	
 	public virtual void Refresh ()
     {
-		PantallaRetratos self = this;
-		self.persActual = self.@delegate.GetPersonaje();
-		self.CargarRecursoPersonaje();
+		persActual = @delegate.GetPersonaje();
+		CargarRecursoPersonaje();
 	}
 	
 	public virtual void Start ()
@@ -33,8 +32,8 @@ public class PantallaRetratos : MonoBehaviour
 		_aspectMatrix = Managers.Aspect().GetMatrix();
 	    _aspectRatioInter =Managers.Aspect().GetIntermisionAspectRatio();
 
-        flechaIzqTex = ImageManager.LoadImage("Common/flecha_izquierda") as Texture2D;
-        flechaDerTex = ImageManager.LoadImage("Common/flecha_derecha") as Texture2D;
+        flechaIzqTex = ImageManager.LoadImage("Common/flecha_izquierda");
+        flechaDerTex = ImageManager.LoadImage("Common/flecha_derecha");
 
 		this.Refresh();
 	}
@@ -82,7 +81,7 @@ public class PantallaRetratos : MonoBehaviour
 	private void CargarRecursoPersonaje ()
     {
         String path = "TexIntermision/PerfilesIntermision/" + persActual.retratoIntermision;
-        persActualTex = ImageManager.LoadImage(path) as Texture2D;
+        persActualTex = ImageManager.LoadImage(path);
 	}
 	
 	public virtual void Main ()

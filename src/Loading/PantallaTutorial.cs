@@ -87,7 +87,7 @@ public class PantallaTutorial : MonoBehaviour
     {
         String path;
         path = "TexConversacion/GraficosConversacion/cintillo_mapas";
-        this.fondo = ImageManager.LoadImage(path) as Texture2D;
+        this.fondo = ImageManager.LoadImage(path);
     }
 	
     public virtual void Update()

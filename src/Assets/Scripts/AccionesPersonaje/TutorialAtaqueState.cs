@@ -31,7 +31,7 @@ public class TutorialAtaque1State : GameplayState
 		_flechaGO = (GameObject)GameObject.Instantiate(Resources.Load("GameObjects/GOEscenario/FlechaPersonaje"));
 		_escenario.ColocarEnCasilla(_flechaGO, DOLIAN_X, DOLIAN_Y, _flechaGO.transform.position.y);
 
-		PJ persoCambiado = (PJ)_escenario.GetPJs()[(_escenario.GetPJs() as CollectionBase).Count - 1];
+		PJ persoCambiado = (PJ)_escenario.GetPJs()[_escenario.GetPJs().Count - 1];
 
 		persoCambiado.movimiento = 4;
 

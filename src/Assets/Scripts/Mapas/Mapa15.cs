@@ -118,9 +118,8 @@ public class Mapa15 : Mapa
 	public void Limite1(Personaje pers)
 	{
         escenario.StartCoroutine(escenario.GetGestorGameObjects().CrearRelampagoInicial(pers));
-		var personajeCrear = escenario.GetPersonajes()[pers.identificador];
 		
-        UnityEngine.GameObject go = (UnityEngine.GameObject) personajeCrear;
+        UnityEngine.GameObject go = (UnityEngine.GameObject) escenario.GetPersonajes()[pers.identificador];
         BarraDeVida bvida = (BarraDeVida) go.GetComponent("BarraDeVida");
         pers.vitalidadActual = 1;
         bvida.actualizarVida();
