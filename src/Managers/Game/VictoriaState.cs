@@ -16,8 +16,8 @@ public class VictoriaState : GameState
 	{
 		Managers.Notification().PostNotification(this, "OcultarHUD");
 
-		GameObject e = GameObject.Find("Escenario");
-		_escenario = (Escenario)e.GetComponent(typeof(Escenario));
+		GameObject escenario = GameObject.Find("Escenario");
+		_escenario = (Escenario)escenario.GetComponent(typeof(Escenario));
 
 		LoadGUI();
 		
@@ -45,8 +45,8 @@ public class VictoriaState : GameState
 	// Cargamos los botones
 	private void LoadGUI() 
 	{
-		GameObject o = (GameObject)Object.Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/Victoria"));
-		Victoria menuVictoria = (Victoria)o.GetComponent("Victoria");
+		GameObject victoriaGO = (GameObject)Object.Instantiate(Resources.Load("GameObjects/GOEscenario/MenusyBotones/Victoria"));
+		Victoria menuVictoria = (Victoria)victoriaGO.GetComponent("Victoria");
 		menuVictoria.desafioCompletado = _escenario.mapa.desafioCompletado;
 		
 		// En el mapa 69 se muestra sin desafio

@@ -14,8 +14,8 @@ public class FlujoHistoria : ScriptableObject {
 		GameObject go=GameObject.Find("Conversacion");
 		if(go==null)go=GameObject.Find("Conversacion(Clone)");
 		if(go!=null){
-			Gestor_Conversacion pa=(Gestor_Conversacion)go.GetComponent(typeof(Gestor_Conversacion));
-			pa.SiguienteConversacion();
+			Gestor_Conversacion conversacion=(Gestor_Conversacion)go.GetComponent(typeof(Gestor_Conversacion));
+			conversacion.SiguienteConversacion();
 		}
 		else Managers.Loader().LoadConversacion(escena);
 		
