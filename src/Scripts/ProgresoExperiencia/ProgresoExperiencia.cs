@@ -43,7 +43,7 @@ public class ProgresoExperiencia : MonoBehaviour {
 		
 		bool subio=false;						  //Sirve para saber si subio el nivel y poder habilitar la habilidad de ese nivel.
 		int dif  = 0;
-		float nivel=0;
+		float factorNivel=0;
 		
 		if(Managers.Loader().IsOva()){
 			return false;	
@@ -61,41 +61,41 @@ public class ProgresoExperiencia : MonoBehaviour {
 		dif = niv - per.nivel;
 			switch (dif){
 				case 0:
-					nivel=CIgual;   // Habia una falla en HARD cuando esto vale 0.
+					factorNivel=CIgual;   // Habia una falla en HARD cuando esto vale 0.
 					break;
 				case 1:
-					nivel=CMas1;
+					factorNivel=CMas1;
 					break;
 				case 2:
-					nivel=CMas2;
+					factorNivel=CMas2;
 					break;
 				case 3:
-					nivel=CMas3;
+					factorNivel=CMas3;
 					break;
 				case 4:
-					nivel=CMas4;
+					factorNivel=CMas4;
 					break;
 				case 5:
-					nivel=CMas5;
+					factorNivel=CMas5;
 					break;
 				case -1:
-					nivel=CMenos1;
+					factorNivel=CMenos1;
 					break;
 				case -2:
-					nivel=CMenos2;
+					factorNivel=CMenos2;
 					break;
 				case -3:
-					nivel=CMenos3;
+					factorNivel=CMenos3;
 					break;
 				case -4:
-					nivel=CMenos4;
+					factorNivel=CMenos4;
 					break;
 				case -5:
-					nivel=CMenos5;
+					factorNivel=CMenos5;
 					break;
 				default:
-					if(dif>5) nivel=CMaslim;
-					else nivel=CMenoslim;
+					if(dif>5) factorNivel=CMaslim;
+					else factorNivel=CMenoslim;
 					break;
 			}
 		
@@ -109,13 +109,13 @@ public class ProgresoExperiencia : MonoBehaviour {
 				per.experiencia = (int) (per.experiencia + (Desafio*CPartida));
 				break;
 			case ETipoExperiencia.VICTORIA_ENEMIGO:		//Victoria contra enemigo
-				per.experiencia = (int) (per.experiencia + (VictoriaGen*nivel*CPartida));
+				per.experiencia = (int) (per.experiencia + (VictoriaGen*factorNivel*CPartida));
 				break;
 			case ETipoExperiencia.COMBATE_ENEMIGO:		//Participación en combate contra enemigo
 				per.experiencia = (int) (per.experiencia + (CombateGen*CPartida));
 				break;
 			case ETipoExperiencia.VICTORIA_JEFE:		//Victoria contra jefe final
-				per.experiencia = (int) (per.experiencia + (VictoriaJefe*nivel*CPartida));
+				per.experiencia = (int) (per.experiencia + (VictoriaJefe*factorNivel*CPartida));
 				break;
 			case ETipoExperiencia.COMBATE_JEFE:		//Participación en combate contra jefe final
 				per.experiencia = (int) (per.experiencia + (CombateJefe*CPartida));
