@@ -37,7 +37,3 @@ public class NotificationCenter : MonoBehaviour
 		}
 	}
 }
-
-namespace GameNotifiers
-{
-}
