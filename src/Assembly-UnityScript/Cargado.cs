@@ -56,12 +56,12 @@ public class Cargado : MonoBehaviour
                 }
                 System.Xml.XmlNodeList elementsByTagName = document.GetElementsByTagName("Mision");
                 numeroMapa[i] = UnityBuiltins.parseInt(elementsByTagName[0].InnerText);
-                System.Xml.XmlNodeList elements2 = document.GetElementsByTagName("Tiempo");
-                time[i] = UnityBuiltins.parseFloat(elements2[0].InnerText);
-                System.Xml.XmlNodeList elements3 = document.GetElementsByTagName("Difficulty");
-                if (!(RuntimeServices.EqualityOperator(elements3, null) || (elements3.Count <= 0)))
+                System.Xml.XmlNodeList tiempoList = document.GetElementsByTagName("Tiempo");
+                time[i] = UnityBuiltins.parseFloat(tiempoList[0].InnerText);
+                System.Xml.XmlNodeList dificultadList = document.GetElementsByTagName("Difficulty");
+                if (!(RuntimeServices.EqualityOperator(dificultadList, null) || (dificultadList.Count <= 0)))
                 {
-                    isHardDifficulty[i] = bool.Parse(elements3[0].InnerText);
+                    isHardDifficulty[i] = bool.Parse(dificultadList[0].InnerText);
                 }
                 else
                 {
@@ -99,117 +99,117 @@ public class Cargado : MonoBehaviour
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(path);
             CargarEstadoPartida(xmlDoc);
-            System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Mision");
-            int numMapa = UnityBuiltins.parseInt(elements[0].InnerText);
+            System.Xml.XmlNodeList misionList = xmlDoc.GetElementsByTagName("Mision");
+            int numMapa = UnityBuiltins.parseInt(misionList[0].InnerText);
             GameObject guardadoTempGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
             GuardadoTemp temp = (GuardadoTemp) guardadoTempGO.GetComponent("GuardadoTemp");
             UnityEngine.Object.DontDestroyOnLoad(guardadoTempGO);
-            System.Xml.XmlNodeList elements2 = xmlDoc.GetElementsByTagName("Desafio");
-            temp.desafioCompletado = bool.Parse(elements2[0].InnerText);
-            System.Xml.XmlNodeList elements3 = xmlDoc.GetElementsByTagName("Turno");
-            temp.turnoActual = UnityBuiltins.parseInt(elements3[0].InnerText);
+            System.Xml.XmlNodeList desafioList = xmlDoc.GetElementsByTagName("Desafio");
+            temp.desafioCompletado = bool.Parse(desafioList[0].InnerText);
+            System.Xml.XmlNodeList turnoList = xmlDoc.GetElementsByTagName("Turno");
+            temp.turnoActual = UnityBuiltins.parseInt(turnoList[0].InnerText);
             UnityScript.Lang.Array nombresPrefabs = new UnityScript.Lang.Array();
-            System.Xml.XmlNodeList elements4 = xmlDoc.GetElementsByTagName("PJ");
-            for (int i = 0; i < elements4.Count; i++)
+            System.Xml.XmlNodeList pjList = xmlDoc.GetElementsByTagName("PJ");
+            for (int i = 0; i < pjList.Count; i++)
             {
-                System.Xml.XmlElement element = (System.Xml.XmlElement) elements4[i];
-                if (!RuntimeServices.EqualityOperator(element, null))
+                System.Xml.XmlElement pjElement = (System.Xml.XmlElement) pjList[i];
+                if (!RuntimeServices.EqualityOperator(pjElement, null))
                 {
-                    string nombrePrefab = element.GetAttribute("NombrePrefab");
+                    string nombrePrefab = pjElement.GetAttribute("NombrePrefab");
                     nombresPrefabs.Push(nombrePrefab);
                     GameObject datosGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PJ/", nombrePrefab)));
-                    DatosPersonaje component = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
-                    component.tipoCasilla = ETipoCasilla.PJ;
-                    component.nivel = UnityBuiltins.parseInt(element.GetAttribute("Nivel"));
-                    component.experiencia = UnityBuiltins.parseInt(element.GetAttribute("Experiencia"));
-                    component.vitalidadActual = UnityBuiltins.parseInt(element.GetAttribute("VitalidadActual"));
-                    component.vitalidadBase = UnityBuiltins.parseInt(element.GetAttribute("VitalidadBase"));
-                    component.maestriaCombateBase = UnityBuiltins.parseInt(element.GetAttribute("MaestriaBase"));
-                    component.destrezaBase = UnityBuiltins.parseInt(element.GetAttribute("DestrezaBase"));
-                    component.resistenciaBase = UnityBuiltins.parseInt(element.GetAttribute("ResistenciaBase"));
-                    component.velocidadBase = UnityBuiltins.parseInt(element.GetAttribute("VelocidadBase"));
-                    component.parangonBase = UnityBuiltins.parseInt(element.GetAttribute("ParangonBase"));
-                    component.vitalidadMejora = UnityBuiltins.parseInt(element.GetAttribute("VitalidadMejora"));
-                    component.maestriaCombateMejora = UnityBuiltins.parseInt(element.GetAttribute("MaestriaMejora"));
-                    component.destrezaMejora = UnityBuiltins.parseInt(element.GetAttribute("DestrezaMejora"));
-                    component.resistenciaMejora = UnityBuiltins.parseInt(element.GetAttribute("ResistenciaMejora"));
-                    component.velocidadMejora = UnityBuiltins.parseInt(element.GetAttribute("VelocidadMejora"));
-                    component.parangonMejora = UnityBuiltins.parseInt(element.GetAttribute("ParangonMejora"));
-                    component.nivelArma = UnityBuiltins.parseInt(element.GetAttribute("NArma"));
-                    component.nivelArmadura = UnityBuiltins.parseInt(element.GetAttribute("NArmadura"));
-                    component.posicionX = UnityBuiltins.parseInt(element.GetAttribute("PosicionX"));
-                    component.posicionY = UnityBuiltins.parseInt(element.GetAttribute("PosicionY"));
-                    component.tipoDefensa = (ETipoDefensa) Enum.Parse(typeof(ETipoDefensa), element.GetAttribute("TipoDefensa"));
-                    component.aMovido = bool.Parse(element.GetAttribute("AMovido"));
-                    component.orientacion = UnityBuiltins.parseInt(element.GetAttribute("Orientacion"));
-                    component.premonicionActivo = bool.Parse(element.GetAttribute("PremonicionActivo"));
-                    component.casillaOrigenX = UnityBuiltins.parseInt(element.GetAttribute("CasillaOriX"));
-                    component.casillaOrigenY = UnityBuiltins.parseInt(element.GetAttribute("CasillaOriY"));
-                    component.donAnimaDisponible = bool.Parse(element.GetAttribute("AnimaDisponible"));
-                    int numCondiciones = UnityBuiltins.parseInt(element.GetAttribute("NumCondiciones"));
+                    DatosPersonaje datosPJ = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
+                    datosPJ.tipoCasilla = ETipoCasilla.PJ;
+                    datosPJ.nivel = UnityBuiltins.parseInt(pjElement.GetAttribute("Nivel"));
+                    datosPJ.experiencia = UnityBuiltins.parseInt(pjElement.GetAttribute("Experiencia"));
+                    datosPJ.vitalidadActual = UnityBuiltins.parseInt(pjElement.GetAttribute("VitalidadActual"));
+                    datosPJ.vitalidadBase = UnityBuiltins.parseInt(pjElement.GetAttribute("VitalidadBase"));
+                    datosPJ.maestriaCombateBase = UnityBuiltins.parseInt(pjElement.GetAttribute("MaestriaBase"));
+                    datosPJ.destrezaBase = UnityBuiltins.parseInt(pjElement.GetAttribute("DestrezaBase"));
+                    datosPJ.resistenciaBase = UnityBuiltins.parseInt(pjElement.GetAttribute("ResistenciaBase"));
+                    datosPJ.velocidadBase = UnityBuiltins.parseInt(pjElement.GetAttribute("VelocidadBase"));
+                    datosPJ.parangonBase = UnityBuiltins.parseInt(pjElement.GetAttribute("ParangonBase"));
+                    datosPJ.vitalidadMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("VitalidadMejora"));
+                    datosPJ.maestriaCombateMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("MaestriaMejora"));
+                    datosPJ.destrezaMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("DestrezaMejora"));
+                    datosPJ.resistenciaMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("ResistenciaMejora"));
+                    datosPJ.velocidadMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("VelocidadMejora"));
+                    datosPJ.parangonMejora = UnityBuiltins.parseInt(pjElement.GetAttribute("ParangonMejora"));
+                    datosPJ.nivelArma = UnityBuiltins.parseInt(pjElement.GetAttribute("NArma"));
+                    datosPJ.nivelArmadura = UnityBuiltins.parseInt(pjElement.GetAttribute("NArmadura"));
+                    datosPJ.posicionX = UnityBuiltins.parseInt(pjElement.GetAttribute("PosicionX"));
+                    datosPJ.posicionY = UnityBuiltins.parseInt(pjElement.GetAttribute("PosicionY"));
+                    datosPJ.tipoDefensa = (ETipoDefensa) Enum.Parse(typeof(ETipoDefensa), pjElement.GetAttribute("TipoDefensa"));
+                    datosPJ.aMovido = bool.Parse(pjElement.GetAttribute("AMovido"));
+                    datosPJ.orientacion = UnityBuiltins.parseInt(pjElement.GetAttribute("Orientacion"));
+                    datosPJ.premonicionActivo = bool.Parse(pjElement.GetAttribute("PremonicionActivo"));
+                    datosPJ.casillaOrigenX = UnityBuiltins.parseInt(pjElement.GetAttribute("CasillaOriX"));
+                    datosPJ.casillaOrigenY = UnityBuiltins.parseInt(pjElement.GetAttribute("CasillaOriY"));
+                    datosPJ.donAnimaDisponible = bool.Parse(pjElement.GetAttribute("AnimaDisponible"));
+                    int numCondiciones = UnityBuiltins.parseInt(pjElement.GetAttribute("NumCondiciones"));
                     UnityScript.Lang.Array condiciones = new UnityScript.Lang.Array();
                     UnityScript.Lang.Array turnosCondiciones = new UnityScript.Lang.Array();
                     for (int j = 0; j < numCondiciones; j++)
                     {
-                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), element.GetAttribute(RuntimeServices.op_Addition("Condicion", j))));
-                        turnosCondiciones.Push(UnityBuiltins.parseInt(element.GetAttribute(RuntimeServices.op_Addition("DuracionCon", j))));
+                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), pjElement.GetAttribute(RuntimeServices.op_Addition("Condicion", j))));
+                        turnosCondiciones.Push(UnityBuiltins.parseInt(pjElement.GetAttribute(RuntimeServices.op_Addition("DuracionCon", j))));
                     }
-                    component.condiciones = condiciones;
-                    component.condicionesTurnos = turnosCondiciones;
+                    datosPJ.condiciones = condiciones;
+                    datosPJ.condicionesTurnos = turnosCondiciones;
                     UnityEngine.Object.DontDestroyOnLoad(datosGO);
                 }
             }
-            System.Xml.XmlNodeList list7 = xmlDoc.GetElementsByTagName("PNJ");
-            for (int k = 0; k < list7.Count; k++)
+            System.Xml.XmlNodeList pnjList = xmlDoc.GetElementsByTagName("PNJ");
+            for (int k = 0; k < pnjList.Count; k++)
             {
-                System.Xml.XmlElement element2 = (System.Xml.XmlElement) list7[k];
-                if (!RuntimeServices.EqualityOperator(element2, null))
+                System.Xml.XmlElement pnjElement = (System.Xml.XmlElement) pnjList[k];
+                if (!RuntimeServices.EqualityOperator(pnjElement, null))
                 {
-                    string nombrePrefab = element2.GetAttribute("NombrePrefab");
+                    string nombrePrefab = pnjElement.GetAttribute("NombrePrefab");
                     nombresPrefabs.Push(nombrePrefab);
                     GameObject datosGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition("GameObjects/GODatosPersonajes/PNJ/", nombrePrefab)));
-                    DatosPersonaje character2 = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
-                    character2.tipoCasilla = ETipoCasilla.PNJ;
-                    character2.nivel = UnityBuiltins.parseInt(element2.GetAttribute("Nivel"));
-                    character2.experiencia = UnityBuiltins.parseInt(element2.GetAttribute("Experiencia"));
-                    character2.vitalidadActual = UnityBuiltins.parseInt(element2.GetAttribute("VitalidadActual"));
-                    character2.vitalidadBase = UnityBuiltins.parseInt(element2.GetAttribute("VitalidadBase"));
-                    character2.maestriaCombateBase = UnityBuiltins.parseInt(element2.GetAttribute("MaestriaBase"));
-                    character2.destrezaBase = UnityBuiltins.parseInt(element2.GetAttribute("DestrezaBase"));
-                    character2.resistenciaBase = UnityBuiltins.parseInt(element2.GetAttribute("ResistenciaBase"));
-                    character2.velocidadBase = UnityBuiltins.parseInt(element2.GetAttribute("VelocidadBase"));
-                    character2.parangonBase = UnityBuiltins.parseInt(element2.GetAttribute("ParangonBase"));
-                    character2.vitalidadMejora = UnityBuiltins.parseInt(element2.GetAttribute("VitalidadMejora"));
-                    character2.maestriaCombateMejora = UnityBuiltins.parseInt(element2.GetAttribute("MaestriaMejora"));
-                    character2.destrezaMejora = UnityBuiltins.parseInt(element2.GetAttribute("DestrezaMejora"));
-                    character2.resistenciaMejora = UnityBuiltins.parseInt(element2.GetAttribute("ResistenciaMejora"));
-                    character2.velocidadMejora = UnityBuiltins.parseInt(element2.GetAttribute("VelocidadMejora"));
-                    character2.parangonMejora = UnityBuiltins.parseInt(element2.GetAttribute("ParangonMejora"));
-                    character2.nivelArma = UnityBuiltins.parseInt(element2.GetAttribute("NArma"));
-                    character2.nivelArmadura = UnityBuiltins.parseInt(element2.GetAttribute("NArmadura"));
-                    character2.posicionX = UnityBuiltins.parseInt(element2.GetAttribute("PosicionX"));
-                    character2.posicionY = UnityBuiltins.parseInt(element2.GetAttribute("PosicionY"));
-                    character2.tipoDefensa = (ETipoDefensa) Enum.Parse(typeof(ETipoDefensa), element2.GetAttribute("TipoDefensa"));
-                    character2.aMovido = bool.Parse(element2.GetAttribute("AMovido"));
-                    character2.orientacion = UnityBuiltins.parseInt(element2.GetAttribute("Orientacion"));
-                    character2.premonicionActivo = bool.Parse(element2.GetAttribute("PremonicionActivo"));
-                    character2.iaBase = (EIABase) Enum.Parse(typeof(EIABase), element2.GetAttribute("IABase"));
-                    character2.iaSubtipo = (EIASubtipo) Enum.Parse(typeof(EIASubtipo), element2.GetAttribute("IASubtipo"));
-                    character2.iaCantidad1 = UnityBuiltins.parseInt(element2.GetAttribute("IACantidad1"));
-                    character2.iaCantidad2 = UnityBuiltins.parseInt(element2.GetAttribute("IACantidad2"));
-                    character2.casillaOrigenX = UnityBuiltins.parseInt(element2.GetAttribute("CasillaOriX"));
-                    character2.casillaOrigenY = UnityBuiltins.parseInt(element2.GetAttribute("CasillaOriY"));
-                    character2.iaPJEnArea = bool.Parse(element2.GetAttribute("IAPJEnArea"));
-                    int numCondiciones = UnityBuiltins.parseInt(element2.GetAttribute("NumCondiciones"));
+                    DatosPersonaje datosPNJ = (DatosPersonaje) datosGO.GetComponent("DatosPersonaje");
+                    datosPNJ.tipoCasilla = ETipoCasilla.PNJ;
+                    datosPNJ.nivel = UnityBuiltins.parseInt(pnjElement.GetAttribute("Nivel"));
+                    datosPNJ.experiencia = UnityBuiltins.parseInt(pnjElement.GetAttribute("Experiencia"));
+                    datosPNJ.vitalidadActual = UnityBuiltins.parseInt(pnjElement.GetAttribute("VitalidadActual"));
+                    datosPNJ.vitalidadBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("VitalidadBase"));
+                    datosPNJ.maestriaCombateBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("MaestriaBase"));
+                    datosPNJ.destrezaBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("DestrezaBase"));
+                    datosPNJ.resistenciaBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("ResistenciaBase"));
+                    datosPNJ.velocidadBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("VelocidadBase"));
+                    datosPNJ.parangonBase = UnityBuiltins.parseInt(pnjElement.GetAttribute("ParangonBase"));
+                    datosPNJ.vitalidadMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("VitalidadMejora"));
+                    datosPNJ.maestriaCombateMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("MaestriaMejora"));
+                    datosPNJ.destrezaMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("DestrezaMejora"));
+                    datosPNJ.resistenciaMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("ResistenciaMejora"));
+                    datosPNJ.velocidadMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("VelocidadMejora"));
+                    datosPNJ.parangonMejora = UnityBuiltins.parseInt(pnjElement.GetAttribute("ParangonMejora"));
+                    datosPNJ.nivelArma = UnityBuiltins.parseInt(pnjElement.GetAttribute("NArma"));
+                    datosPNJ.nivelArmadura = UnityBuiltins.parseInt(pnjElement.GetAttribute("NArmadura"));
+                    datosPNJ.posicionX = UnityBuiltins.parseInt(pnjElement.GetAttribute("PosicionX"));
+                    datosPNJ.posicionY = UnityBuiltins.parseInt(pnjElement.GetAttribute("PosicionY"));
+                    datosPNJ.tipoDefensa = (ETipoDefensa) Enum.Parse(typeof(ETipoDefensa), pnjElement.GetAttribute("TipoDefensa"));
+                    datosPNJ.aMovido = bool.Parse(pnjElement.GetAttribute("AMovido"));
+                    datosPNJ.orientacion = UnityBuiltins.parseInt(pnjElement.GetAttribute("Orientacion"));
+                    datosPNJ.premonicionActivo = bool.Parse(pnjElement.GetAttribute("PremonicionActivo"));
+                    datosPNJ.iaBase = (EIABase) Enum.Parse(typeof(EIABase), pnjElement.GetAttribute("IABase"));
+                    datosPNJ.iaSubtipo = (EIASubtipo) Enum.Parse(typeof(EIASubtipo), pnjElement.GetAttribute("IASubtipo"));
+                    datosPNJ.iaCantidad1 = UnityBuiltins.parseInt(pnjElement.GetAttribute("IACantidad1"));
+                    datosPNJ.iaCantidad2 = UnityBuiltins.parseInt(pnjElement.GetAttribute("IACantidad2"));
+                    datosPNJ.casillaOrigenX = UnityBuiltins.parseInt(pnjElement.GetAttribute("CasillaOriX"));
+                    datosPNJ.casillaOrigenY = UnityBuiltins.parseInt(pnjElement.GetAttribute("CasillaOriY"));
+                    datosPNJ.iaPJEnArea = bool.Parse(pnjElement.GetAttribute("IAPJEnArea"));
+                    int numCondiciones = UnityBuiltins.parseInt(pnjElement.GetAttribute("NumCondiciones"));
                     UnityScript.Lang.Array condiciones = new UnityScript.Lang.Array();
                     UnityScript.Lang.Array turnosCondiciones = new UnityScript.Lang.Array();
                     for (int m = 0; m < numCondiciones; m++)
                     {
-                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), element2.GetAttribute(RuntimeServices.op_Addition("Condicion", m))));
-                        turnosCondiciones.Push(UnityBuiltins.parseInt(element2.GetAttribute(RuntimeServices.op_Addition("DuracionCon", m))));
+                        condiciones.Push(Enum.Parse(typeof(E_CONDICION), pnjElement.GetAttribute(RuntimeServices.op_Addition("Condicion", m))));
+                        turnosCondiciones.Push(UnityBuiltins.parseInt(pnjElement.GetAttribute(RuntimeServices.op_Addition("DuracionCon", m))));
                     }
-                    character2.condiciones = condiciones;
-                    character2.condicionesTurnos = turnosCondiciones;
+                    datosPNJ.condiciones = condiciones;
+                    datosPNJ.condicionesTurnos = turnosCondiciones;
                     UnityEngine.Object.DontDestroyOnLoad(datosGO);
                 }
             }
@@ -219,8 +219,8 @@ public class Cargado : MonoBehaviour
                 strArray[n] = (string) RuntimeServices.Coerce(nombresPrefabs[n], typeof(string));
             }
             temp.personajes = strArray;
-            System.Xml.XmlNodeList list11 = xmlDoc.GetElementsByTagName(RuntimeServices.op_Addition("Mapa", numMapa));
-            System.Xml.XmlElement data = (System.Xml.XmlElement) list11[0];
+            System.Xml.XmlNodeList mapaList = xmlDoc.GetElementsByTagName(RuntimeServices.op_Addition("Mapa", numMapa));
+            System.Xml.XmlElement data = (System.Xml.XmlElement) mapaList[0];
             switch (numMapa)
             {
                 case 0:
@@ -324,16 +324,16 @@ public class Cargado : MonoBehaviour
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(path);
-            System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Mision");
-            int progreso = UnityBuiltins.parseInt(elements[0].InnerText);
+            System.Xml.XmlNodeList misionList = xmlDoc.GetElementsByTagName("Mision");
+            int progreso = UnityBuiltins.parseInt(misionList[0].InnerText);
             CargarEstadoPartida(xmlDoc);
             GameObject guardadoTempGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/GuardadoTemp"));
             UnityEngine.Object.DontDestroyOnLoad(guardadoTempGO);
             GuardadoTemp temp = (GuardadoTemp) guardadoTempGO.GetComponent("GuardadoTemp");
-            System.Xml.XmlNodeList list2 = xmlDoc.GetElementsByTagName("PersonajeSel");
-            for (int i = 0; i < list2.Count; i++)
+            System.Xml.XmlNodeList personajeSelList = xmlDoc.GetElementsByTagName("PersonajeSel");
+            for (int i = 0; i < personajeSelList.Count; i++)
             {
-                System.Xml.XmlElement element = (System.Xml.XmlElement) list2[i];
+                System.Xml.XmlElement element = (System.Xml.XmlElement) personajeSelList[i];
                 if (!RuntimeServices.EqualityOperator(element, null))
                 {
                     string key = element.GetAttribute("Nombre");
@@ -358,35 +358,35 @@ public class Cargado : MonoBehaviour
             UnityEngine.Object.DestroyImmediate(estadoPartidaAnteriorGO);
         }
         GameObject estadoPartidaGO = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("GameObjects/GOOtros/EstadoPartida"));
-        EstadoPartida component = (EstadoPartida) estadoPartidaGO.GetComponent("EstadoPartida");
-        System.Xml.XmlNodeList elements = xmlDoc.GetElementsByTagName("Difficulty");
-        if (!(RuntimeServices.EqualityOperator(elements, null) || (elements.Count <= 0)))
+        EstadoPartida estadoPartida = (EstadoPartida) estadoPartidaGO.GetComponent("EstadoPartida");
+        System.Xml.XmlNodeList dificultadList = xmlDoc.GetElementsByTagName("Difficulty");
+        if (!(RuntimeServices.EqualityOperator(dificultadList, null) || (dificultadList.Count <= 0)))
         {
-            Managers.Loader().SetIsHardDifficult(bool.Parse(elements[0].InnerText));
+            Managers.Loader().SetIsHardDifficult(bool.Parse(dificultadList[0].InnerText));
         }
         else
         {
             Managers.Loader().SetIsHardDifficult(false);
         }
-        System.Xml.XmlNodeList elements2 = xmlDoc.GetElementsByTagName("Tiempo");
-        float tiempo = UnityBuiltins.parseFloat(elements2[0].InnerText);
+        System.Xml.XmlNodeList tiempoList = xmlDoc.GetElementsByTagName("Tiempo");
+        float tiempo = UnityBuiltins.parseFloat(tiempoList[0].InnerText);
         Managers.Game().SetTiempoJuego(tiempo);
-        System.Xml.XmlNodeList elements3 = xmlDoc.GetElementsByTagName("Forja");
-        component.puntosForja = UnityBuiltins.parseInt(elements3[0].InnerText);
-        System.Xml.XmlNodeList elements4 = xmlDoc.GetElementsByTagName("RahalRec");
-        component.rahalReclutado = bool.Parse(elements4[0].InnerText);
-        System.Xml.XmlNodeList elements5 = xmlDoc.GetElementsByTagName("SchneiderRec");
-        component.schneiderReclutado = bool.Parse(elements5[0].InnerText);
-        System.Xml.XmlNodeList elements6 = xmlDoc.GetElementsByTagName("EndingSec");
-        component.endingSecretoDesbloqueado = bool.Parse(elements6[0].InnerText);
-        System.Xml.XmlNodeList elements7 = xmlDoc.GetElementsByTagName("TrueAlex");
-        component.desbloqueadoTrueAlexander = bool.Parse(elements7[0].InnerText);
-        System.Xml.XmlNodeList elements8 = xmlDoc.GetElementsByTagName("SubioRahal");
-        component.rahalAumentoNivel = bool.Parse(elements8[0].InnerText);
-        System.Xml.XmlNodeList list3 = xmlDoc.GetElementsByTagName("Personaje");
-        for (int i = 0; i < list3.Count; i++)
+        System.Xml.XmlNodeList forjaList = xmlDoc.GetElementsByTagName("Forja");
+        estadoPartida.puntosForja = UnityBuiltins.parseInt(forjaList[0].InnerText);
+        System.Xml.XmlNodeList rahalRecList = xmlDoc.GetElementsByTagName("RahalRec");
+        estadoPartida.rahalReclutado = bool.Parse(rahalRecList[0].InnerText);
+        System.Xml.XmlNodeList schneiderRecList = xmlDoc.GetElementsByTagName("SchneiderRec");
+        estadoPartida.schneiderReclutado = bool.Parse(schneiderRecList[0].InnerText);
+        System.Xml.XmlNodeList endingSecList = xmlDoc.GetElementsByTagName("EndingSec");
+        estadoPartida.endingSecretoDesbloqueado = bool.Parse(endingSecList[0].InnerText);
+        System.Xml.XmlNodeList trueAlexList = xmlDoc.GetElementsByTagName("TrueAlex");
+        estadoPartida.desbloqueadoTrueAlexander = bool.Parse(trueAlexList[0].InnerText);
+        System.Xml.XmlNodeList subioRahalList = xmlDoc.GetElementsByTagName("SubioRahal");
+        estadoPartida.rahalAumentoNivel = bool.Parse(subioRahalList[0].InnerText);
+        System.Xml.XmlNodeList personajeList = xmlDoc.GetElementsByTagName("Personaje");
+        for (int i = 0; i < personajeList.Count; i++)
         {
-            System.Xml.XmlElement element = (System.Xml.XmlElement) list3[i];
+            System.Xml.XmlElement element = (System.Xml.XmlElement) personajeList[i];
             if (!RuntimeServices.EqualityOperator(element, null))
             {
                 string nombre = element.GetAttribute("Nombre");
@@ -408,13 +408,13 @@ public class Cargado : MonoBehaviour
                 estado.resistenciaMejora = UnityBuiltins.parseInt(element.GetAttribute("ResistenciaM"));
                 estado.velocidadMejora = UnityBuiltins.parseInt(element.GetAttribute("VelocidadM"));
                 estado.parangonMejora = UnityBuiltins.parseInt(element.GetAttribute("ParangonM"));
-                component.AddPersonaje(nombre, estado);
+                estadoPartida.AddPersonaje(nombre, estado);
             }
         }
-        System.Xml.XmlNodeList list4 = xmlDoc.GetElementsByTagName("PersonajeM");
-        for (int j = 0; j < list4.Count; j++)
+        System.Xml.XmlNodeList personajeMList = xmlDoc.GetElementsByTagName("PersonajeM");
+        for (int j = 0; j < personajeMList.Count; j++)
         {
-            System.Xml.XmlElement element = (System.Xml.XmlElement) list4[j];
+            System.Xml.XmlElement element = (System.Xml.XmlElement) personajeMList[j];
             if (!RuntimeServices.EqualityOperator(element, null))
             {
                 string nombre = element.GetAttribute("Nombre");
@@ -435,18 +435,18 @@ public class Cargado : MonoBehaviour
                 estado.resistenciaMejora = UnityBuiltins.parseInt(element.GetAttribute("ResistenciaM"));
                 estado.velocidadMejora = UnityBuiltins.parseInt(element.GetAttribute("VelocidadM"));
                 estado.parangonMejora = UnityBuiltins.parseInt(element.GetAttribute("ParangonM"));
-                component.AddPersonajeMuerto(nombre, estado);
+                estadoPartida.AddPersonajeMuerto(nombre, estado);
             }
         }
-        component.ResetearPersonajesSeleccionados();
-        System.Xml.XmlNodeList list5 = xmlDoc.GetElementsByTagName("PersonajeSel");
-        for (int k = 0; k < list5.Count; k++)
+        estadoPartida.ResetearPersonajesSeleccionados();
+        System.Xml.XmlNodeList personajeSelList = xmlDoc.GetElementsByTagName("PersonajeSel");
+        for (int k = 0; k < personajeSelList.Count; k++)
         {
-            System.Xml.XmlElement element = (System.Xml.XmlElement) list5[k];
+            System.Xml.XmlElement element = (System.Xml.XmlElement) personajeSelList[k];
             if (!RuntimeServices.EqualityOperator(element, null))
             {
                 string nombre = element.GetAttribute("Nombre");
-                component.AddPersonajeSeleccionado(nombre);
+                estadoPartida.AddPersonajeSeleccionado(nombre);
             }
         }
     }
