@@ -506,79 +506,79 @@ public class Escenario : MonoBehaviour
 		UnityScript.Lang.Array camino = aEstrella.DevolverCamino();
 		for (int i = 1; i < camino.Count; i++)
 		{
-			Vector2 vector = Num2Coord(RuntimeServices.UnboxInt32(camino[i - 1]));
-			Vector2 vector2 = Num2Coord(RuntimeServices.UnboxInt32(camino[i]));
+			Vector2 casillaAnterior = Num2Coord(RuntimeServices.UnboxInt32(camino[i - 1]));
+			Vector2 casillaActual = Num2Coord(RuntimeServices.UnboxInt32(camino[i]));
 			if (i == camino.Count - 1)
 			{
-				if (vector2.x > vector.x)
+				if (casillaActual.x > casillaAnterior.x)
 				{
-					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 270f);
+					CrearFlechaPunta((int)casillaActual.x, (int)casillaActual.y, 270f);
 				}
-				else if (vector2.x < vector.x)
+				else if (casillaActual.x < casillaAnterior.x)
 				{
-					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 90f);
+					CrearFlechaPunta((int)casillaActual.x, (int)casillaActual.y, 90f);
 				}
-				else if (vector2.y > vector.y)
+				else if (casillaActual.y > casillaAnterior.y)
 				{
-					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 180f);
+					CrearFlechaPunta((int)casillaActual.x, (int)casillaActual.y, 180f);
 				}
-				else if (vector2.y < vector.y)
+				else if (casillaActual.y < casillaAnterior.y)
 				{
-					CrearFlechaPunta((int)vector2.x, (int)vector2.y, 0f);
+					CrearFlechaPunta((int)casillaActual.x, (int)casillaActual.y, 0f);
 				}
 				break;
 			}
-			Vector2 vector3 = Num2Coord(RuntimeServices.UnboxInt32(camino[i + 1]));
-			if (vector.x == vector3.x)
+			Vector2 casillaSiguiente = Num2Coord(RuntimeServices.UnboxInt32(camino[i + 1]));
+			if (casillaAnterior.x == casillaSiguiente.x)
 			{
-				CrearFlechaLinea((int)vector2.x, (int)vector2.y, 0f);
+				CrearFlechaLinea((int)casillaActual.x, (int)casillaActual.y, 0f);
 			}
-			else if (vector.y == vector3.y)
+			else if (casillaAnterior.y == casillaSiguiente.y)
 			{
-				CrearFlechaLinea((int)vector2.x, (int)vector2.y, 90f);
+				CrearFlechaLinea((int)casillaActual.x, (int)casillaActual.y, 90f);
 			}
-			else if (vector.x < vector2.x)
+			else if (casillaAnterior.x < casillaActual.x)
 			{
-				if (vector.y < vector3.y)
+				if (casillaAnterior.y < casillaSiguiente.y)
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 90f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 90f);
 				}
 				else
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 0f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 0f);
 				}
 			}
-			else if (vector.x > vector2.x)
+			else if (casillaAnterior.x > casillaActual.x)
 			{
-				if (vector.y < vector3.y)
+				if (casillaAnterior.y < casillaSiguiente.y)
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 180f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 180f);
 				}
 				else
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 270f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 270f);
 				}
 			}
-			else if (vector.y < vector2.y)
+			else if (casillaAnterior.y < casillaActual.y)
 			{
-				if (vector.x < vector3.x)
+				if (casillaAnterior.x < casillaSiguiente.x)
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 270f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 270f);
 				}
 				else
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 0f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 0f);
 				}
 			}
-			else if (vector.y > vector2.y)
+			else if (casillaAnterior.y > casillaActual.y)
 			{
-				if (vector.x < vector3.x)
+				if (casillaAnterior.x < casillaSiguiente.x)
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 180f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 180f);
 				}
 				else
 				{
-					CrearFlechaEsquina((int)vector2.x, (int)vector2.y, 90f);
+					CrearFlechaEsquina((int)casillaActual.x, (int)casillaActual.y, 90f);
 				}
 			}
 		}
